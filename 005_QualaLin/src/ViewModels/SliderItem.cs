@@ -1,0 +1,17 @@
+using QualaLin.DbEntities.Enums;
+using Xamarin.Forms;
+
+namespace QualaLin.ViewModels
+{
+    /// <summary>
+    /// A carousel slide. LinkType chooses how LinkId is opened and defaults to Site.
+    /// </summary>
+    public class SliderItem
+    {
+        public byte Index { get; set; }
+        public ImageSource ImageSource { get; set; }
+        public Command OpenLink { get; set; }
+        public LinkTypes LinkType { get; set; } = LinkTypes.Site;
+        public string LinkId { get; set; }
+    }
+}

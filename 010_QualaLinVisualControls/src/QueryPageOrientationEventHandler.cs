@@ -1,0 +1,7 @@
+namespace QualaLin.Visual.Controls
+{
+    /// <summary>
+    /// Asks for the current page orientation.
+    /// </summary>
+    public delegate PageOrientation QueryPageOrientationEventHandler();
+}

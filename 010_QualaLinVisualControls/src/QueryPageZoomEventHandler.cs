@@ -1,0 +1,7 @@
+namespace QualaLin.Visual.Controls
+{
+    /// <summary>
+    /// Asks for the current page zoom.
+    /// </summary>
+    public delegate PageZoom QueryPageZoomEventHandler();
+}
