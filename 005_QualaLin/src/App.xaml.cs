@@ -3,7 +3,6 @@ using Plugin.LocalNotification;
 using Plugin.LocalNotification.AndroidOption;
 using System;
 using Xamarin.Forms;
-using static QualaLin.Util.GlobalSetting;
 
 namespace QualaLin
 {

@@ -1,5 +1,4 @@
 using QualaLin.DbEntities;
-using QualaLin.Extensions;
 using QualaLin.Helpers;
 using QualaLin.Model;
 using QualaLin.Service;

@@ -809,7 +809,7 @@ namespace QualaLin.NonVisual.Support
 					if (Task.RemoteService.IsSystemTaskManager)
 						return LocalTaskManager;
 						
-					RegistryInfo vRegistryInfo = Task.RemoteService.GetSystemTaskManagerRegistrationInfo();
+					RemotingRegistrationInfo vRegistryInfo = Task.RemoteService.GetSystemTaskManagerRegistrationInfo();
 					return RemoteTaskManager(vRegistryInfo.HostAddress);
 				}
 			}
@@ -845,7 +845,7 @@ namespace QualaLin.NonVisual.Support
 					EnsureAppControllerInitialized();
 					if (AppController._systemTaskScheduler == null)
 					{
-						RegistryInfo vRegistryInfo = Task.RemoteService.GetSystemTaskSchedulerRegistrationInfo();
+						RemotingRegistrationInfo vRegistryInfo = Task.RemoteService.GetSystemTaskSchedulerRegistrationInfo();
 						return (AppController._systemTaskScheduler = RemoteTaskScheduler(vRegistryInfo.HostAddress));
 					}
 					return AppController._systemTaskScheduler;

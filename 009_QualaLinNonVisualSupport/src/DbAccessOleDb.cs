@@ -23,7 +23,7 @@ namespace QualaLin.NonVisual.Support
 		#region DbAccessBase override members
 
 		protected override string AssemblyName
-		{ get { return "System.Data, Version=1.0.5000.0, PublicKeyToken=b77a5c561934e089, Culture= \""; } }
+		{ get { return "System.Data, Version=1.0.5000.0, PublicKeyToken=b77a5c561934e089, Culture=neutral"; } }
 
 		/// <summary>
 		/// Fully qualified type name, given as a string rather than as a type reference.

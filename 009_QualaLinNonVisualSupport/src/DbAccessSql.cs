@@ -24,7 +24,7 @@ namespace QualaLin.NonVisual.Support
 
 		#region DbAccessBase Properties
 
-		protected override string AssemblyName { get { return "System.Data, Version=1.0.5000.0, PublicKeyToken=b77a5c561934e089, Culture= \""; } }
+		protected override string AssemblyName { get { return "System.Data, Version=1.0.5000.0, PublicKeyToken=b77a5c561934e089, Culture=neutral"; } }
 		protected override string ConnectionType { get { return "System.Data.SqlClient.SqlConnection"; } }
 		protected override string CommandType { get { return "System.Data.SqlClient.SqlCommand"; } }
 		protected override string DataAdapterType { get { return "System.Data.SqlClient.SqlDataAdapter"; } }

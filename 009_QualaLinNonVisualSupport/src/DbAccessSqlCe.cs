@@ -63,7 +63,7 @@ namespace QualaLin.NonVisual.Support
 
 		protected override string AssemblyName
 		{
-			get { return "System.Data.SqlServerCe, Version=9.0.242.0, PublicKeyToken=89845dcd8080cc91, Culture= \""; }
+			get { return "System.Data.SqlServerCe, Version=9.0.242.0, PublicKeyToken=89845dcd8080cc91, Culture=neutral"; }
 		}
 
 		protected override string ConnectionType

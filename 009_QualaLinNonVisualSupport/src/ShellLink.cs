@@ -1,4 +1,6 @@
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using QualaLin.Native.Win32;
 
 namespace QualaLin.NonVisual.Support
 {

@@ -272,7 +272,7 @@ namespace QualaLin.NonVisual.Support
         aTask.TaskRunning();
         // Reached only if TaskRunning returns. On an exception the state is left as Running and
         // the exception propagates.
-        aTask.State                                 = TaskStateEnum.Complete;
+        aTask.State                                 = TaskStateEnum.Completed;
       }
       finally
       {

@@ -5,8 +5,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Soap;
 
-using QualaLin.NonVisual.Support.Models.Tasking;
-
 namespace QualaLin.NonVisual.Support
 {
 	/// <summary>

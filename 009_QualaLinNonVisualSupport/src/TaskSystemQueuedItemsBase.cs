@@ -300,7 +300,7 @@ namespace QualaLin.NonVisual.Support
             base.TaskEnding(aTaskState);
             // Only a terminated task aborts its in-flight requests; other ending states let them
             // run on.
-            if (aTaskState == TaskStateEnum.Terminated) this.AbortAllRunningTasks();
+            if (aTaskState == TaskStateEnum.Cancelled) this.AbortAllRunningTasks();
         }
 
         private void AbortAllRunningTasks()

@@ -16,7 +16,7 @@ namespace QualaLin.DbEntities
         /// Type 0 means a fixed amount with the currency sign, HTML-decoded; any other type is
         /// shown as a percentage, e.g. "-10%".
         /// </summary>
-        public string ValueDisplay => Type == 0 ? System.Net.WebUtility.HtmlDecode($"{Value} {Converters.PriceFormatConverter.GetCountryMoneyLetter()}") : $"-{Value}%";
+        public string ValueDisplay => Type == 0 ? System.Net.WebUtility.HtmlDecode($"{Value} {PriceFormatConverter.GetCountryMoneyLetter()}") : $"-{Value}%";
         public string ProductId { get; set; }
         public bool IsCopied { get => isCopied; set { isCopied = value; OnPropertyChanged(nameof(IsCopied)); } }
 

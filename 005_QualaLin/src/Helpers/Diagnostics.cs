@@ -1,4 +1,4 @@
-using QualaLin.Enums;
+using Enums;
 using QualaLin.DbEntities;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -37,7 +37,7 @@ namespace QualaLin.Helpers
             }
             catch (Exception e)
             {
-                await LogService.Log(LogException.ToLogString(e), additionalData: additionalData);
+                await LogService.Log(LogException.ToLogString(e), det: additionalData);
             }
         }
     }

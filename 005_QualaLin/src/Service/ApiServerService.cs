@@ -3,7 +3,6 @@ using QualaLin.Helpers;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using QualaLin.Exceptions;
 using Plugin.SecureStorage;
 using Plugin.SecureStorage.Abstractions;
 using Newtonsoft.Json;

@@ -5,7 +5,7 @@ using CoreBase;
 using Newtonsoft.Json;
 using System;
 using System.Net.Http;
-using static QualaLin.Enums;
+using Enums;
 
 namespace QualaLin.Service
 {

@@ -7,7 +7,7 @@ using System;
 using System.Net.Http;
 using System.Text;
 using Xamarin.Essentials;
-using static QualaLin.Enums;
+using Enums;
 
 namespace QualaLin.Service
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using static QualaLin.Enums;
+using Enums;
 
 namespace QualaLin.Service
 {

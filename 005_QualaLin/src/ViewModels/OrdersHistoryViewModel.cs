@@ -47,7 +47,7 @@ namespace QualaLin.ViewModels
                     PaymentTypeId = order.PaymentTypeId,
                     Comments = order.Comments,
                     CustomerFullName = $"{order.CustomerName} {order.CustomerLastname}",
-                    Phonenumber = order.Phonenumber.ToPhonenumber(),
+                    Phonenumber = StringFormating.ToPhonenumber(order.Phonenumber),
                     District = order.District,
                     Street = order.Street,
                     House = order.House,

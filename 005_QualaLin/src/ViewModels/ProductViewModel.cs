@@ -8,10 +8,9 @@ using QualaLin.Entities;
 using QualaLin.Helpers;
 using QualaLin.DbEntities;
 using QualaLin.Constants;
-using QualaLin.Enums;
+using Enums;
 using QualaLin.Views;
 using QualaLin.DbEntities.Enums;
-using QualaLin.Entities.IntegrationEntities.POS_Interfaces;
 
 namespace QualaLin.ViewModels
 {

@@ -96,7 +96,7 @@ namespace QualaLin.ViewModels
             PromoCodeDiscount = 0;
             OnPropertyChanged(nameof(Summa));
             OnPropertyChanged(nameof(SummaWithDelivery));
-            _ = AppStorage.SaveShoppingCart(Application.Current);
+            AppStorage.SaveShoppingCart(Application.Current);
         }
 
         public string PromoCode
@@ -106,7 +106,7 @@ namespace QualaLin.ViewModels
             {
                 promoCode = value;
                 OnPropertyChanged(nameof(PromoCode));
-                _ = AppStorage.SaveShoppingCart(Application.Current);
+                AppStorage.SaveShoppingCart(Application.Current);
             }
         }
 
@@ -126,7 +126,7 @@ namespace QualaLin.ViewModels
                 OnPropertyChanged(nameof(SummaWithDelivery));
                 OnPropertyChanged(nameof(PromocodeValueDisplay));
                 OnPropertyChanged(nameof(PromoCodeDiscount));
-                _ = AppStorage.SaveShoppingCart(Application.Current);
+                AppStorage.SaveShoppingCart(Application.Current);
             }
         }
         /// <summary>
@@ -142,7 +142,7 @@ namespace QualaLin.ViewModels
             {
                 bonusiscount = value;
                 OnPropertyChanged(nameof(BonusDiscount));
-                _ = AppStorage.SaveShoppingCart(Application.Current);
+                AppStorage.SaveShoppingCart(Application.Current);
             }
         }
 
@@ -279,7 +279,7 @@ namespace QualaLin.ViewModels
                  OnPropertyChanged(nameof(Summa));
                 OnPropertyChanged(nameof(SummaWithDelivery));
                 OnPropertyChanged(nameof(CartHasItems));
-                _ = AppStorage.SaveShoppingCart(Application.Current);
+                AppStorage.SaveShoppingCart(Application.Current);
             });
             Delete = new Command((product) =>
             {
@@ -306,7 +306,7 @@ namespace QualaLin.ViewModels
                     OnPropertyChanged(nameof(Summa));
                     OnPropertyChanged(nameof(SummaWithDelivery));
                     OnPropertyChanged(nameof(CartHasItems));
-                    _ = AppStorage.SaveShoppingCart(Application.Current);
+                    AppStorage.SaveShoppingCart(Application.Current);
 
                 }
             });

@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Linq;
 using QualaLin.DbEntities;
-using QualaLin.ViewModel;
 using System.Collections.ObjectModel;
 using QualaLin.Helpers;
 using CoreBase;

@@ -39,16 +39,16 @@ namespace QualaLin.Views
 			Xamarin.Forms.Device.BeginInvokeOnMainThread( async () =>
 			{
 				PromocodesBox.IsVisible = Settings.PromoCode;
-				BonusesBox.IsVisible = Settings.BonusPolicy != DbEntities.BonusCalculationPolicy.NONE;
+				BonusesBox.IsVisible = Settings.BonusPolicy != DbEntities.Enums.BonusPolicy.NotActive;
 				// With only promo codes on, the section header is hidden because the title already
 				// reads the same; with both on, the XAML title stays.
-				if (Settings.PromoCode && Settings.BonusPolicy == DbEntities.BonusCalculationPolicy.NONE)
+				if (Settings.PromoCode && Settings.BonusPolicy == DbEntities.Enums.BonusPolicy.NotActive)
 				{
 					PromocodeBoxLabel.IsVisible = false;
 					PageTitle.Text = "Промокоды";
 				}
 
-				if (Settings.BonusPolicy != DbEntities.BonusCalculationPolicy.NONE && !Settings.PromoCode)
+				if (Settings.BonusPolicy != DbEntities.Enums.BonusPolicy.NotActive && !Settings.PromoCode)
 				{
 					PageTitle.Text = "Бонусы";
 				}

@@ -102,7 +102,7 @@ namespace QualaLin.Views {
 			// Picks the details page by store type.
 			OpenDetails = new Command (async (_product) => {
 				ProductViewModel product = _product as ProductViewModel;
-				if (AppConstants.StoreType == Constants.StoreType.ProductsStore) {
+				if (AppConstants.StoreType == Enums.StoreType.Store) {
 					await Navigation.PushAsync (new ProductDetails (product));
 				} else {
 					await Navigation.PushAsync (new QualaLin.Views.Products.FoodDetails (product));

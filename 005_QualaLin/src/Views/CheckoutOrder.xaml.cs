@@ -16,8 +16,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using System.Threading.Tasks;
-using QualaLin.DbEntities.Dtos;
-using QualaLin.Dtos.Dtos;
 
 namespace QualaLin.Views
 {
@@ -150,9 +148,9 @@ namespace QualaLin.Views
                 // Delivery.
                 ShoppingCart.DeliveryType = DeliveryTypes.Delivery; //Доставка
 
-                // Under the Deny bonus policy the bonus box is hidden, so bonuses cannot be
+                // Under the NotActive bonus policy the bonus box is hidden, so bonuses cannot be
                 // deducted.
-                BonusesBox.IsVisible = (BonusPolicyTypes)Settings.BonusPolicy == BonusPolicyTypes.Deny ? false : true; //Запрет списания
+                BonusesBox.IsVisible = Settings.BonusPolicy == BonusPolicy.NotActive ? false : true; //Запрет списания
 
                 if (ShoppingCart.UserDiscountType == UserDiscountTypes.Bonus && ShoppingCart.BonusDiscount > 0)
                 {

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 using QualaLin.ViewModels;
 using QualaLin.DbEntities;
 using QualaLin.DbEntities.Enums;
-using QualaLin.Business.Extension;
 using Plugin.LocalNotification;
 using QualaLin.Model;
 
@@ -67,6 +66,7 @@ namespace QualaLin.Views
 
 
             InitializeComponent();
+            BindableLayout.SetItemTemplate(OrderDetailsList, CreateOrderItemTemplate());
 
             // OrderSumma exists only after InitializeComponent, so this must stay below it.
             OrderSumma.Text         = $"Стоимость заказа{(orderVM.DeliveryType == DeliveryTypes.Delivery ? " (с доставкой)" : String.Empty)}";

@@ -16,8 +16,8 @@ using System.ComponentModel;
 using QualaLin.DbEntities;
 using QualaLin.Service;
 using Plugin.LatestVersion;
-using static CoreBase;
-using ShoppingCartPage = QualaLin.Views.Products.ShoppingCartPage;
+using CoreBase;
+using ShoppingCartPage = QualaLin.Views.ShoppingCartPage;
 using QualaLin.Views.Products;
 
 namespace QualaLin.Views
@@ -280,7 +280,7 @@ namespace QualaLin.Views
                 return;
             }
 
-            await this.Navigation.PushAsync(new Products.ShoppingCartPage());
+            await this.Navigation.PushAsync(new ShoppingCartPage());
         }
 
         protected override void OnAppearing()

@@ -4,11 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using QualaLin.ViewModels;
-using QualaLin.SqliteDb.ModelsSettings;
-using QualaLin.SqliteDb.ModelsAdditionalViews;
 using QualaLin.DbEntities;
 using static QualaLin.DbEntities.Settings;
-using QualaLin.Methods;
 using System.Net;
 
 namespace QualaLin.Views

@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 
 using QualaLin.DbEntities;
-using QualaLin.Enums;
+using Enums;
 using QualaLin.Model;
 using QualaLin.Service;
 

@@ -2,10 +2,6 @@ using QualaLin.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System;
-using QualaLin.Models;
-using QualaLin.Models.Entities;
-using QualaLin.ViewModels.Account.Orders;
-using QualaLin.ViewModels.Catalog.Products;
 
 
 namespace QualaLin.Views

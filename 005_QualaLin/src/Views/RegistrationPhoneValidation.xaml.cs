@@ -4,7 +4,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using QualaLin.Service;
 using QualaLin.Helpers;
-using static CoreBase;
+using CoreBase;
 using QualaLin.Constants;
 using System.Net.Http;
 

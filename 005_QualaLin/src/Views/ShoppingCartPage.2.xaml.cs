@@ -158,7 +158,7 @@ namespace QualaLin.Views
             pageLayout.Children.Add(allowOrdersLabel);
             pageLayout.Children.Add(checkoutButton);
 
-            var nameScope = new NameScope();
+            INameScope nameScope = new NameScope();
             NameScope.SetNameScope(this, nameScope);
             nameScope.RegisterName("shoppingCartPage", this);
             nameScope.RegisterName("InputPromoCodeButton", inputPromoCodeButton);

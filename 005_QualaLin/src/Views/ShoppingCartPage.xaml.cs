@@ -39,9 +39,9 @@ namespace QualaLin.Views
 			{
 				var product = _product as ProductViewModel;
 
-				// The default StoreTypes value opens ProductDetails, and any other store type
+				// The default StoreType value opens ProductDetails, and any other store type
 				// opens FoodDetails.
-				if (AppConstants.StoreType == default(Converters.StoreTypes))
+				if (AppConstants.StoreType == default(Enums.StoreType))
 				{
 					await Navigation.PushAsync(new ProductDetails(product));
 				}

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using QualaLin.DbEntities;
 using QualaLin.Model;
 using QualaLin.ViewModels;
-using QualaLin.Enums;
+using Enums;
 using QualaLin.Service;
 
 using Xamarin.Forms;

@@ -57,7 +57,7 @@ namespace QualaLin.Droid.Renderer
             // are read only when styling runs.
             if (e.PropertyName == CustomEntry.BorderWidthProperty.PropertyName || e.PropertyName == CustomEntry.BorderColorProperty.PropertyName)
             {
-                UpdateBackground();
+                UpdateBackground(Control);
             }
 
             // The base class still handles every property, these two included.

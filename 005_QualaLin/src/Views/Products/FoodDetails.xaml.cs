@@ -1,8 +1,6 @@
 using QualaLin.DbEntities;
 using QualaLin.Helpers;
-using QualaLin.Models;
 using QualaLin.ViewModels;
-using QualaLin.Views.Login;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,11 +1,8 @@
-using QualaLin.Interfaces;
-using QualaLin.Models;
-using QualaLin.Models.Products;
-using QualaLin.Services.Http;
 using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Xamarin.Forms.Internals;
 
 namespace QualaLin.Views.Products
 {
@@ -35,6 +32,10 @@ namespace QualaLin.Views.Products
         /// </summary>
         private void InitializeComponent()
         {
+            INameScope nameScope = new NameScope();
+            NameScope.SetNameScope(this, nameScope);
+            nameScope.RegisterName("productCategoryDetails", this);
+
             Resources = new ResourceDictionary
             {
                 { "priceConverter", new PriceFormatConverter() }

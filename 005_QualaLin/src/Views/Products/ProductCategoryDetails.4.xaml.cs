@@ -1,4 +1,3 @@
-using QualaLin.ViewModels.Products;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 namespace QualaLin.Views.Products{
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	[XamlFilePath("Views\\Products\\ProductCategoryDetails.xaml")]
 	public partial class ProductCategoryDetails : ContentPage
 	{

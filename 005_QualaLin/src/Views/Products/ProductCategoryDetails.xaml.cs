@@ -40,13 +40,13 @@ namespace QualaLin.Views.Products
                 category.CurrentPage++;
                 category.IsLoadingActivityIndicatorEnabled = true;
                 ProductsModel productsModel = new ProductsModel();
-                var products = (await productsModel.GetAsync(category.Id, category.CurrentPage)).items;
+                var products = (await productsModel.GetAsync(category.Id, category.CurrentPage)).Item1;
                 foreach (var item in products)
                 {
                     ProductViewModel product = new ProductViewModel(item)
                     {
                         CountInCart = ShoppingCart.Cart.FirstOrDefault(z => z.Id == item.Id)?.CountInCart ?? 0,
-                        ImageAspect = Settings.AspectImages
+                        ImageAspect = (Aspect)Settings.AspectImages
                     };
                     // Grid placement: even item counts go to column 0 and odd counts to column 1.
                     // The row only advances after a column-1 item, so items 0,1 land in row 0 and
@@ -74,7 +74,7 @@ namespace QualaLin.Views.Products
             OpenDetails = new Command(async _product =>
             {
                 var product = _product as ProductViewModel;
-                if (AppConstants.StoreType == Constants.StoreType.Product)
+                if (AppConstants.StoreType == Enums.StoreType.Store)
                 {
                     await Navigation.PushAsync(new ProductDetails(product));
                 }
@@ -117,7 +117,7 @@ namespace QualaLin.Views.Products
                     foreach (var product in category.Products)
                     {
                         product.CountInCart = ShoppingCart.Cart.FirstOrDefault(z => z.Id == product.Id)?.CountInCart ?? 0;
-                        product.ImageAspect = Settings.AspectImages;
+                        product.ImageAspect = (Aspect)Settings.AspectImages;
                         product.ImageSource = Helpers.ImageHelper.GetImageSource(product.ImageURI);
                         product.ColIndex = category.ItemCount % 2;
                         product.RowIndex = category.RowIndex;

@@ -1,6 +1,5 @@
 using QualaLin.CustomComponents;
 using QualaLin.Helpers;
-using QualaLin.Types;
 using QualaLin.ViewModels;
 using System;
 using Xamarin.Forms;

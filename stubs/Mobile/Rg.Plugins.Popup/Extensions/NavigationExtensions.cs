@@ -1,0 +1,21 @@
+// Stand-in for Rg.Plugins.Popup.Extensions (Rg.Plugins.Popup package): showing and closing popups
+// from a page's INavigation.
+using System.Threading.Tasks;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+
+namespace Rg.Plugins.Popup.Extensions
+{
+    /// <summary>
+    /// Popup navigation from an INavigation.
+    /// </summary>
+    public static class NavigationExtensions
+    {
+        public static Task PushPopupAsync(this INavigation navigation, PopupPage page, bool animate = true)
+            => PopupNavigation.Instance.PushAsync(page, animate);
+
+        public static Task PopPopupAsync(this INavigation navigation, bool animate = true)
+            => PopupNavigation.Instance.PopAsync(animate);
+    }
+}
