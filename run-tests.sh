@@ -7,3 +7,4 @@ dotnet build tests/Desktop/QualaLin.Tests.Desktop.csproj -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 xvfb-run -a mono "$runner" tests/Desktop/bin/Debug/net48/QualaLin.Tests.Desktop.dll
 dotnet test tests/Android -nologo -v q
+dotnet test tests/Mobile -nologo -v q

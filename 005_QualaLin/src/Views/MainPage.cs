@@ -50,7 +50,7 @@ namespace QualaLin.Views
 
         private void AddSection(string aName, string aTitle, Page aPage, string aSection)
         {
-            var section = new NavigationPage(aPage) { Title = aTitle, ClassId = aName };
+            var section = new NavigationPage(aPage) { Title = aTitle };
             Children.Add(section);
             if (aName == aSection)
                 CurrentPage = section;

@@ -18,7 +18,7 @@ namespace Plugin.SecureStorage
     /// <summary>
     /// Keeps each value in a file of the folder, named after the key's UTF-8 bytes in hex.
     /// </summary>
-    public class FileSecureStorage : ISecureStorage
+    internal sealed class FileSecureStorage : ISecureStorage
     {
         readonly string _folder;
         readonly object _lock = new object();

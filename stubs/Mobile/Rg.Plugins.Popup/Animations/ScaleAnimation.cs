@@ -1,5 +1,5 @@
 // Stand-in for Rg.Plugins.Popup.Animations.ScaleAnimation (Rg.Plugins.Popup package): scales (and
-// moves in from the chosen side) the popup content when shown, and back when closed.
+// moves up from the bottom, where asked) the popup content when shown, and back when closed.
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
@@ -12,10 +12,7 @@ namespace Rg.Plugins.Popup.Animations
     public enum MoveAnimationOptions
     {
         Center,
-        Top,
-        Bottom,
-        Left,
-        Right
+        Bottom
     }
 
     /// <summary>
@@ -45,8 +42,7 @@ namespace Rg.Plugins.Popup.Animations
             if (content == null)
                 return Task.CompletedTask;
             content.Scale = ScaleIn;
-            content.TranslationX = Offset(PositionIn, page.Width, MoveAnimationOptions.Left, MoveAnimationOptions.Right);
-            content.TranslationY = Offset(PositionIn, page.Height, MoveAnimationOptions.Top, MoveAnimationOptions.Bottom);
+            content.TranslationY = Offset(PositionIn, page);
             if (HasBackgroundAnimation)
                 page.Opacity = 0;
             return Task.WhenAll(
@@ -65,16 +61,14 @@ namespace Rg.Plugins.Popup.Animations
                 return Task.CompletedTask;
             return Task.WhenAll(
                 content.ScaleTo(ScaleOut, DurationOut, EasingOut),
-                content.TranslateTo(Offset(PositionOut, page.Width, MoveAnimationOptions.Left, MoveAnimationOptions.Right),
-                    Offset(PositionOut, page.Height, MoveAnimationOptions.Top, MoveAnimationOptions.Bottom), DurationOut, EasingOut),
+                content.TranslateTo(0, Offset(PositionOut, page), DurationOut, EasingOut),
                 HasBackgroundAnimation ? page.FadeTo(0, DurationOut, EasingOut) : Task.FromResult(true));
         }
 
-        static double Offset(MoveAnimationOptions position, double size, MoveAnimationOptions before, MoveAnimationOptions after)
-        {
-            if (size <= 0)
-                return 0;
-            return position == before ? -size : position == after ? size : 0;
-        }
+        /// <summary>
+        /// How far below its place the content starts or ends: a page height from the bottom.
+        /// </summary>
+        static double Offset(MoveAnimationOptions position, Page page)
+            => position == MoveAnimationOptions.Bottom && page.Height > 0 ? page.Height : 0;
     }
 }
