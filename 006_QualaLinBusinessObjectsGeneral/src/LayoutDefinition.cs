@@ -93,8 +93,8 @@ namespace QualaLin.BusinessObjects.General
         {
             get
             {
-                // The set is lazy-loaded through LayoutPresentationManager.
-                return (LayoutPresentationSet) LazyLoadChildSet("LayoutPresentations", typeof(LayoutPresentationManager));
+                // The set is lazy-loaded through LayoutPresentationManager_1.
+                return (LayoutPresentationSet) LazyLoadChildSet("LayoutPresentations", typeof(LayoutPresentationManager_1));
             }
         }
 

@@ -6,7 +6,7 @@ using QualaLin.NonVisual.Data.BusinessObjects;
 namespace QualaLin.BusinessObjects.General
 {
     /// <summary>
-    /// Manager for layout presentations using the LayoutPresentationService_1 service.
+    /// Manager for layout presentations using the LayoutPresentationService service.
     /// </summary>
     public class LayoutPresentationManager_1 : EntityManager
     {
@@ -17,7 +17,7 @@ namespace QualaLin.BusinessObjects.General
 
         protected override Type EntityServiceType
         {
-            get { return typeof(LayoutPresentationService_1); }
+            get { return typeof(LayoutPresentationService); }
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using QualaLin.NonVisual.Data.BusinessObjects;
 namespace QualaLin.BusinessObjects.General
 {
     /// <summary>
-    /// Per-user copies of a layout presentation. Its transactions are limited to local scope.
+    /// Per-user copies of a layout presentation. A save runs in one transaction.
     /// </summary>
     public class LayoutPresentationUserSet : EntitySet
     {
@@ -27,8 +27,8 @@ namespace QualaLin.BusinessObjects.General
 
         public LayoutPresentationUserSet()
         {
-        	// Saves of this set run in local transactions only.
-        	TransactionScope = TransactionScopeEnum.LocalOnly;
+        	// Saves of this set run in one transaction of the set's own, or in the caller's.
+        	TransactionScope = TransactionScopeEnum.EntitySet;
         }
 
         #endregion
@@ -55,6 +55,14 @@ namespace QualaLin.BusinessObjects.General
                 return _currentRows; 
             
             }
+        }
+
+        /// <summary>
+        /// The entry of the given domain user (e.g. SYSTEM_LAYOUT_NAME), or null.
+        /// </summary>
+        public LayoutPresentationUser this[string aDomainUser]
+        {
+            get { return (LayoutPresentationUser)FindByKey("DomainUser", aDomainUser); }
         }
 
         #endregion

@@ -67,9 +67,10 @@ namespace QualaLin.BusinessObjects.General
         }
 
         /// <summary>
-        /// Child comparisons are persisted even when this parent is deleted or modified.
+        /// Child comparisons are saved with this parent: deleted when it is deleted, and given its
+        /// key when it is inserted or modified.
         /// </summary>
-        [ChildSet(PersistDeletedParentEnum.Persist, PersistModifiedParentEnum.Persist)]
+        [ChildSet(PersistDeletedParentEnum.DeleteChildren, PersistModifiedParentEnum.UpdateAllChildForeignKeys)]
         public MetricResultAggregationComparisonSet ChildComparisons
         {
             get

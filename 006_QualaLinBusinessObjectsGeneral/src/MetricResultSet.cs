@@ -5,15 +5,14 @@ using QualaLin.NonVisual.Data.BusinessObjects;
 namespace QualaLin.BusinessObjects.General
 {
     /// <summary>
-    /// Metric results are saved in their own new transaction, apart from any transaction the caller
-    /// has open.
+    /// Metric results are saved in a transaction of their own when the caller has none open.
     /// </summary>
     public class MetricResultSet : EntitySet
     {
         public MetricResultSet()
         {
-            // RequiresNew means results are saved even if the surrounding transaction rolls back.
-            TransactionScope = TransactionScopeEnum.RequiresNew;
+            // EntitySet scope saves the whole set in one transaction, or joins the caller's.
+            TransactionScope = TransactionScopeEnum.EntitySet;
         }
 
         public override Type EntityType

@@ -1,5 +1,5 @@
 namespace QualaLin.NonVisual.Data.BusinessObjects {
-    using Support = QualaLin.NonVisual.Support;
+    using QualaLin.NonVisual.Support;
 
     /// <summary>
     /// Validation attribute that specifies that a designated field must be negative.
@@ -32,7 +32,7 @@ namespace QualaLin.NonVisual.Data.BusinessObjects {
         /// </summary>
         /// <returns>String error message.</returns>
 		protected override string DoGetDefaultErrorMessage() {
-            return string.Format("{0} must be less than zero.", Support.Utils.ConvertToHumanReadable(FieldName));
+            return string.Format("{0} must be less than zero.", Utils.ConvertToHumanReadable(FieldName));
 		}
 	}
 }

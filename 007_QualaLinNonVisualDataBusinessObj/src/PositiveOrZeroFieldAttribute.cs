@@ -1,5 +1,5 @@
 namespace QualaLin.NonVisual.Data.BusinessObjects {
-    using Support = QualaLin.NonVisual.Support;
+    using QualaLin.NonVisual.Support;
 
     /// <summary>
     /// Validation attribute that specifies that a designated field must be positive or zero.
@@ -31,7 +31,7 @@ namespace QualaLin.NonVisual.Data.BusinessObjects {
         /// </summary>
         /// <returns>String error message.</returns>
 		protected override string DoGetDefaultErrorMessage() {
-            return string.Format("{0} must be greater than or equal to zero.", Support.Utils.ConvertToHumanReadable(FieldName));
+            return string.Format("{0} must be greater than or equal to zero.", Utils.ConvertToHumanReadable(FieldName));
 		}
 	}
 }

@@ -5,7 +5,7 @@ using QualaLin.NonVisual.Support;
 namespace QualaLin.NonVisual.Data.BusinessObjects
 {
 	/// <summary>
-	/// Carries a pattern, but building its validation throws, so the rule cannot be used yet.
+	/// Builds a RegularExpressionAttribute for one field: a filled value must match the pattern.
 	/// </summary>
 	public class RegularExpressionFieldAttribute: FieldValidationAttributeBase
 	{
@@ -24,13 +24,18 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 
 		protected override EntityValidationAttributeBase DoCreateEntityValidationAttribute(EntitySet aEntitySet)
 		{
-			throw new ApplicationException("Not implemented.");
+			RegularExpressionAttribute vRegularExpressionAttribute = new RegularExpressionAttribute(FieldName, RegularExpression);
+
+			vRegularExpressionAttribute.ErrorMessage = GetErrorMessage();
+			vRegularExpressionAttribute.Where = Where;
+			vRegularExpressionAttribute.IsStopOnFirstError = IsStopOnFirstError;
+
+			return vRegularExpressionAttribute;
 		}
 
 		protected override string DoGetDefaultErrorMessage()
 		{
-			// No default message is given.
-			return null;
+			return string.Format("{0} is not in the expected format.", DisplayName);
 		}
 	}
 }

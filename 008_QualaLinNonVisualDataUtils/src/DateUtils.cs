@@ -35,7 +35,7 @@ namespace QualaLin.NonVisual.Data.Utils
                 // The scalar returned by the procedure is converted with Convert.ToBoolean, so it
                 // must be a value that converts to a boolean.
                 return Convert.ToBoolean(lDbAccess.ExecuteScalar(CommandType.StoredProcedure,
-                    AppController.AppSettings.PelvotecDataDatabaseObjectName("usp_IsDateAnPelvotecHoliday")));
+                    AppController.AppSettings.ApplicationDataDatabaseObjectName("usp_IsDateAnPelvotecHoliday")));
             }
         }
         #endregion 

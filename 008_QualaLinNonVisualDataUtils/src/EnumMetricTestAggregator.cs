@@ -75,7 +75,7 @@ namespace QualaLin.NonVisual.Data.Utils
             {
                 // Every enum gets its own test instance, so the results are reported per enum
                 // type.
-                EnumMetricTest enumMetricTest = new EnumMetricTest(MetricTestTypeEnum.EnumComparisonTest);
+                EnumMetricTest enumMetricTest = new EnumMetricTest(MetricTestTypeEnum.EnumMetricTest);
                 enumMetricTest.Initialize(aSource, enumType);
                 aAggregator.Add(enumMetricTest);
             }
@@ -91,7 +91,7 @@ namespace QualaLin.NonVisual.Data.Utils
             ArrayList enumArray = new ArrayList();
 
             // Go load the ApplicationRegistration application Assemblies
-            Assembly[] appRegistrationAssemblies = AppController.GetApplicationAssembliesInApplicationCurrentDirectory();
+            Assembly[] appRegistrationAssemblies = AppController.GetApplicationAssembliesInApplicationCurrentDirectory().ToArray();
 
             // Use reflection to seek out the attribute on the enumerations in the ApplicationRegistration
             foreach (Assembly appRegistrationAssembly in appRegistrationAssemblies)

@@ -1,6 +1,4 @@
-using QualaLin.BusinessObjects.Base;
 using QualaLin.NonVisual.Data.BusinessObjects;
-using QualaLin.NonVisual.Functions.BusinessObjects;
 
 
 namespace QualaLin.NonVisual.Data.Utils

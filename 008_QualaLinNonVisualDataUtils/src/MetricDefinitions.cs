@@ -1,5 +1,4 @@
 using QualaLin.NonVisual.Support;
-using QualaLin.NonVisual.Data.UniqueIdentities;
 
 namespace QualaLin.NonVisual.Data.Utils
 {

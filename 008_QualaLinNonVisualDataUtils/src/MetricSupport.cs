@@ -670,7 +670,7 @@ namespace QualaLin.NonVisual.Data.Utils
 		#region System Test Methods
 		public static MetricTestAggregator CreateSystemTest (MetricTestTypeEnum [] aSystemTestEnums)
 		{
-			MetricTestAggregator lAggregator = new MetricTestAggregator (MetricTestTypeEnum.SystemTest);
+			MetricTestAggregator lAggregator = new MetricTestAggregator (MetricTestTypeEnum.SystemTestAggregator);
 			foreach (MetricTestTypeEnum lTestTypeEnum in aSystemTestEnums)
 				AddSystemTests (lAggregator, lTestTypeEnum);
 			return lAggregator;
@@ -680,17 +680,17 @@ namespace QualaLin.NonVisual.Data.Utils
 		{
 			switch (aTestTypeEnum)
 			{
-				case MetricTestTypeEnum.EnumMetricTest:
+				case MetricTestTypeEnum.EnumMetricTestAggregator:
 					// Adds two tests of the same type, one for the code source and one for the
 					// database source, so each run can compare the two.
-					EnumMetricTestAggregator lTest = (EnumMetricTestAggregator) CreateObject (MetricTestTypeEnum.EnumMetricTest);
+					EnumMetricTestAggregator lTest = (EnumMetricTestAggregator) CreateObject (MetricTestTypeEnum.EnumMetricTestAggregator);
 					lTest.InitializeBeforeExecution(EnumMetricTest.EnumMetricSourceEnum.Code);
 					aAggregator.Add(lTest);
-					lTest = (EnumMetricTestAggregator) CreateObject (MetricTestTypeEnum.EnumMetricTest);
+					lTest = (EnumMetricTestAggregator) CreateObject (MetricTestTypeEnum.EnumMetricTestAggregator);
 					lTest.InitializeBeforeExecution(EnumMetricTest.EnumMetricSourceEnum.Database);
 					aAggregator.Add(lTest);
 					break;
-				// Only EnumMetricTest is handled. Any other value throws.
+				// Only EnumMetricTestAggregator is handled. Any other value throws.
 				default:
 					throw new ApplicationException (string.Format("Unhandled system test type [{0}].", aTestTypeEnum));
 			}

@@ -1,7 +1,5 @@
 using System;
 
-using QualaLin.BusinessObjects.Base;
-
 using QualaLin.NonVisual.Support;
 using QualaLin.NonVisual.Data.BusinessObjects;
 
@@ -106,7 +104,7 @@ namespace QualaLin.NonVisual.Data.Utils
 				default:
 					// Any other name is the registration database if it matches the configured
 					// name ignoring case, otherwise a user database.
-					return(string.Compare(aDatabaseName, AppController.AppSettings.AppRegistrationDatabase, true) == 0 ? DatabaseType.MetalSchema : DatabaseType.User);
+					return(string.Compare(aDatabaseName, AppController.AppSettings.AppRegistrationDatabase, true) == 0 ? DatabaseType.ApplicationRegistration : DatabaseType.ApplicationDatabase);
 			}
 		}
 

@@ -1,5 +1,3 @@
-using QualaLin.BusinessObjects.Base;
-
 using QualaLin.NonVisual.Data.BusinessObjects;
 
 

@@ -15,10 +15,10 @@ namespace QualaLin.NonVisual.Data.Utils
 		{
 			get
 			{
-				// Created on first use, always for the MsSql provider, so constructing the server
+				// Created on first use, always for the SqlClient provider, so constructing the server
 				// opens no connection.
 				if (_dbAccessObject == null)
-					_dbAccessObject = AppController.CreateDbAccessObject(ProviderType.MsSql, _name);
+					_dbAccessObject = AppController.CreateDbAccessObject(ProviderType.SqlClient, _name);
 
 				return _dbAccessObject;
 			}

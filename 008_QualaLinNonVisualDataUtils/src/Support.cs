@@ -31,9 +31,7 @@ namespace QualaLin.NonVisual.Data.Utils
 			{
 				fieldName = customField["Name"].ToString();
 				fieldComment = customField["Comment"].ToString();
-				// The FieldTypeEnum member name must match a System type name, e.g. a member named
-				// Int32 maps to System.Int32.
-				dataColumnType = System.Type.GetType(string.Format("System.{0}", (FieldTypeEnum) customField["FieldTypeId"]));
+				dataColumnType = GetDataColumnType((FieldTypeEnum) customField["FieldTypeId"]);
 				fieldExpression = customField["FieldExpression"].ToString();
 
 				// A name clash is recorded and the custom field row is marked with a leading * and
@@ -62,6 +60,28 @@ namespace QualaLin.NonVisual.Data.Utils
 			if(isDuplicateColumnNamesFound)
 				throw new ApplicationException(string.Format("Could not add custom field(s): {0}{0}{1}." + Environment.NewLine +
 					Environment.NewLine + "Open Custom field editor to correct this issue.",  Environment.NewLine, duplicateColumnNamesList));
+		}
+
+
+		/// <summary>
+		/// The column type that holds values of a custom field type: whole numbers, decimals for
+		/// money and percentages, dates, and text for free text and fixed selections.
+		/// </summary>
+		private static Type GetDataColumnType(FieldTypeEnum aFieldType)
+		{
+			switch (aFieldType)
+			{
+				case FieldTypeEnum.Integer:
+					return typeof(Int32);
+				case FieldTypeEnum.Decimal:
+				case FieldTypeEnum.Currency:
+				case FieldTypeEnum.Percentage:
+					return typeof(Decimal);
+				case FieldTypeEnum.Date:
+					return typeof(DateTime);
+				default:
+					return typeof(String);
+			}
 		}
 
 

@@ -115,7 +115,7 @@ namespace QualaLin.NonVisual.Data.Utils
                     rowV2 = dataView2[versionIndexV2].Row;
 
                     // Record the rows and the difference per the comparison rules
-                    results.Add(new RowComparisonResult(rowV1, rowV2, (rules.IsRowsEqual(rowV1, rowV2)) ? RowComparisonStatus.IdenticalRow : RowComparisonStatus.MatchingKeys));
+                    results.Add(new RowComparisonResult(rowV1, rowV2, (rules.IsRowsEqual(rowV1, rowV2)) ? RowComparisonStatus.InBothVersionsAndIdentical : RowComparisonStatus.InBothVersionsButDifferent));
                 }
             }
 

@@ -31,7 +31,7 @@ namespace QualaLin.NonVisual.Data.Utils
 
         /// <summary>
         /// Returns null when there are no differences. Otherwise returns the target table: the
-        /// first table when the target is SourceNewerVersion, else the second.
+        /// first table when the target is Version1, else the second.
         /// </summary>
         private static System.Data.DataTable Synchronize(
                 RowComparisonResults                aResults, 
@@ -48,17 +48,17 @@ namespace QualaLin.NonVisual.Data.Utils
                 throw new ApplicationException("You must supply a RowSynchronize delegate if you have requested the event to be fired.");
             //---------------------------------------------------------------------------
             System.Data.DataTable lTargetTable          = 
-                (aTargetVersion == TableCompareVersion.SourceNewerVersion) ? 
+                (aTargetVersion == TableCompareVersion.Version1) ? 
                     aResults.TableCompareInfo1.Table : aResults.TableCompareInfo2.Table;
             //---------------------------------------------------------------------------
             RowComparisonStatus lStatusForNewRowsInOtherVersion = 
-                (aTargetVersion == TableCompareVersion.SourceNewerVersion) ? 
-                    RowComparisonStatus.InOtherVersionButNotInThis : RowComparisonStatus.InThisVersionButNotInOther;
+                (aTargetVersion == TableCompareVersion.Version1) ? 
+                    RowComparisonStatus.InVersion2Only : RowComparisonStatus.InVersion1Only;
             // The roles of the two statuses swap with the target. A row found only in the target
             // has no match on the other side, so it is deleted.
             RowComparisonStatus lStatusForDeletedRowsInOtherVersion = 
-                (aTargetVersion == TableCompareVersion.SourceNewerVersion) ? 
-                    RowComparisonStatus.InThisVersionButNotInOther : RowComparisonStatus.InOtherVersionButNotInThis;
+                (aTargetVersion == TableCompareVersion.Version1) ? 
+                    RowComparisonStatus.InVersion1Only : RowComparisonStatus.InVersion2Only;
             RowComparisonStatus lStatusForDifferentRowsInBothVersions   = 
                RowComparisonStatus.InBothVersionsButDifferent;
             //------------------------------------------------------------------------
@@ -74,15 +74,15 @@ namespace QualaLin.NonVisual.Data.Utils
                 {
                     // For a row that exists on one side only, one of these two rows is null.
                     System.Data.DataRow lThisTargetVersionDataRow = 
-                        (aTargetVersion == TableCompareVersion.SourceNewerVersion) ? lResult.RowVersion1 : lResult.RowVersion2;
+                        (aTargetVersion == TableCompareVersion.Version1) ? lResult.RowVersion1 : lResult.RowVersion2;
                     System.Data.DataRow lOtherVersionDataRow = 
-                        (aTargetVersion == TableCompareVersion.SourceNewerVersion) ? lResult.RowVersion2 : lResult.RowVersion1;
+                        (aTargetVersion == TableCompareVersion.Version1) ? lResult.RowVersion2 : lResult.RowVersion1;
                     // Any status other than "new" or "different" becomes a delete.
                     RowSynchronizationAction lRowSynchronizationAction =
                         (lResult.Status == lStatusForNewRowsInOtherVersion) ? 
-                            RowSynchronizationAction.AddNewRowToThisVersion : 
-                                ((lResult.Status == lStatusForDifferentRowsInBothVersions) ? RowSynchronizationAction.UpdateExistingRow : 
-                                    RowSynchronizationAction.DeleteRowFromThisVersion); 
+                            RowSynchronizationAction.Add : 
+                                ((lResult.Status == lStatusForDifferentRowsInBothVersions) ? RowSynchronizationAction.Update : 
+                                    RowSynchronizationAction.Delete); 
                     //------------------------------------------------------------------
                     if (aSynchronizationMode == TableSynchronizationMode.SynchronizeTables)
                     {
