@@ -65,7 +65,7 @@ namespace A.BusinessObjects.PortfolioPerformanceCalculator
 			AccountManager accountManager = new AccountManager(aEntitySession);
 			// Rows come back ordered by Name and then Number, the same pair the Account uniqueness
 			// rule uses.
-			return ((AccountService)accountManager.EntityService).GetAll("Name", "Number").DataTable;
+			return ((AccountService)accountManager.EntityService).GetAll(new[] { "Name", "Number" }).DataTable;
 		}
 
 		#endregion // Static

@@ -32,9 +32,9 @@ namespace A.Components.PortfolioPerformanceCalculator
 			{
 				AddTransaction(transaction.AsOfDate, (double)transaction.Amount);
 			}
-			// Market values are loaded only for dollar-weighted accounts; a time-weighted account
-			// is built from transactions alone.
-			if (aAccount.PerformanceTracking == PerformanceTracking.DollarWeighted)
+			// Market values are loaded only for TotalPerformance accounts; an InvestmentsOnly
+			// account is built from transactions alone.
+			if (aAccount.PerformanceTracking == PerformanceTracking.TotalPerformance)
 			{
 				foreach (MarketValue marketValue in aAccount.MarketValues)
 				{
@@ -50,10 +50,10 @@ namespace A.Components.PortfolioPerformanceCalculator
 			// Transactions are pinned to noon on their day, so two amounts on the same calendar
 			// day share one key and are summed, whatever their original time of day.
 			DateTime fixedDate = new DateTime(aDate.Year, aDate.Month, aDate.Day, 12, 0, 0);
-			// Under time-weighted tracking the sign of every amount is flipped before storage;
-			// dollar-weighted amounts keep the sign they were given. A deposit of 100 is stored as
-			// -100 when time-weighted.
-			double fixedAmount = PerformanceTracking == PerformanceTracking.TimeWeighted ? -aAmount : aAmount;
+			// Under InvestmentsOnly tracking the sign of every amount is flipped before storage;
+			// TotalPerformance amounts keep the sign they were given. An amount of 100 is stored
+			// as -100 under InvestmentsOnly.
+			double fixedAmount = PerformanceTracking == PerformanceTracking.InvestmentsOnly ? -aAmount : aAmount;
 			if (_transactionList.ContainsKey(fixedDate))
 				_transactionList[fixedDate] += fixedAmount;
 			else

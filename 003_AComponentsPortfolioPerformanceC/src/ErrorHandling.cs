@@ -19,15 +19,15 @@ namespace A.Components.PortfolioPerformanceCalculator
                                      "Note we use a guess of 0.1 and -0.1 to calculate the performance metrics.{0}{0}" +
                                      "Error Technical Details{0}---------------------------{0}{1}",
                                      Environment.NewLine, aException.Message,
-                                     aPerformanceTracking == PerformanceTracking.Money ? " and market values" : string.Empty);
+                                     aPerformanceTracking == PerformanceTracking.TotalPerformance ? " and market values" : string.Empty);
             if (aException is NpvFirstCashFlowMustBeNegative)
                 return String.Format("Cannot calculate performance metrics from current transactions{2}.{0}" +
                                      "Ensure the first transaction in the period is {3} transaction{4}{0}{0}" +
                                      "Error Technical Details{0}---------------------------{0}{1}",
                                      Environment.NewLine, aException.Message, 
-                                     aPerformanceTracking == PerformanceTracking.Money ? " and market values" : string.Empty,
-                                     aPerformanceTracking == PerformanceTracking.Money ? "a Deposit" : "an Investment/Expense",
-                                     aPerformanceTracking == PerformanceTracking.Money 
+                                     aPerformanceTracking == PerformanceTracking.TotalPerformance ? " and market values" : string.Empty,
+                                     aPerformanceTracking == PerformanceTracking.TotalPerformance ? "a Deposit" : "an Investment/Expense",
+                                     aPerformanceTracking == PerformanceTracking.TotalPerformance 
                                          ? Environment.NewLine + "or the very first market value precedes the first transaction."
                                          : ".");
             return aException.Message;

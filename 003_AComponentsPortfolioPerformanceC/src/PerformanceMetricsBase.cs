@@ -270,7 +270,7 @@ namespace A.Components.PortfolioPerformanceCalculator
                 for (int i = 0; i < CashFlowDates.Length; i++)
                     sb.AppendLine(string.Format("{0:d}\t{1:F2}\t{2:F2}", 
                                                 CashFlowDates[i], 
-                                                (_performanceTracking == PerformanceTracking.Investment ? 1 : -1)*CashFlowValues[i],
+                                                (_performanceTracking == PerformanceTracking.InvestmentsOnly ? 1 : -1)*CashFlowValues[i],
                                                 CashFlowValues[i]));
                 // Data starts on row 2 below the header, so the last row is Length + 1.
                 sb.AppendLine(string.Format("XIRR\t\t=XIRR(C2:C{0}, A2:A{0}, 0.1)", CashFlowDates.Length + 1));
