@@ -180,7 +180,7 @@ namespace QualaLin.Visual.Controls
 
                 if( aRegularColumnsDataTable != null )
                 {
-                    foreach( DataRow dataRow in Support.SelectRows(aRegularColumnsDataTable, DataViewRowState.CurrentRows) )
+                    foreach( DataRow dataRow in QualaLin.NonVisual.Support.Support.SelectRows(aRegularColumnsDataTable, DataViewRowState.CurrentRows) )
                     {
                         currentRow = dataRow;
 
@@ -194,7 +194,7 @@ namespace QualaLin.Visual.Controls
 
                 if( aCustomColumnsDataTable != null )
                 {
-                    foreach( DataRow dataRow in Support.SelectRows(aCustomColumnsDataTable, DataViewRowState.CurrentRows) )
+                    foreach( DataRow dataRow in QualaLin.NonVisual.Support.Support.SelectRows(aCustomColumnsDataTable, DataViewRowState.CurrentRows) )
                     {
                         currentRow = dataRow;
 

@@ -1,4 +1,4 @@
-using QualaLin.NonVisual.Support.AppController;
+using static QualaLin.NonVisual.Support.AppController;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;

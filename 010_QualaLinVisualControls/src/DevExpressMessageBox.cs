@@ -11,8 +11,8 @@ namespace QualaLin.Visual.Controls
         {
             // Activates the main form first so that Form.ActiveForm, used as the owner, is set and
             // the box opens over the application.
-            Support.ActivateMainForm();
-            return XtraMessageBox.Show(QualaLinSupport.LookAndFeelSkinned, Form.ActiveForm, aMessageText, aMessageCaption, aMessageBoxButtons, aMessageBoxIcon, aMessageBoxDefaultButton);
+            QualaLin.Visual.Core.Support.ActivateMainForm();
+            return (QualaLinDialogResult)XtraMessageBox.Show(QualaLinSupport.LookAndFeelSkinned, Form.ActiveForm, aMessageText, aMessageCaption, (MessageBoxButtons)aMessageBoxButtons, (MessageBoxIcon)aMessageBoxIcon, (MessageBoxDefaultButton)aMessageBoxDefaultButton);
         }
     }
 }

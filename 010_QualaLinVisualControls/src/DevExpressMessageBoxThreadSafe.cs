@@ -53,8 +53,8 @@ namespace QualaLin.Visual.Controls {
 			} else {
 				// The main form is activated first so the message box gets a proper owner in the
 				// foreground rather than appearing behind other windows.
-				Support.ActivateMainForm();
-				messageBoxResult = XtraMessageBox.Show(QualaLinSupport.LookAndFeelSkinned, null, aMessageText, aMessageCaption, aMessageBoxButtons, aMessageBoxIcon, aMessageBoxDefaultButton);
+				QualaLin.Visual.Core.Support.ActivateMainForm();
+				messageBoxResult = (QualaLinDialogResult)XtraMessageBox.Show(QualaLinSupport.LookAndFeelSkinned, null, aMessageText, aMessageCaption, (System.Windows.Forms.MessageBoxButtons)aMessageBoxButtons, (System.Windows.Forms.MessageBoxIcon)aMessageBoxIcon, (System.Windows.Forms.MessageBoxDefaultButton)aMessageBoxDefaultButton);
 			}
 			return messageBoxResult;
 		}

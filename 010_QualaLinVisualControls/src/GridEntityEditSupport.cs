@@ -83,7 +83,7 @@ namespace QualaLin.Visual.Controls
 		}
 
 		///<summary>
-		/// EditMode.Modify will edit the current Entity. EditMode.Add can be used to add new entities.
+		/// EditMode.Edit will edit the current Entity. EditMode.AddNew can be used to add new entities.
 		///</summary>
 		///<param name="aEditMode"></param>
 		///<returns></returns>

@@ -16,5 +16,15 @@ namespace QualaLin.Visual.Controls
         QualaLin.Visual.Core.IAppHost AppHost { get; set; }
         string Caption { get; set; }
         bool IsConfirmAfterDocumentAdded { get; set; }
+
+        /// <summary>
+        /// Lets the integrator manage the viewer, so its changes are committed with the entity.
+        /// </summary>
+        void Initialize(QualaLin.Visual.Core.BusinessObjectIntegrator aBusinessObjectIntegrator);
+
+        /// <summary>
+        /// Shows the documents of the given source row (none for null).
+        /// </summary>
+        void RetrieveEntityDocuments(System.Data.DataRow aSourceDataRow);
     }
 }

@@ -1,11 +1,12 @@
 namespace QualaLin.Visual.Controls
 {
     /// <summary>
-    /// Chooses between the default background color and an alternative one.
+    /// Chooses between the default background color, an alternative one and none (Transparent).
     /// </summary>
     public enum QualaLinBackgroundColorType
     {
         Default,
-        Alternative
+        Alternative,
+        Transparent
     }
 }

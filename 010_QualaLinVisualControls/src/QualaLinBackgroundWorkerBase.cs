@@ -162,7 +162,7 @@ namespace QualaLin.Visual.Controls
 		{
 			switch (aEventArgs.State)
 			{
-				case AsyncWorkerStateEnum.Started:
+				case AsyncWorkerStateEnum.Running:
 					if (this._iProgressBar == null)
 						AppHost.Enabled = !_isDisableAppHost;
 					else
@@ -174,12 +174,12 @@ namespace QualaLin.Visual.Controls
 							this._iProgressBar.AutoUpdate(this._progressStatusForAutoUpdate, _expectedCompletionTimeSeconds);
 					}
 					break;
-				// CancelPending already restores the UI, so the bar closes or the host re-enables
+				// Cancelling already restores the UI, so the bar closes or the host re-enables
 				// as soon as cancellation is requested, before the task ends.
-				case AsyncWorkerStateEnum.CancelPending:
-				case AsyncWorkerStateEnum.Stopped:
-				case AsyncWorkerStateEnum.Completed:
-				case AsyncWorkerStateEnum.Faulted:
+				case AsyncWorkerStateEnum.Cancelling:
+				case AsyncWorkerStateEnum.Terminated:
+				case AsyncWorkerStateEnum.Complete:
+				case AsyncWorkerStateEnum.Failed:
 					if (this._iProgressBar == null)
 						AppHost.Enabled = true;
 					else

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
-using QualaLin.Visual.Controls.DevExpressSupport;
 using QualaLin.Visual.Controls.Properties;
 using QualaLin.NonVisual.Support;
 using DevExpress.Utils.Design;

@@ -18,9 +18,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 
 using QualaLin.NonVisual.Support;
-using QualaLin.NonVisual.Support.BarManager;
 using QualaLin.Visual.Core;
-using QualaLin.BusinessObjects.MultiLanguage;
 using System.Data;
 
 namespace QualaLin.Visual.Controls
@@ -369,7 +367,7 @@ namespace QualaLin.Visual.Controls
         {
           // Left-placed extensions go in before the Add button; all others go in before the grid
           // info button.
-          BarItemLink parentBarItemLink = toolBarExtension.Location == GridToolBarLocation.Left 
+          BarItemLink parentBarItemLink = toolBarExtension.Location == InsertLocation.BeforeAddButton 
             ? barItemAddRow.Links[0] : barItemGridInfo.Links[0];
           ReassignBarItemLinksToDefaultBarManager(toolBarExtension, parentBarItemLink);
         }

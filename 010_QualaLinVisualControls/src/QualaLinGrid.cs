@@ -212,7 +212,7 @@ namespace QualaLin.Visual.Controls
 			barItemShowGroupRowTotals.Enabled = bandedGridView.GroupFooterShowMode != GroupFooterShowMode.VisibleIfExpanded;
 			// Grouping-related commands are only meaningful while at least one column is grouped.
 			barItemCopyTotalRows.Enabled = barItemFullCollapse.Enabled = barItemFullExpand.Enabled = barItemClearGrouping.Enabled = bandedGridView.GroupedColumns.Count > 0;
-			barItemQueryEditor.Enabled = ( gridLayoutAdapter.DataSupplier == DataSupplierEnum.DataSet );
+			barItemQueryEditor.Enabled = ( gridLayoutAdapter.DataSupplier == DataSupplierEnum.Binding );
 
 			barItemLayoutMenu.Enabled = gridLayoutAdapter.IsInitialized;
 			barItemLayoutInfo.Enabled = barItemSaveSettings.Enabled = barItemResetColumns.Enabled = barItemCustomColumns.Enabled = gridLayoutAdapter.IsBindingUsed;
@@ -233,9 +233,9 @@ namespace QualaLin.Visual.Controls
 				false;
 
 			// Layout and system-column commands appear only for an initialized layout and a user
-			// at DeveloperPlus level or above.
+			// at DeveloperAll level or above.
 			BarItemVisibility lVisibility =
-				( gridLayoutAdapter.IsInitialized == true && AppController.Security.UserSecurityAttribute >= UserSecurityAttributeEnum.DeveloperPlus ) ?
+				( gridLayoutAdapter.IsInitialized == true && AppController.Security.UserSecurityAttribute >= SecurityAttributeEnum.DeveloperAll ) ?
 				BarItemVisibility.Always : BarItemVisibility.Never;
 			barItemShowRowTotals.Visibility = 
 				barItemShowGroupRowTotals.Visibility = 
@@ -416,7 +416,7 @@ namespace QualaLin.Visual.Controls
 				switch ( aGridAction )
 				{
 					case GridActionEnum.Add:
-						gridLayoutAdapter.BusinessObjectIntegrator.EditEntity( EditMode.Add );
+						gridLayoutAdapter.BusinessObjectIntegrator.EditEntity( EditMode.AddNew );
 						break;
 					case GridActionEnum.Edit:
 						gridLayoutAdapter.BusinessObjectIntegrator.EditEntity( EditMode.Edit );
@@ -428,7 +428,7 @@ namespace QualaLin.Visual.Controls
 						gridLayoutAdapter.BusinessObjectIntegrator.PersistChanges();
 						break;
 					case GridActionEnum.Remove:
-						gridLayoutAdapter.BusinessObjectIntegrator.EditEntity( EditMode.Delete );
+						gridLayoutAdapter.BusinessObjectIntegrator.EditEntity( EditMode.Remove );
 						break;
 					default:
 						lIsEventHandled = false;

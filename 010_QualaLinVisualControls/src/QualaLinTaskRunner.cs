@@ -251,7 +251,7 @@ namespace QualaLin.Visual.Controls
 			{
 				// Only the local manager takes callbacks. Remote managers return their steps in
 				// the response, which DoFinalize adds to the log viewer.
-				_taskState = QualaLin.NonVisual.Support.TaskStateEnum.Executing;
+				_taskState = QualaLin.NonVisual.Support.TaskStateEnum.Running;
 				// Background processing cannot take place with UI thread with Windows Forms due to Message.Pump issue. That's why this code is here and not within ..._base project which does not refer to DevExpress API.
 				if (this.TaskManagerLocation == QualaLin.NonVisual.Support.TaskManagerLocation.Local)
 					_taskResponse = AppController.Task.LocalTaskManager.ExecuteTask(_taskRequest, this.TaskProgressCallback, this.TaskExecutionStepCallback, this.TaskExecutionStepsCallback);
@@ -326,7 +326,7 @@ namespace QualaLin.Visual.Controls
 						return string.Format("{0} has been cancelled", EffectiveTaskName);
                     case QualaLin.NonVisual.Support.TaskStateEnum.Faulted:
 						// The detail comes from the inner exception of the caught task exception.
-						return string.Format("{0} failed.{1}{1}{2}", EffectiveTaskName, Environment.NewLine, _taskException.InnerException.GetFullExceptionMessage());
+						return string.Format("{0} failed.{1}{1}{2}", EffectiveTaskName, Environment.NewLine, QualaLin.NonVisual.Support.Utils.GetFullExceptionMessage(_taskException.InnerException));
 					default:
 						return string.Format("Unexpected task completion state {0}", TaskState);
 				}
@@ -343,7 +343,7 @@ namespace QualaLin.Visual.Controls
 				{
                     case QualaLin.NonVisual.Support.TaskStateEnum.Skipped:
 					case QualaLin.NonVisual.Support.TaskStateEnum.Completed:
-                        return LogEntryType.Message;
+                        return LogEntryType.Info;
 					case QualaLin.NonVisual.Support.TaskStateEnum.Cancelled:
                         return LogEntryType.Warning;
 					case QualaLin.NonVisual.Support.TaskStateEnum.Faulted:

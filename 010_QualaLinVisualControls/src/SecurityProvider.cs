@@ -37,12 +37,12 @@ namespace QualaLin.Visual.Controls
 
         #region Override Methods
         /// <summary>
-        /// Toolbar items default to Viewer so they stay usable unless a stricter level is set;
+        /// Toolbar items default to View so they stay usable unless a stricter level is set;
         /// other controls keep the administrator default.
         /// </summary>
         protected override SecurityAttributeEnum DoGetRequiredSecurityAttribute(object aControl)
         {
-            if (aControl is BarItem) return SecurityAttributeEnum.Viewer;
+            if (aControl is BarItem) return SecurityAttributeEnum.View;
             else return SecurityAttributeEnum.SystemAdministrator;
         }
         /// <summary>

@@ -49,7 +49,7 @@ namespace QualaLin.Visual.Controls {
 		private bool _isAutoExpandAllGroups;
 		private FocusedRowChangedRaiseEventAction _focusedRowChangedRaiseEventAction = FocusedRowChangedRaiseEventAction.RaiseAlways;
 		private int _focusedRowChangedElapsedTimeMilliseconds = 100;
-		protected DataSupplierEnum _dataSupplier = DataSupplierEnum.DataSource;
+		protected DataSupplierEnum _dataSupplier = DataSupplierEnum.Custom;
 		protected PresentationSupplierEnum _presentationSupplier = PresentationSupplierEnum.Binding;
 		private GetDataEventHandler _getData;
 		private NoEventArgsEventHandler _afterRefreshData;
@@ -303,7 +303,7 @@ namespace QualaLin.Visual.Controls {
 			set { _presentationSupplier = value; }
 		}
 
-		[DefaultValue(DataSupplierEnum.DataSource)]
+		[DefaultValue(DataSupplierEnum.Custom)]
 		public DataSupplierEnum DataSupplier {
 			get { return _dataSupplier; }
 			set { _dataSupplier = value; }
