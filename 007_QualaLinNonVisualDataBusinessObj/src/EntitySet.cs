@@ -383,12 +383,12 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 				if(_dataTable.PrimaryKey.Length == 0)
 					_dataTable.PrimaryKey = new DataColumn[] {idCol};
 
-				// The internal counter is moved to -1 before the negative seed and step are set,
-				// so new rows get -1, -2, -3 and so on. If the reflection lookup fails, the error
-				// is swallowed.
+				// The internal counter is moved to -1 and the negative step is set before the seed,
+				// so setting the seed resets the counter and new rows get -1, -2, -3 and so on. If
+				// the reflection lookup fails, the error is swallowed.
 				KludgeAutoIncrement(idCol);
-				idCol.AutoIncrementSeed = -1;
 				idCol.AutoIncrementStep = -1;
+				idCol.AutoIncrementSeed = -1;
 			}
 		}
 
