@@ -120,7 +120,7 @@ namespace DevExpress.XtraCharts
 			Font xFont = aDiagram.AxisX.Label.Font ?? Font;
 			Rectangle plot = Rectangle.FromLTRB(aArea.Left + labelWidth + 8, aArea.Top + 4, aArea.Right - 8, aArea.Bottom - xFont.Height - 8);
 			double days = Math.Max(1, (last - first).TotalDays);
-			double slot = DistinctMinimum(points.Select(p => p.Argument.Ticks / (double)TimeSpan.TicksPerDay)) ?? 30;
+			double slot = MedianDistance(points.Select(p => p.Argument.Ticks / (double)TimeSpan.TicksPerDay)) ?? 30;
 			double left = first.Ticks / (double)TimeSpan.TicksPerDay - (stacked.Count > 0 ? slot / 2 : 0), span = days + (stacked.Count > 0 ? slot : 0);
 			Func<DateTime, float> toX = d => (float)(plot.Left + (d.Ticks / (double)TimeSpan.TicksPerDay - left) / span * plot.Width);
 			Func<double, float> toY = v => (float)(plot.Bottom - (v - minimum) / (maximum - minimum) * plot.Height);
@@ -200,12 +200,11 @@ namespace DevExpress.XtraCharts
 			return (fraction <= 1 ? 1 : fraction <= 2 ? 2 : fraction <= 5 ? 5 : 10) * magnitude;
 		}
 
-		private static double? DistinctMinimum(IEnumerable<double> aValues)
+		private static double? MedianDistance(IEnumerable<double> aValues)
 		{
 			List<double> sorted = aValues.Distinct().OrderBy(v => v).ToList();
-			double? minimum = null;
-			for (int i = 1; i < sorted.Count; i++) minimum = Math.Min(minimum ?? double.MaxValue, sorted[i] - sorted[i - 1]);
-			return minimum;
+			List<double> distances = sorted.Skip(1).Select((v, i) => v - sorted[i]).OrderBy(d => d).ToList();
+			return distances.Count == 0 ? (double?)null : distances[distances.Count / 2];
 		}
 
 		void ISupportInitialize.BeginInit() { }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
@@ -120,7 +121,7 @@ namespace DevExpress.XtraGrid.Columns
 			set
 			{
 				if (value == Visible) return;
-				VisibleIndex = value ? (View == null ? 0 : View.VisibleColumns.Count) : -1;
+				VisibleIndex = value ? (View == null ? 0 : View.Columns.Cast<GridColumn>().Count(c => c.Visible)) : -1;
 			}
 		}
 

@@ -1,4 +1,4 @@
-// Stand-in for the DevExpress WinForms suite (DevExpress.XtraEditors plain controls), written from the project's callers.
+// Stand-in for the DevExpress WinForms suite (DevExpress.XtraEditors panel, button, list box, message box), written from the project's callers.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -173,43 +173,4 @@ namespace DevExpress.XtraEditors
 		/// <summary>Name of the navigator.</summary>
 		public string Name { get; set; }
 	}
-}
-
-namespace DevExpress.XtraEditors.Design
-{
-	using System.Windows.Forms.Design;
-	using DevExpress.Utils.Design;
-
-	/// <summary>Designer of repository items.</summary>
-	public class BaseRepositoryItemDesigner : System.ComponentModel.Design.ComponentDesigner { }
-	/// <summary>Designer of text editors.</summary>
-	public class TextEditDesigner : BaseControlDesigner { }
-	/// <summary>Designer of memo editors.</summary>
-	public class MemoEditDesigner : TextEditDesigner { }
-	/// <summary>Designer of button editors.</summary>
-	public class ButtonEditDesigner : TextEditDesigner { }
-	/// <summary>Designer of popup memo editors.</summary>
-	public class MemoExEditDesigner : ButtonEditDesigner { }
-	/// <summary>Designer of spin editors.</summary>
-	public class BaseSpinEditDesigner : ButtonEditDesigner { }
-	/// <summary>Designer of time editors.</summary>
-	public class TimeEditDesigner : BaseSpinEditDesigner { }
-	/// <summary>Designer of calculator editors.</summary>
-	public class CalcEditDesigner : ButtonEditDesigner { }
-	/// <summary>Designer of combo box editors.</summary>
-	public class ComboBoxEditDesigner : ButtonEditDesigner { }
-	/// <summary>Designer of image combo box editors.</summary>
-	public class ImageComboBoxEditDesigner : ComboBoxEditDesigner { }
-	/// <summary>Designer of date editors.</summary>
-	public class DateEditDesigner : ButtonEditDesigner { }
-	/// <summary>Designer of image editors.</summary>
-	public class ImageEditDesigner : ButtonEditDesigner { }
-	/// <summary>Designer of lookup editors.</summary>
-	public class LookUpEditDesigner : ButtonEditDesigner { }
-	/// <summary>Designer of popup container editors.</summary>
-	public class PopupContainerEditDesigner : ButtonEditDesigner { }
-	/// <summary>Designer of check editors.</summary>
-	public class CheckEditDesigner : BaseControlDesigner { }
-	/// <summary>Designer of list boxes.</summary>
-	public class BaseListBoxDesigner : BaseControlDesigner { }
 }
