@@ -138,7 +138,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 			// btnOk
 			// 
 			this.btnOk.Enabled = false;
-			this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.OK;
+			this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Ok;
 			this.btnOk.Location = new System.Drawing.Point(117, 7);
 			this.btnOk.Name = "btnOk";
 			this.btnOk.Size = new System.Drawing.Size(80, 24);
@@ -147,7 +147,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 			// 
 			// qualaLinGroupControl1
 			// 
-			this.qualaLinGroupControl1.CaptionType = QualaLin.Visual.Controls.QualaLinGroupControlCaptionType.RichText;
+			this.qualaLinGroupControl1.CaptionType = QualaLin.Visual.Controls.QualaLinGroupControlCaptionType.None;
 			this.qualaLinGroupControl1.Controls.Add(this.lblFirstName);
 			this.qualaLinGroupControl1.Controls.Add(this.lblLoginName);
 			this.qualaLinGroupControl1.Controls.Add(this.txtPassword);

@@ -1178,13 +1178,13 @@ namespace A.Apps.PortfolioPerformanceCalculator
 				hostControl.BackColor = AppController.Appearance.Colors.ApplicationBackGround;
 				// Only non-managed modal hosts can be resized and maximized. Full-screen modal
 				// hosts open maximized.
-				hostControl.MaximizeBox = aPluginItemCategory == PluginItemCategory.NonManagedModal;
+				hostControl.MaximizeBox = aPluginItemCategory == PluginItemCategory.ModalFormResizable;
 				hostControl.MinimizeBox = false;
 				hostControl.ShowInTaskbar = false;
 				hostControl.StartPosition = FormStartPosition.CenterParent;
 				hostControl.Text = AppController.ActiveApplication.Description;
-				hostControl.FormBorderStyle = (aPluginItemCategory == PluginItemCategory.NonManagedModal ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle);
-				hostControl.WindowState = aPluginItemCategory == PluginItemCategory.FullScreenModal ? FormWindowState.Maximized : FormWindowState.Normal;
+				hostControl.FormBorderStyle = (aPluginItemCategory == PluginItemCategory.ModalFormResizable ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle);
+				hostControl.WindowState = aPluginItemCategory == PluginItemCategory.ModalFormFullScreen ? FormWindowState.Maximized : FormWindowState.Normal;
 				// Activating a modal host also brings a visible floating progress window to the
 				// front.
 				hostControl.Activated += new EventHandler(FrmMain_Activated);
@@ -1214,7 +1214,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 			{
 				// Full-screen mode is entered only for the first full-screen non-modal item. Later
 				// items reuse it.
-				if (AppHost.ActivePluginItemCount(PluginItemCategory.FullScreenNonModal) == 0)
+				if (AppHost.ActivePluginItemCount(PluginItemCategory.NonModalFormFullScreen) == 0)
 					IsFullScreenMode = true;
 
 				Panel hostControl = FindFullScreenPanelForPluginItem(aPluginItem);
@@ -1545,15 +1545,15 @@ namespace A.Apps.PortfolioPerformanceCalculator
 			{
 				switch (aEventArgs.PluginItem.Category)
 				{
-					case PluginItemCategory.ClientArea:
+					case PluginItemCategory.NonModalForm:
 						return GetNonModalHostControl(aEventArgs.PluginItem);
-					case PluginItemCategory.ManagedModal:
+					case PluginItemCategory.ModalForm:
 						return GetModalFormHostControl(aEventArgs.PluginItem.Category, aEventArgs.PluginItem);
-					case PluginItemCategory.NonManagedModal:
+					case PluginItemCategory.ModalFormResizable:
 						return GetModalFormHostControl(aEventArgs.PluginItem.Category, aEventArgs.PluginItem);
-					case PluginItemCategory.FullScreenModal:
+					case PluginItemCategory.ModalFormFullScreen:
 						return GetModalFormHostControl(aEventArgs.PluginItem.Category, aEventArgs.PluginItem);
-					case PluginItemCategory.FullScreenNonModal:
+					case PluginItemCategory.NonModalFormFullScreen:
 						return GetFullScreenHostControl(aEventArgs.PluginItem);
 					default:
 						// Plugin categories not listed above cannot ask for a host control.
@@ -1571,7 +1571,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 			{
 				switch (aEventArgs.PluginItem.Category)
 				{
-					case PluginItemCategory.ClientArea:
+					case PluginItemCategory.NonModalForm:
 						// Focus moves to the explorer before the tab is removed, so focus does not
 						// stay on a control that is about to be disposed.
 						if (!nbExplorer.IsDisposed && nbExplorer.CanFocus)
@@ -1584,7 +1584,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 							tabPage.Dispose();
 						}
 						break;
-					case PluginItemCategory.FullScreenNonModal:
+					case PluginItemCategory.NonModalFormFullScreen:
 						Panel panel = FindFullScreenPanelForPluginItem(aEventArgs.PluginItem);
 						if (panel != null)
 						{
@@ -1593,7 +1593,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 						}
 						// Full-screen mode is left only when the last full-screen non-modal item
 						// has been released.
-						if (AppHost.ActivePluginItemCount(PluginItemCategory.FullScreenNonModal) == 0)
+						if (AppHost.ActivePluginItemCount(PluginItemCategory.NonModalFormFullScreen) == 0)
 							IsFullScreenMode = false;
 						break;
 					default:

@@ -94,7 +94,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 			// 
 			// qualaLinGroupControl
 			// 
-			this.qualaLinGroupControl.CaptionType = QualaLin.Visual.Controls.QualaLinGroupControlCaptionType.RichText;
+			this.qualaLinGroupControl.CaptionType = QualaLin.Visual.Controls.QualaLinGroupControlCaptionType.None;
 			this.qualaLinGroupControl.Controls.Add(this.qualaLinHeader);
 			this.qualaLinGroupControl.Controls.Add(this.qualaLinFooter);
 			this.qualaLinGroupControl.Controls.Add(this.progressBar);
@@ -104,7 +104,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 			this.qualaLinGroupControl.DockAndCaptionPadding.Left = 0;
 			this.qualaLinGroupControl.DockAndCaptionPadding.Right = 0;
 			this.qualaLinGroupControl.DockAndCaptionPadding.Top = 0;
-			this.qualaLinGroupControl.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.ProgressBar;
+			this.qualaLinGroupControl.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.Custom;
 			this.qualaLinGroupControl.Location = new System.Drawing.Point(1, 1);
 			this.qualaLinGroupControl.Name = "qualaLinGroupControl";
 			this.qualaLinGroupControl.Size = new System.Drawing.Size(405, 130);
@@ -278,7 +278,7 @@ namespace A.Apps.PortfolioPerformanceCalculator
 			ISynchronizeInvoke invoke = _cancelCallBack.Target as ISynchronizeInvoke;
 
 			if (invoke != null && invoke.InvokeRequired)
-				invoke.Invoke(_cancelCallBack, new object[]{this, EventArgs.Empty});
+				invoke.Invoke(_cancelCallBack, null);
 			else
 				_cancelCallBack();
 		}

@@ -113,7 +113,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
             // piAccountEdit
             // 
             this.piAccountEdit.Caption = "Account Settings";
-            this.piAccountEdit.Category = QualaLin.Visual.Core.PluginItemCategory.Edit;
+            this.piAccountEdit.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
             this.piAccountEdit.Description = "Account is used for asset aggregation and performance calculation. It can represe" +
                 "nt a real brokerage account or a virtual one.";
             this.piAccountEdit.Group = this.pgMain;
@@ -125,7 +125,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
             // piAccountSetupWizard
             // 
             this.piAccountSetupWizard.Caption = "Setup New Account";
-            this.piAccountSetupWizard.Category = QualaLin.Visual.Core.PluginItemCategory.Edit;
+            this.piAccountSetupWizard.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
             this.piAccountSetupWizard.Description = "Account is used for asset aggregation and performance calculation. It can represe" +
                 "nt a real brokerage account or a virtual one.";
             this.piAccountSetupWizard.Id = new System.Guid("1bac43a6-5f80-4d18-aeb5-ea002ec2b51e");
@@ -136,7 +136,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
             // piAccountDataEdit
             // 
             this.piAccountDataEdit.Caption = "Account Data Entry";
-            this.piAccountDataEdit.Category = QualaLin.Visual.Core.PluginItemCategory.DataEntry;
+            this.piAccountDataEdit.Category = QualaLin.Visual.Core.PluginItemCategory.ModalFormResizable;
             this.piAccountDataEdit.Description = "Specify account market values and transactions.";
             this.piAccountDataEdit.Id = new System.Guid("69180d46-4983-4777-a3fb-7647b02c890f");
             this.piAccountDataEdit.PluggableClassAssembly = "A.Plugins.PortfolioPerformanceCalculator.dll";
@@ -146,7 +146,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
             // piAccountPerformance
             // 
             this.piAccountPerformance.Caption = "Account Performance";
-            this.piAccountPerformance.Category = QualaLin.Visual.Core.PluginItemCategory.DataEntry;
+            this.piAccountPerformance.Category = QualaLin.Visual.Core.PluginItemCategory.ModalFormResizable;
             this.piAccountPerformance.Description = "Analyze performance metrics of an account or multiple accounts.";
             this.piAccountPerformance.Id = new System.Guid("f6e8ecd2-2942-44fc-b309-953a357c062a");
             this.piAccountPerformance.PluggableClassAssembly = "A.Plugins.PortfolioPerformanceCalculator.dll";
@@ -192,7 +192,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
         /// </summary>
         private void pluginAdapter_Registering(object sender, System.EventArgs e)
         {
-            _databaseSession = new DatabaseSession((DatabaseProviderEnum)Plugin.ProviderType, Plugin.ConnectionString);
+            _databaseSession = new DatabaseSession(Plugin.ProviderType, Plugin.ConnectionString);
         }
 
         private void pluginAdapter_Unloading(object sender, System.EventArgs e)

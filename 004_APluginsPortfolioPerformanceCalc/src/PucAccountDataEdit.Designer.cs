@@ -308,7 +308,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			this.qualaLinSplitContainer.Panel2.Controls.Add(this.qualaLinGridTransactions);
 			this.qualaLinSplitContainer.Size = new System.Drawing.Size(792, 274);
 			this.qualaLinSplitContainer.SplitterDistance = 350;
-			this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Line;
+			this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.SingleLine;
 			this.qualaLinSplitContainer.SplitterWidth = 3;
 			this.qualaLinSplitContainer.TabIndex = 3;
 			// 
@@ -321,10 +321,10 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			this.qualaLinGridMarketValues.GridActions.Remove.Enabled = true;
 			this.qualaLinGridMarketValues.GridActions.Remove.IsButtonVisible = true;
 			barManagerExtension1.BarManager = this.barManagerMarketValues;
-			barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.Before;
+			barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.BeforeThisGroup;
 			this.qualaLinGridMarketValues.GridBarManagerExtensionList.Add(barManagerExtension1);
-			this.qualaLinGridMarketValues.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.NoRefresh;
-			this.qualaLinGridMarketValues.GridEntityEditSupport.DataModifySettings.BeforeModifyAction = QualaLin.Visual.Core.RefreshActionEnum.NoRefresh;
+			this.qualaLinGridMarketValues.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.None;
+			this.qualaLinGridMarketValues.GridEntityEditSupport.DataModifySettings.BeforeModifyAction = QualaLin.Visual.Core.RefreshActionEnum.None;
 			this.qualaLinGridMarketValues.GridEntityEditSupport.DataModifySettings.IsPersistAfterModify = false;
 			this.qualaLinGridMarketValues.GridEntityEditSupport.EditEntityPluginGuid = "2f8896ad-ed7b-4aca-89e9-dc4f46da5d13";
 			this.qualaLinGridMarketValues.GridEntityEditSupport.Enabled = true;
@@ -349,10 +349,10 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			this.qualaLinGridTransactions.GridActions.Remove.Enabled = true;
 			this.qualaLinGridTransactions.GridActions.Remove.IsButtonVisible = true;
 			barManagerExtension2.BarManager = this.barManagerTransactions;
-			barManagerExtension2.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.Before;
+			barManagerExtension2.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.BeforeThisGroup;
 			this.qualaLinGridTransactions.GridBarManagerExtensionList.Add(barManagerExtension2);
-			this.qualaLinGridTransactions.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.NoRefresh;
-			this.qualaLinGridTransactions.GridEntityEditSupport.DataModifySettings.BeforeModifyAction = QualaLin.Visual.Core.RefreshActionEnum.NoRefresh;
+			this.qualaLinGridTransactions.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.None;
+			this.qualaLinGridTransactions.GridEntityEditSupport.DataModifySettings.BeforeModifyAction = QualaLin.Visual.Core.RefreshActionEnum.None;
 			this.qualaLinGridTransactions.GridEntityEditSupport.DataModifySettings.IsPersistAfterModify = false;
 			this.qualaLinGridTransactions.GridEntityEditSupport.EditEntityPluginGuid = "2f8896ad-ed7b-4aca-89e9-dc4f46da5d13";
 			this.qualaLinGridTransactions.GridEntityEditSupport.Enabled = true;
@@ -581,8 +581,8 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			// 
 			// btnCopyCashFlowsToClipboard
 			// 
-			this.btnCopyCashFlowsToClipboard.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Small;
-			this.btnCopyCashFlowsToClipboard.ContentAlignment = QualaLin.Visual.Controls.QualaLinButtonContentAlignment.Center;
+			this.btnCopyCashFlowsToClipboard.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
+			this.btnCopyCashFlowsToClipboard.ContentAlignment = QualaLin.Visual.Controls.QualaLinButtonContentAlignment.ImageCenterNoText;
 			this.btnCopyCashFlowsToClipboard.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnCopyCashFlowsToClipboard.CustomImage")));
 			this.btnCopyCashFlowsToClipboard.Location = new System.Drawing.Point(156, 10);
 			this.btnCopyCashFlowsToClipboard.Name = "btnCopyCashFlowsToClipboard";
@@ -841,7 +841,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			this.qualaLinSplitContainer1.Panel2MinSize = 132;
 			this.qualaLinSplitContainer1.Size = new System.Drawing.Size(792, 493);
 			this.qualaLinSplitContainer1.SplitterDistance = 274;
-			this.qualaLinSplitContainer1.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Line;
+			this.qualaLinSplitContainer1.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.SingleLine;
 			this.qualaLinSplitContainer1.SplitterWidth = 3;
 			this.qualaLinSplitContainer1.TabIndex = 9;
 			// 

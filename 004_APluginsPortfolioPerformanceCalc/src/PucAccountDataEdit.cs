@@ -74,7 +74,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 
 		private bool IsTrackTotalPerformance
 		{
-			get { return Account.PerformanceTracking == PerformanceTracking.Total; }
+			get { return Account.PerformanceTracking == PerformanceTracking.TotalPerformance; }
 		}
 
 		#endregion

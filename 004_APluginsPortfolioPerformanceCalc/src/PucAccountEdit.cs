@@ -113,7 +113,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			// qualaLinButton1
 			// 
 			this.qualaLinButton1.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.qualaLinButton1.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Blue;
+			this.qualaLinButton1.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Ok;
 			this.qualaLinButton1.Location = new System.Drawing.Point(0, 0);
 			this.qualaLinButton1.Name = "qualaLinButton1";
 			this.qualaLinButton1.Size = new System.Drawing.Size(80, 24);
@@ -122,7 +122,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			// btnOk
 			// 
 			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Blue;
+			this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Ok;
 			this.btnOk.Location = new System.Drawing.Point(222, 7);
 			this.btnOk.Name = "btnOk";
 			this.btnOk.Size = new System.Drawing.Size(80, 24);
@@ -131,7 +131,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			// btnCancel
 			// 
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnCancel.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.White;
+			this.btnCancel.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Cancel;
 			this.btnCancel.Location = new System.Drawing.Point(308, 7);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(80, 24);
@@ -193,7 +193,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			// 
 			// qualaLinGroupControl
 			// 
-			this.qualaLinGroupControl.CaptionType = QualaLin.Visual.Controls.QualaLinGroupControlCaptionType.Small;
+			this.qualaLinGroupControl.CaptionType = QualaLin.Visual.Controls.QualaLinGroupControlCaptionType.Default;
 			this.qualaLinGroupControl.Controls.Add(this.cbCategory);
 			this.qualaLinGroupControl.Controls.Add(this.lblAccountPerformanceTracking);
 			this.qualaLinGroupControl.Controls.Add(this.lkpAccountPerformanceTracking);

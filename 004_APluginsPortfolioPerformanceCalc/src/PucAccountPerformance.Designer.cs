@@ -346,7 +346,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			// btnClose
 			// 
 			btnClose.DialogResult = System.Windows.Forms.DialogResult.OK;
-			btnClose.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Default;
+			btnClose.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Close;
 			btnClose.Location = new System.Drawing.Point(700, 7);
 			btnClose.Name = "btnClose";
 			btnClose.Size = new System.Drawing.Size(80, 24);
@@ -401,8 +401,8 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			this.qualaLinGridCashFlows.Dock = System.Windows.Forms.DockStyle.Fill;
 			barManagerExtension1.BarManager = this.barManagerCashFlows;
 			this.qualaLinGridCashFlows.GridBarManagerExtensionList.Add(barManagerExtension1);
-			this.qualaLinGridCashFlows.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.RefreshAll;
-			this.qualaLinGridCashFlows.GridEntityEditSupport.DataModifySettings.BeforeModifyAction = QualaLin.Visual.Core.RefreshActionEnum.RefreshAll;
+			this.qualaLinGridCashFlows.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.RefreshEntitySet;
+			this.qualaLinGridCashFlows.GridEntityEditSupport.DataModifySettings.BeforeModifyAction = QualaLin.Visual.Core.RefreshActionEnum.RefreshEntitySet;
 			this.qualaLinGridCashFlows.GridEntityEditSupport.DataModifySettings.IsPersistAfterModify = false;
 			this.qualaLinGridCashFlows.GridEntityEditSupport.EditEntityPluginGuid = "";
 			this.qualaLinGridCashFlows.GridEntityEditSupport.IsAutoSaveEntityChanges = false;
@@ -846,7 +846,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			this.qualaLinSplitContainer1.Panel2.Controls.Add(this.qualaLinGroupControl1);
 			this.qualaLinSplitContainer1.Size = new System.Drawing.Size(792, 493);
 			this.qualaLinSplitContainer1.SplitterDistance = 600;
-			this.qualaLinSplitContainer1.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Normal;
+			this.qualaLinSplitContainer1.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Solid;
 			this.qualaLinSplitContainer1.SplitterWidth = 3;
 			this.qualaLinSplitContainer1.TabIndex = 11;
 			// 
@@ -868,7 +868,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 			this.qualaLinSplitContainer2.Panel2MinSize = 100;
 			this.qualaLinSplitContainer2.Size = new System.Drawing.Size(600, 493);
 			this.qualaLinSplitContainer2.SplitterDistance = 243;
-			this.qualaLinSplitContainer2.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Normal;
+			this.qualaLinSplitContainer2.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Solid;
 			this.qualaLinSplitContainer2.SplitterWidth = 3;
 			this.qualaLinSplitContainer2.TabIndex = 6;
 			// 

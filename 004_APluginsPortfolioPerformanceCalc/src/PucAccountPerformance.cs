@@ -28,7 +28,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
         {
             get
             {
-                return _metrics.PerformanceTracking == BusinessObjects.PortfolioPerformanceCalculator.PerformanceTracking.Total;
+                return _metrics.PerformanceTracking == BusinessObjects.PortfolioPerformanceCalculator.PerformanceTracking.TotalPerformance;
             }
         }
         private bool IsSingelAccountPerformance

@@ -108,11 +108,11 @@ namespace A.Plugins.PortfolioPerformanceCalculator
             // 
             // qualaLinBackgroundWorker
             // 
-            this.qualaLinBackgroundWorker.AsyncType = QualaLin.NonVisual.Support.AsyncWorkerTypeEnum.BackgroundWorker;
+            this.qualaLinBackgroundWorker.AsyncType = QualaLin.NonVisual.Support.AsyncWorkerTypeEnum.Thread;
             this.qualaLinBackgroundWorker.ComponentHost = this;
             this.qualaLinBackgroundWorker.ExpectedCompletionTimeSeconds = 3;
             this.qualaLinBackgroundWorker.IsDisableAppHost = false;
-            this.qualaLinBackgroundWorker.ProgressBarUpdateSource = QualaLin.NonVisual.Support.ProgressBarUpdateSourceEnum.Auto;
+            this.qualaLinBackgroundWorker.ProgressBarUpdateSource = QualaLin.NonVisual.Support.ProgressBarUpdateSourceEnum.SuppliedByExpectedCompletionTime;
             this.qualaLinBackgroundWorker.ProgressStatusForAutoUpdate = "Calculating performance metrics...";
             this.qualaLinBackgroundWorker.PerformWork += new QualaLin.NonVisual.Support.AsyncWorkerPerformWorkDelegate(this.qualaLinBackgroundWorker_PerformWork);
             // 

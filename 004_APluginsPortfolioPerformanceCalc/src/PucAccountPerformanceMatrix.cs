@@ -207,8 +207,8 @@ namespace A.Plugins.PortfolioPerformanceCalculator
             // The tracking mode is read here and passed to both the account query and the
             // calculator, so the two always agree.
             PerformanceTracking vPerformanceTracking = rbInvestmentsAndCash.Checked
-                                                           ? PerformanceTracking.Full
-                                                           : PerformanceTracking.Underlying;
+                                                           ? PerformanceTracking.TotalPerformance
+                                                           : PerformanceTracking.InvestmentsOnly;
             _accountSet = AccountManager.GetAllInCategories(vPerformanceTracking, lkpAccountCategorySet.SelectedItems.ConvertIdsToStringArray());
             _calculator = new PerformanceCalculatorMultiAccount(vPerformanceTracking, _accountSet);
             _dataTable = new DataTable();

@@ -92,8 +92,8 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       // 
       // btnBack
       // 
-      this.btnBack.ContentAlignment = QualaLin.Visual.Controls.QualaLinButtonContentAlignment.PreviousArrowLeft;
-      this.btnBack.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Image;
+      this.btnBack.ContentAlignment = QualaLin.Visual.Controls.QualaLinButtonContentAlignment.ImageNearTextFar;
+      this.btnBack.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Back;
       this.btnBack.Location = new System.Drawing.Point(229, 7);
       this.btnBack.Name = "btnBack";
       this.btnBack.Size = new System.Drawing.Size(80, 24);
@@ -122,7 +122,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       // qualaLinButton1
       // 
       this.qualaLinButton1.DialogResult = System.Windows.Forms.DialogResult.OK;
-      this.qualaLinButton1.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Default;
+      this.qualaLinButton1.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Ok;
       this.qualaLinButton1.Location = new System.Drawing.Point(0, 0);
       this.qualaLinButton1.Name = "qualaLinButton1";
       this.qualaLinButton1.Size = new System.Drawing.Size(80, 24);
@@ -130,7 +130,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       // 
       // btnOk
       // 
-      this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Default;
+      this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Ok;
       this.btnOk.Location = new System.Drawing.Point(411, 7);
       this.btnOk.Name = "btnOk";
       this.btnOk.Size = new System.Drawing.Size(80, 24);
@@ -140,7 +140,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       // btnCancel
       // 
       this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-      this.btnCancel.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Simple;
+      this.btnCancel.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Cancel;
       this.btnCancel.Location = new System.Drawing.Point(497, 7);
       this.btnCancel.Name = "btnCancel";
       this.btnCancel.Size = new System.Drawing.Size(80, 24);
@@ -200,7 +200,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       // 
       // btnNext
       // 
-      this.btnNext.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.NextArrow;
+      this.btnNext.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Next;
       this.btnNext.Location = new System.Drawing.Point(315, 7);
       this.btnNext.Name = "btnNext";
       this.btnNext.Size = new System.Drawing.Size(80, 24);
@@ -521,7 +521,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
 
       // The two check edits share RadioGroupIndex 1, so exactly one is checked; anything but
       // InvestmentsAndCash maps to InvestmentsOnly.
-      Account.PerformanceTracking = rbInvestmentsAndCash.Checked ? PerformanceTracking.InvestmentsAndCash : PerformanceTracking.InvestmentsOnly;
+      Account.PerformanceTracking = rbInvestmentsAndCash.Checked ? PerformanceTracking.TotalPerformance : PerformanceTracking.InvestmentsOnly;
 
       Close(DialogResult.OK);
     }

@@ -274,7 +274,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       // qualaLinGrid
       // 
       this.qualaLinGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.qualaLinGrid.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.Delayed;
+      this.qualaLinGrid.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.RaiseAfterElapsedTime;
       this.qualaLinGrid.GridActions.Add.Enabled = true;
       this.qualaLinGrid.GridActions.Add.Hint = "Press Ins to add a new account.";
       this.qualaLinGrid.GridActions.Edit.Enabled = true;
@@ -286,7 +286,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       this.qualaLinGrid.GridActions.Remove.Enabled = true;
       this.qualaLinGrid.GridActions.Remove.Hint = "Press Ctrl-Del to remove the account including all related transactions and market values.";
       barManagerExtension1.BarManager = this.barManager;
-      barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.After;
+      barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.BeforeThisGroup;
       this.qualaLinGrid.GridBarManagerExtensionList.Add(barManagerExtension1);
       this.qualaLinGrid.GridEntityEditSupport.EditEntityPluginGuid = "2f8896ad-ed7b-4aca-89e9-dc4f46da5d13";
       this.qualaLinGrid.GridEntityEditSupport.Enabled = true;
@@ -491,7 +491,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       this.qualaLinSplitContainer.Panel2MinSize = 132;
       this.qualaLinSplitContainer.Size = new System.Drawing.Size(695, 506);
       this.qualaLinSplitContainer.SplitterDistance = 289;
-      this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Flat;
+      this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Solid;
       this.qualaLinSplitContainer.SplitterWidth = 3;
       this.qualaLinSplitContainer.TabIndex = 51;
       // 
@@ -706,8 +706,8 @@ namespace A.Plugins.PortfolioPerformanceCalculator
       // 
       // btnCopyCashFlowsToClipboard
       // 
-      this.btnCopyCashFlowsToClipboard.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Small;
-      this.btnCopyCashFlowsToClipboard.ContentAlignment = QualaLin.Visual.Controls.QualaLinButtonContentAlignment.Center;
+      this.btnCopyCashFlowsToClipboard.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
+      this.btnCopyCashFlowsToClipboard.ContentAlignment = QualaLin.Visual.Controls.QualaLinButtonContentAlignment.ImageCenterNoText;
       this.btnCopyCashFlowsToClipboard.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnCopyCashFlowsToClipboard.CustomImage")));
       this.btnCopyCashFlowsToClipboard.Location = new System.Drawing.Point(153, 10);
       this.btnCopyCashFlowsToClipboard.Name = "btnCopyCashFlowsToClipboard";
@@ -1030,7 +1030,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
     /// <summary>
     /// Throws if Account is null, so this is used only on paths where an account is focused.
     /// </summary>
-    private bool IsTrackTotalPerformance { get { return Account.PerformanceTracking == PerformanceTracking.Total; } }
+    private bool IsTrackTotalPerformance { get { return Account.PerformanceTracking == PerformanceTracking.TotalPerformance; } }
     private PerformanceCalculatorSingleAccount _calculator;
     private PerformanceMetricsBase _metrics;
 
@@ -1047,7 +1047,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
     private void PucAccounts_Shown(object aSender)
     {
       // Initialize the grid: 
-      qualaLinGrid.Initialize(this.AppHost, (EntitySession)this.PluginHost.DatabaseSession);
+      qualaLinGrid.Initialize(this.AppHost, (EntitySession)PluginHost.DatabaseSession);
       // Bind editor for enum property:
       qualaLinGrid.BindColumnEditor(gridRepository, "PerformanceTrackingId", lkpAccountPerformanceTracking, EnumSupport.EnumToDataTable(typeof(PerformanceTracking)));
     }
@@ -1060,7 +1060,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
     private void barItemEditAccountTransactionsAndMarketValues_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
       // Edit current account:
-      qualaLinGrid.GridEntityEditSupport.EditEntity(EditMode.Update);
+      qualaLinGrid.GridEntityEditSupport.EditEntity(EditMode.Edit);
     }
 
     private void qualaLinGrid_GridActions_Edit_Click(object sender, EventArgs e)
@@ -1072,7 +1072,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
     {
       // Start editing using Accounts editor:
       qualaLinGrid.GridEntityEditSupport.EditEntityPluginGuid = "1bac43a6-5f80-4d18-aeb5-ea002ec2b51e";
-      qualaLinGrid.GridEntityEditSupport.EditEntity(EditMode.New);
+      qualaLinGrid.GridEntityEditSupport.EditEntity(EditMode.AddNew);
       // Start editing using initial editor:
       qualaLinGrid.GridEntityEditSupport.EditEntityPluginGuid = "69180d46-4983-4777-a3fb-7647b02c890f";
 
@@ -1155,7 +1155,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
     {
       // Start editing using Accounts editor:
       qualaLinGrid.GridEntityEditSupport.EditEntityPluginGuid = "2f8896ad-ed7b-4aca-89e9-dc4f46da5d13";
-      qualaLinGrid.GridEntityEditSupport.EditEntity(EditMode.Update);
+      qualaLinGrid.GridEntityEditSupport.EditEntity(EditMode.Edit);
       // Start editing using initial editor:
       qualaLinGrid.GridEntityEditSupport.EditEntityPluginGuid = "69180d46-4983-4777-a3fb-7647b02c890f";
 

@@ -63,7 +63,7 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
             // piGenericPrintPreviewFullScreen
             // 
             this.piGenericPrintPreviewFullScreen.Caption = "Print Preview";
-            this.piGenericPrintPreviewFullScreen.Category = PluginItemCategory.FullScreen;
+            this.piGenericPrintPreviewFullScreen.Category = PluginItemCategory.NonModalFormFullScreen;
             this.piGenericPrintPreviewFullScreen.Description = "DevExpress Components Print Preview.";		
             this.piGenericPrintPreviewFullScreen.Icon16x16 = ((System.Drawing.Icon)(resources.GetObject("piPrintPreviewFullScreen.Icon16x16")));
             this.piGenericPrintPreviewFullScreen.Id = new System.Guid("a30050b6-176b-4e65-9d91-511570f104f3");
@@ -74,7 +74,7 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
             // piGenericPrintPreviewModal
             // 
             this.piGenericPrintPreviewModal.Caption = "Print Preview";
-            this.piGenericPrintPreviewModal.Category = QualaLin.Visual.Core.PluginItemCategory.Modal;
+            this.piGenericPrintPreviewModal.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
             this.piGenericPrintPreviewModal.Description = "DevExpress Components Print Preview.";
             this.piGenericPrintPreviewModal.Icon16x16 = ((System.Drawing.Icon)(resources.GetObject("piPrintPreviewModal.Icon16x16")));
             this.piGenericPrintPreviewModal.Id = new System.Guid("a3810c45-01d6-4dfe-be5a-1a76fa472cf2");
@@ -85,7 +85,7 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
 			// piReportPrintPreviewFullScreen
 			// 
 			this.piReportPrintPreviewFullScreen.Caption = "Print Preview";
-			this.piReportPrintPreviewFullScreen.Category = QualaLin.Visual.Core.PluginItemCategory.FullScreen;
+			this.piReportPrintPreviewFullScreen.Category = QualaLin.Visual.Core.PluginItemCategory.NonModalFormFullScreen;
             this.piReportPrintPreviewFullScreen.Description = "DevExpress Report Print Preview.";
 			this.piReportPrintPreviewFullScreen.Id = new System.Guid("11C41A34-FE2A-4072-B3EF-12FEC00260E0");
             this.piReportPrintPreviewFullScreen.PluggableClassAssembly = "QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress.dll";
@@ -95,7 +95,7 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
 			// piReportPrintPreviewModal
 			// 
 			this.piReportPrintPreviewModal.Caption = "Print Preview";
-			this.piReportPrintPreviewModal.Category = QualaLin.Visual.Core.PluginItemCategory.Modal;
+			this.piReportPrintPreviewModal.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
             this.piReportPrintPreviewModal.Description = "DevExpress Report Print Preview.";
 			this.piReportPrintPreviewModal.Id = new System.Guid("0DDFB4FA-410E-4f36-93C6-F09E25261059");
             this.piReportPrintPreviewModal.PluggableClassAssembly = "QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress.dll";

@@ -78,7 +78,7 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
         /// </summary>
         private void CreateReport(PageOrientation aPageOrientation)
         {
-            _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.LeftPanel, "Preparing grid data report. Please wait...");
+            _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.Left, "Preparing grid data report. Please wait...");
 
             _printPreviewInterface.Enabled = false;
             _isReportCompleted = false;
@@ -106,7 +106,7 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
             }
             finally
             {
-                _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.LeftPanel, string.Empty);
+                _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.Left, string.Empty);
 
                 // Set even when creation failed, so the preview never stays locked.
                 _isReportCompleted = true;
@@ -172,19 +172,19 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
         {
             switch (aEventArgs.Mode)
             {
-                case PageNavigationMode.FirstPage:
+                case PageNavigationMode.First:
                     this.viewer.SelectFirstPage();
                     break;
-                case PageNavigationMode.LastPage:
+                case PageNavigationMode.Last:
                     this.viewer.SelectLastPage();
                     break;
-                case PageNavigationMode.NextPage:
+                case PageNavigationMode.Next:
                     this.viewer.SelectNextPage();
                     break;
-                case PageNavigationMode.PreviousPage:
+                case PageNavigationMode.Prior:
                     this.viewer.SelectPrevPage();
                     break;
-                case PageNavigationMode.SpecifiedPage:
+                case PageNavigationMode.PageNumber:
                     // Page numbers are 1-based and the viewer index is 0-based; page 3 selects
                     // index 2. A number below 1 or above PageCount does not navigate and only
                     // refreshes the displayed page number.
@@ -269,7 +269,7 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
 
         private void qualaLinPrintPreview_PerformExportToFile(PrintPreviewExportFileFormat aExportFileFormat, string aExportFileName)
         {
-            _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.LeftPanel, "Exporting report " + aExportFileName);
+            _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.Left, "Exporting report " + aExportFileName);
             
             // An unsupported format throws inside the try, so the status bar is cleared for it
             // too. Export failures are rethrown to the caller.
@@ -280,10 +280,10 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
                     case PrintPreviewExportFileFormat.Excel:
                         _printingSystem.ExportToXls(aExportFileName, true);
                         break;
-                    case PrintPreviewExportFileFormat.PDF:
+                    case PrintPreviewExportFileFormat.Pdf:
                         _printingSystem.ExportToPdf(aExportFileName);
                         break;
-                    case PrintPreviewExportFileFormat.RTF:
+                    case PrintPreviewExportFileFormat.Rtf:
                         _printingSystem.ExportToRtf(aExportFileName);
                         break;
                     case PrintPreviewExportFileFormat.Text:
@@ -296,11 +296,11 @@ namespace QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress
                         throw new ApplicationException("Not supported file format.");
                 }
 
-                _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.LeftPanel, string.Format("Report {0} has been exported.", aExportFileName));
+                _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.Left, string.Format("Report {0} has been exported.", aExportFileName));
             }
             catch
             {
-                _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.LeftPanel, string.Empty);
+                _printPreviewInterface.UpdateStatusBar(PrintPreviewStatusBar.Left, string.Empty);
                 throw;
             }
         }

@@ -52,8 +52,8 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 
         /// <summary>
         /// The sessions are static, so every screen of this plug-in in the process shares one
-        /// instance of each. They are set in the Registering handler and disposed in the Unloading
-        /// handler.
+        /// instance of each. They are set in the Registering handler (the metric test session on
+        /// first use) and disposed in the Unloading handler.
         /// </summary>
         private static QualaLin.NonVisual.Data.BusinessObjects.DatabaseSession _metricTestSession;
         
@@ -177,7 +177,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// piLayoutDefinitionEdit
 			// 
 			this.piLayoutDefinitionEdit.Caption = "Layout Definition Editor";
-			this.piLayoutDefinitionEdit.Category = QualaLin.Visual.Core.PluginItemCategory.DocumentItem;
+			this.piLayoutDefinitionEdit.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
 			this.piLayoutDefinitionEdit.Description = "Edit Layout Definition";
 			this.piLayoutDefinitionEdit.Group = this.pgSystemInformation;
 			this.piLayoutDefinitionEdit.Id = new System.Guid("e93beef8-bed8-46c0-928a-b6ff1db0bb44");
@@ -199,7 +199,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// piLayoutPresentationEdit
 			// 
 			this.piLayoutPresentationEdit.Caption = "Layout Presentation Editor";
-			this.piLayoutPresentationEdit.Category = QualaLin.Visual.Core.PluginItemCategory.Plugin;
+			this.piLayoutPresentationEdit.Category = QualaLin.Visual.Core.PluginItemCategory.ModalFormResizable;
 			this.piLayoutPresentationEdit.Description = "Edit Layout Presentation";
 			this.piLayoutPresentationEdit.Group = this.pgSystemInformation;
 			this.piLayoutPresentationEdit.Id = new System.Guid("c5c7ac02-1811-459c-8750-15ea1fe0922c");
@@ -211,7 +211,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// piLayoutMigration
 			// 
 			this.piLayoutMigration.Caption = "Layout Migration";
-			this.piLayoutMigration.Category = QualaLin.Visual.Core.PluginItemCategory.Plugin;
+			this.piLayoutMigration.Category = QualaLin.Visual.Core.PluginItemCategory.ModalFormResizable;
 			this.piLayoutMigration.Description = "Deploy Layouts to another database.";
 			this.piLayoutMigration.Group = this.pgSystemInformation;
 			this.piLayoutMigration.Id = new System.Guid("d25dc264-26b1-4e88-b8ce-badfb08e6b2d");
@@ -223,7 +223,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// piLayoutBindingMigration
 			// 
 			this.piLayoutBindingMigration.Caption = "Migrate Layouts";
-			this.piLayoutBindingMigration.Category = QualaLin.Visual.Core.PluginItemCategory.DocumentItem;
+			this.piLayoutBindingMigration.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
 			this.piLayoutBindingMigration.Description = "Migrate 1.0 layout bindings --> 2.0 (new stylee)";
 			this.piLayoutBindingMigration.Group = this.pgSystemInformation;
 			this.piLayoutBindingMigration.Id = new System.Guid("dde4b4ed-6c4b-4e29-becd-565dfa4f29e0");
@@ -359,7 +359,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// piDeploymentLogEdit
 			// 
 			this.piDeploymentLogEdit.Caption = "Deployment Record";
-			this.piDeploymentLogEdit.Category = QualaLin.Visual.Core.PluginItemCategory.DocumentItem;
+			this.piDeploymentLogEdit.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
 			this.piDeploymentLogEdit.Description = "Detailed deployment information";
 			this.piDeploymentLogEdit.Group = this.pgSystemInformation;
 			this.piDeploymentLogEdit.Id = new System.Guid("137c85ff-9625-455e-bbdb-8fafdc458d4b");
@@ -393,7 +393,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// piTaskControlPanelShowConnections
 			// 
 			this.piTaskControlPanelShowConnections.Caption = "Available Connections";
-			this.piTaskControlPanelShowConnections.Category = QualaLin.Visual.Core.PluginItemCategory.Plugin;
+			this.piTaskControlPanelShowConnections.Category = QualaLin.Visual.Core.PluginItemCategory.ModalFormResizable;
 			this.piTaskControlPanelShowConnections.Description = "Select an available machine to connect to.";
 			this.piTaskControlPanelShowConnections.Group = pgSystemInformation;
 			this.piTaskControlPanelShowConnections.Id = new System.Guid("44f8924b-9991-47f8-8de5-f317be338bc8");
@@ -405,7 +405,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// piScheduledTaskEdit
 			// 
 			this.piScheduledTaskEdit.Caption = "Edit Scheduled Task";
-			this.piScheduledTaskEdit.Category = QualaLin.Visual.Core.PluginItemCategory.DocumentItem;
+			this.piScheduledTaskEdit.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
 			this.piScheduledTaskEdit.Description = "Adjust scheduled task properties.";
 			this.piScheduledTaskEdit.Id = new System.Guid("4722f7f9-f87c-4547-a04a-f9fd79340685");
 			this.piScheduledTaskEdit.PluggableClassAssembly = "QualaLin.Visual.Plugins.SystemPlugin.dll";
@@ -416,7 +416,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// piTaskControlPanelRunTaskOn
 			// 
 			this.piTaskControlPanelRunTaskOn.Caption = "Select Active Connection";
-			this.piTaskControlPanelRunTaskOn.Category = QualaLin.Visual.Core.PluginItemCategory.DocumentItem;
+			this.piTaskControlPanelRunTaskOn.Category = QualaLin.Visual.Core.PluginItemCategory.ModalForm;
 			this.piTaskControlPanelRunTaskOn.Description = "Select active connection to run task on.";
 			this.piTaskControlPanelRunTaskOn.Group = this.pgSystemInformation;
 			this.piTaskControlPanelRunTaskOn.Id = new System.Guid("d459b982-15e5-4916-a001-d34b93245c5b");
@@ -439,7 +439,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 
 		public static DatabaseSession MetricTestSession
 		{
-			get { return _metricTestSession; }
+			get { return _metricTestSession ?? (_metricTestSession = QualaLin.NonVisual.Data.Utils.MetricTestSupport.CreateMetricTestSession()); }
 		}
 
 		public static DatabaseSession DatabaseSession

@@ -114,5 +114,13 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       qualaLinGrid.Initialize(AppHost, PluginHost.DatabaseSession);
     }
 
+    /// <summary>
+    /// The deployment records are framework data and are read through the app support session.
+    /// </summary>
+    private void qualaLinGrid_GetData(object aSender, GetDataEventHandlerArgs aEventArgs)
+    {
+      aEventArgs.EntitySet = new DeploymentLogManager(PluginHost.AppSupportSession).GetAll();
+    }
+
   }
 }

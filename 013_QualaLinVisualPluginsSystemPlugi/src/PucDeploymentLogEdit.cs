@@ -198,7 +198,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // 
             // btnCancel
             // 
-            this.btnCancel.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Small;
+            this.btnCancel.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
             this.btnCancel.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnCancel.CustomImage")));
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(597, 7);
@@ -210,7 +210,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // 
             // btnOk
             // 
-            this.btnOk.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Small;
+            this.btnOk.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
             this.btnOk.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnOk.CustomImage")));
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Location = new System.Drawing.Point(505, 7);

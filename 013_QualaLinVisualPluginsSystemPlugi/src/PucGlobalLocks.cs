@@ -84,12 +84,12 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // gridHost
             // 
             this.gridHost.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gridHost.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.OnClick;
+            this.gridHost.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.RaiseAlways;
             this.gridHost.GridActions.Refresh.Enabled = true;
             this.gridHost.GridActions.Refresh.IsButtonVisible = true;
             this.gridHost.GridEntityEditSupport.EditEntityPluginGuid = "";
             this.gridHost.GridLayout.BindingName = "System.GlobalLocks";
-            this.gridHost.GridLayout.DataSupplier = QualaLin.BusinessObjects.General.DataSupplierEnum.SqlDataSupplier;
+            this.gridHost.GridLayout.DataSupplier = QualaLin.BusinessObjects.General.DataSupplierEnum.Binding;
             this.gridHost.GridPrintInfo.ReportTitle = "Users";
             this.gridHost.Location = new System.Drawing.Point(0, 0);
             this.gridHost.Name = "gridHost";
@@ -125,7 +125,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
         {
             // The cast throws if the host's session is not an EntitySession, so this panel needs
             // the SQL entity session.
-            gridHost.Initialize(this.AppHost, (EntitySession)this.PluginHost.DatabaseSession);
+            gridHost.Initialize(this.AppHost, (EntitySession)PluginHost.DatabaseSession);
         }
         #endregion
 

@@ -128,7 +128,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // label3
             // 
             this.label3.Dock = System.Windows.Forms.DockStyle.Top;
-            this.label3.LabelHeight = QualaLin.Visual.Controls.QualaLinLabelHeight.Height14;
+            this.label3.LabelHeight = QualaLin.Visual.Controls.QualaLinLabelHeight.Custom;
             this.label3.Location = new System.Drawing.Point(0, 0);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(739, 14);
@@ -233,7 +233,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // 
             // btnQueryEditor1
             // 
-            this.btnQueryEditor1.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Medium;
+            this.btnQueryEditor1.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
             this.btnQueryEditor1.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnQueryEditor1.CustomImage")));
             this.btnQueryEditor1.Location = new System.Drawing.Point(182, 7);
             this.btnQueryEditor1.Name = "btnQueryEditor1";
@@ -245,7 +245,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // 
             // btnRunCommandShell
             // 
-            this.btnRunCommandShell.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Medium;
+            this.btnRunCommandShell.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
             this.btnRunCommandShell.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnRunCommandShell.CustomImage")));
             this.btnRunCommandShell.Location = new System.Drawing.Point(275, 7);
             this.btnRunCommandShell.Name = "btnRunCommandShell";
@@ -257,7 +257,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // 
             // btnSystemInfo
             // 
-            this.btnSystemInfo.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Medium;
+            this.btnSystemInfo.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
             this.btnSystemInfo.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnSystemInfo.CustomImage")));
             this.btnSystemInfo.Location = new System.Drawing.Point(387, 7);
             this.btnSystemInfo.Name = "btnSystemInfo";
@@ -280,7 +280,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // 
             // btnSystemConfiguration
             // 
-            this.btnSystemConfiguration.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Medium;
+            this.btnSystemConfiguration.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
             this.btnSystemConfiguration.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnSystemConfiguration.CustomImage")));
             this.btnSystemConfiguration.Location = new System.Drawing.Point(521, 7);
             this.btnSystemConfiguration.Name = "btnSystemConfiguration";
@@ -292,7 +292,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // 
             // qualaLinGroupControl
             // 
-            this.qualaLinGroupControl.CaptionType = QualaLin.Visual.Controls.QualaLinGroupControlCaptionType.MainCaption;
+            this.qualaLinGroupControl.CaptionType = QualaLin.Visual.Controls.QualaLinGroupControlCaptionType.Default;
             this.qualaLinGroupControl.Controls.Add(this.qualaLinSplitContainer1);
             this.qualaLinGroupControl.Controls.Add(this.panel1);
             this.qualaLinGroupControl.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -324,7 +324,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.qualaLinSplitContainer1.Panel2.Controls.Add(this.label4);
             this.qualaLinSplitContainer1.Size = new System.Drawing.Size(739, 436);
             this.qualaLinSplitContainer1.SplitterDistance = 143;
-            this.qualaLinSplitContainer1.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.LineFixed;
+            this.qualaLinSplitContainer1.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.SingleLine;
             this.qualaLinSplitContainer1.SplitterWidth = 3;
             this.qualaLinSplitContainer1.TabIndex = 49;
             // 
@@ -390,7 +390,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
         private void btnQueryEditor_Click(object sender, EventArgs e)
         {
             // Opens the query editor on the host's database session with a fixed starting query.
-            FrmQueryEditor.View(this, base.PluginHost.DatabaseSession, "SELECT * FROM Account");
+            FrmQueryEditor.View(this, PluginHost.DatabaseSession, "SELECT * FROM Account");
         }
 
         /// <summary>

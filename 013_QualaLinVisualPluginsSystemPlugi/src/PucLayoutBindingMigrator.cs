@@ -45,9 +45,9 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             LayoutPresentation lPresentation = (LayoutPresentation)lDefinition.Presentations.AddNew();
 
             //
-            // For now assume SYSTEM
+            // For now assume SYSTEM, a grid layout
             //
-            lPresentation.LayoutCategory = LayoutCategoryEnum.SYSTEM;
+            lPresentation.LayoutCategory = LayoutCategoryEnum.Grid;
 
             //
             // Set Definition Info

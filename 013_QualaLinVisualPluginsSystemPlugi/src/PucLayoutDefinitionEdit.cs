@@ -74,7 +74,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// 
 			// btnCancel
 			// 
-			this.btnCancel.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Medium;
+			this.btnCancel.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
 			this.btnCancel.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnCancel.CustomImage")));
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.Location = new System.Drawing.Point(276, 7);
@@ -86,7 +86,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// 
 			// btnOk
 			// 
-			this.btnOk.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Medium;
+			this.btnOk.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
 			this.btnOk.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnOk.CustomImage")));
 			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOk.Location = new System.Drawing.Point(184, 7);
@@ -117,7 +117,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			this.qualaLinGroupControl.Controls.Add(this.lblName);
 			this.qualaLinGroupControl.Controls.Add(this.txtName);
 			this.qualaLinGroupControl.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.qualaLinGroupControl.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.Dialog;
+			this.qualaLinGroupControl.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.Default;
 			this.qualaLinGroupControl.Location = new System.Drawing.Point(0, 42);
 			this.qualaLinGroupControl.Name = "qualaLinGroupControl";
 			this.qualaLinGroupControl.Size = new System.Drawing.Size(373, 270);
@@ -125,7 +125,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// 
 			// btnEditQuery
 			// 
-			this.btnEditQuery.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Medium;
+			this.btnEditQuery.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
 			this.btnEditQuery.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnEditQuery.CustomImage")));
 			this.btnEditQuery.Location = new System.Drawing.Point(275, 238);
 			this.btnEditQuery.Name = "btnEditQuery";

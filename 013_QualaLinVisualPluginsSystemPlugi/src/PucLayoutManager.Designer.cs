@@ -89,7 +89,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
          // gridDefinitions
          // 
          this.gridDefinitions.Dock = System.Windows.Forms.DockStyle.Fill;
-         this.gridDefinitions.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.Immediate;
+         this.gridDefinitions.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.RaiseAlways;
          this.gridDefinitions.GridActions.Add.Enabled = true;
          this.gridDefinitions.GridActions.Add.IsButtonVisible = true;
          this.gridDefinitions.GridActions.Copy.Enabled = true;
@@ -101,17 +101,17 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
          this.gridDefinitions.GridActions.Remove.Enabled = true;
          this.gridDefinitions.GridActions.Remove.IsButtonVisible = true;
          barManagerExtensionLeft.BarManager = this.barManagerLeft;
-         barManagerExtensionLeft.Location = QualaLin.Visual.Controls.InsertLocation.Left;
+         barManagerExtensionLeft.Location = QualaLin.Visual.Controls.InsertLocation.BeforeAddButton;
          barManagerExtensionRight.BarManager = this.barManagerRight;
          this.gridDefinitions.GridBarManagerExtensionList.Add(barManagerExtensionLeft);
          this.gridDefinitions.GridBarManagerExtensionList.Add(barManagerExtensionRight);
-         this.gridDefinitions.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.RefreshAll;
+         this.gridDefinitions.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.RefreshEntitySet;
          this.gridDefinitions.GridEntityEditSupport.EditEntityPluginGuid = "e93beef8-bed8-46c0-928a-b6ff1db0bb44";
          this.gridDefinitions.GridEntityEditSupport.Enabled = true;
          this.gridDefinitions.GridEntityEditSupport.RemoveMultipleEntityMessage = "Remove selected Layout Definitions?";
          this.gridDefinitions.GridEntityEditSupport.RemoveSingleEntityMessage = "Remove this Layout Definition?";
          this.gridDefinitions.GridLayout.BindingName = "";
-         this.gridDefinitions.GridLayout.PresentationSupplier = QualaLin.BusinessObjects.General.PresentationSupplierEnum.Database;
+         this.gridDefinitions.GridLayout.PresentationSupplier = QualaLin.BusinessObjects.General.PresentationSupplierEnum.Custom;
          this.gridDefinitions.GridPrintInfo.ReportTitle = "Layout Definitions";
          this.gridDefinitions.Location = new System.Drawing.Point(0, 0);
          this.gridDefinitions.Name = "gridDefinitions";
@@ -140,7 +140,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
          this.gridPresentations.GridEntityEditSupport.EditStarting += new QualaLin.Visual.Core.EditStartingEventHandler(this.gridPresentations_GridEntityEditSupport_EditStarting);
          this.gridPresentations.GridLayout.BindingName = "";
          this.gridPresentations.GridLayout.IsLoadDataOnInitialize = false;
-         this.gridPresentations.GridLayout.PresentationSupplier = QualaLin.BusinessObjects.General.PresentationSupplierEnum.Database;
+         this.gridPresentations.GridLayout.PresentationSupplier = QualaLin.BusinessObjects.General.PresentationSupplierEnum.Custom;
          this.gridPresentations.GridPrintInfo.ReportSubTitle = "<LayoutDefinition.Name>";
          this.gridPresentations.GridPrintInfo.ReportTitle = "Layout Presentations";
          this.gridPresentations.GridTitle = "Presentations";
@@ -160,7 +160,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
          this.qualaLinSplitContainer.Panel2.Controls.Add(this.gridPresentations);
          this.qualaLinSplitContainer.Size = new System.Drawing.Size(766, 458);
          this.qualaLinSplitContainer.SplitterDistance = 363;
-         this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Flat;
+         this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Solid;
          this.qualaLinSplitContainer.SplitterWidth = 3;
          this.qualaLinSplitContainer.TabIndex = 2;
          // 

@@ -266,7 +266,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			this.groupOptions.Controls.Add(this.lblApplicationName);
 			this.groupOptions.Controls.Add(this.txtApplicationName);
 			this.groupOptions.DockAndCaptionPadding.Top = 10;
-			this.groupOptions.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.Filter;
+			this.groupOptions.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.Default;
 			this.groupOptions.Location = new System.Drawing.Point(0, 146);
 			this.groupOptions.Name = "groupOptions";
 			this.groupOptions.Size = new System.Drawing.Size(654, 95);
@@ -318,7 +318,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			this.gridLayoutDefinitions.GridEntityEditSupport.EditEntityPluginGuid = "";
 			this.gridLayoutDefinitions.GridLayout.BindingName = "";
 			this.gridLayoutDefinitions.GridLayout.IsLoadDataOnInitialize = false;
-			this.gridLayoutDefinitions.GridLayout.PresentationSupplier = QualaLin.BusinessObjects.General.PresentationSupplierEnum.Schema;
+			this.gridLayoutDefinitions.GridLayout.PresentationSupplier = QualaLin.BusinessObjects.General.PresentationSupplierEnum.Custom;
 			this.gridLayoutDefinitions.GridPrintInfo.ReportTitle = "Layout Definitions to be Migrated";
 			this.gridLayoutDefinitions.GridTitle = "Layout Definitions";
 			this.gridLayoutDefinitions.IsAllowInPlaceEditing = true;

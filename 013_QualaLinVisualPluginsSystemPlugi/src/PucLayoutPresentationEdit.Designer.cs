@@ -79,7 +79,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.No;
+            this.btnCancel.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(473, 7);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(80, 24);
@@ -88,7 +88,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // btnOk
             // 
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Yes;
+            this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Ok;
             this.btnOk.Location = new System.Drawing.Point(387, 7);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(80, 24);
@@ -116,7 +116,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.qualaLinGroupControl.Controls.Add(this.lblName);
             this.qualaLinGroupControl.Controls.Add(this.txtName);
             this.qualaLinGroupControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.qualaLinGroupControl.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.None;
+            this.qualaLinGroupControl.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.Custom;
             this.qualaLinGroupControl.Location = new System.Drawing.Point(0, 42);
             this.qualaLinGroupControl.Name = "qualaLinGroupControl";
             this.qualaLinGroupControl.Size = new System.Drawing.Size(564, 266);
@@ -212,11 +212,11 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.gridPresentation.BorderLines.Top = true;
             this.gridPresentation.Dock = System.Windows.Forms.DockStyle.Bottom;
             bmeBase.BarManager = this.barManager;
-            bmeBase.Location = QualaLin.Visual.Controls.InsertLocation.After;
+            bmeBase.Location = QualaLin.Visual.Controls.InsertLocation.BeforeRowCountButton;
             this.gridPresentation.GridBarManagerExtensionList.Add(bmeBase);
             this.gridPresentation.GridEntityEditSupport.EditEntityPluginGuid = "";
             this.gridPresentation.GridLayout.BindingName = "";
-            this.gridPresentation.GridLayout.PresentationSupplier = QualaLin.BusinessObjects.General.PresentationSupplierEnum.Static;
+            this.gridPresentation.GridLayout.PresentationSupplier = QualaLin.BusinessObjects.General.PresentationSupplierEnum.Custom;
             this.gridPresentation.GridPrintInfo.ReportTitle = "Presentation";
             this.gridPresentation.Location = new System.Drawing.Point(0, 308);
             this.gridPresentation.Name = "gridPresentation";

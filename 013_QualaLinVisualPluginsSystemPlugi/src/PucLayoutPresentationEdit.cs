@@ -62,7 +62,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 
             qualaLinHeader.Caption = _layoutDefinition.Name;
 
-            if (_editMode == EditMode.Add)
+            if (_editMode == EditMode.AddNew)
             {
                 _layoutPresentation.LayoutDefinitionId = _layoutDefinition.Id;
 
@@ -89,11 +89,10 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 
         private void lkpLayoutCategory_EditValueChanged(object sender, EventArgs e)
         {
-            // Enables the preview grid only for the System or User category; any other category
+            // Enables the preview grid only for the Grid category; any other category
             // disables it. The cast assumes EditValue holds a LayoutCategoryEnum value, so a null
             // value throws here.
-            gridPresentation.Enabled = ((LayoutCategoryEnum)lkpLayoutCategory.EditValue == LayoutCategoryEnum.System
-                                     || (LayoutCategoryEnum)lkpLayoutCategory.EditValue == LayoutCategoryEnum.User);
+            gridPresentation.Enabled = ((LayoutCategoryEnum)lkpLayoutCategory.EditValue == LayoutCategoryEnum.Grid);
         }
         #endregion
     }

@@ -226,7 +226,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // 
             this.btnApply.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnApply.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Small;
+            this.btnApply.ButtonSize = QualaLin.Visual.Controls.QualaLinButtonSize.Custom;
             this.btnApply.CustomImage = ((System.Drawing.Image)(resources.GetObject("btnApply.CustomImage")));
             this.btnApply.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnApply.Enabled = false;
@@ -453,7 +453,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.qualaLinGrid.GridActions.Refresh.Enabled = true;
             this.qualaLinGrid.GridActions.Refresh.IsButtonVisible = true;
             barManagerExtension1.BarManager = this.barManager;
-            barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.After;
+            barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.BeforeThisGroup;
             this.qualaLinGrid.GridBarManagerExtensionList.Add(barManagerExtension1);
             this.qualaLinGrid.GridEntityEditSupport.EditEntityPluginGuid = "";
             this.qualaLinGrid.GridLayout.BindingName = "System.LogViewer";
@@ -509,7 +509,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.qualaLinSplitContainer.Panel2.Controls.Add(this.qualaLinGroupControl1);
             this.qualaLinSplitContainer.Size = new System.Drawing.Size(738, 521);
             this.qualaLinSplitContainer.SplitterDistance = 410;
-            this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Flat;
+            this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Solid;
             this.qualaLinSplitContainer.SplitterWidth = 3;
             this.qualaLinSplitContainer.TabIndex = 3;
             // 
@@ -524,7 +524,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.qualaLinGroupControl1.DockAndCaptionPadding.Left = 0;
             this.qualaLinGroupControl1.DockAndCaptionPadding.Right = 0;
             this.qualaLinGroupControl1.DockAndCaptionPadding.Top = 0;
-            this.qualaLinGroupControl1.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.Header;
+            this.qualaLinGroupControl1.GroupControlType = QualaLin.Visual.Controls.QualaLinGroupControlType.Default;
             this.qualaLinGroupControl1.Location = new System.Drawing.Point(0, 0);
             this.qualaLinGroupControl1.Name = "qualaLinGroupControl1";
             this.qualaLinGroupControl1.Size = new System.Drawing.Size(738, 108);
@@ -599,7 +599,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // The grid loads nothing on its own because IsLoadDataOnInitialize is false.
             // Initialize must come before RefreshData so the grid has its host and session before
             // the first load.
-            qualaLinGrid.Initialize(base.AppHost, this.PluginHost.DatabaseSession);
+            qualaLinGrid.Initialize(base.AppHost, PluginHost.DatabaseSession);
             RefreshData();
         }
 

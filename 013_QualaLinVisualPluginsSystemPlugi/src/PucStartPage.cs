@@ -7,7 +7,6 @@ using DevExpress.XtraNavBar;
 using QualaLin.Visual.Core;
 using QualaLin.NonVisual.Data;
 using QualaLin.NonVisual.Data.BusinessObjects;
-using QualaLin.Visual.Controls.Dialogs;
 using QualaLin.NonVisual.Support;
 using System.ComponentModel;
 

@@ -72,8 +72,8 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// 
 			// 
 			// 
-			this.qualaLinGrid.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.NothingSpecial;
-			this.qualaLinGrid.GridEntityEditSupport.DataModifySettings.BeforeModifyAction = QualaLin.Visual.Core.RefreshActionEnum.NothingSpecial;
+			this.qualaLinGrid.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.None;
+			this.qualaLinGrid.GridEntityEditSupport.DataModifySettings.BeforeModifyAction = QualaLin.Visual.Core.RefreshActionEnum.None;
 			this.qualaLinGrid.GridEntityEditSupport.DataModifySettings.IsPersistAfterModify = false;
 			this.qualaLinGrid.GridEntityEditSupport.EditEntityPluginGuid = "";
 			this.qualaLinGrid.GridEntityEditSupport.IsAutoSaveEntityChanges = false;
@@ -100,7 +100,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// 
 			this.qualaLinBackgroundWorker.ComponentHost = this;
 			this.qualaLinBackgroundWorker.ExpectedCompletionTimeSeconds = 30;
-			this.qualaLinBackgroundWorker.ProgressBarUpdateSource = QualaLin.NonVisual.Support.ProgressBarUpdateSourceEnum.StatusHost;
+			this.qualaLinBackgroundWorker.ProgressBarUpdateSource = QualaLin.NonVisual.Support.ProgressBarUpdateSourceEnum.SuppliedByExpectedCompletionTime;
 			this.qualaLinBackgroundWorker.ProgressStatusForAutoUpdate = "Executing tests...";
 			this.qualaLinBackgroundWorker.PerformWork += new QualaLin.NonVisual.Support.AsyncWorkerPerformWorkDelegate(this.qualaLinBackgroundWorker_PerformWork);
 			// 

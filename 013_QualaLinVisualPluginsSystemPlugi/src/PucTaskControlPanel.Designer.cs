@@ -223,7 +223,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       // 
       this.lblUserTaskManagerUri.Dock = System.Windows.Forms.DockStyle.Top;
       this.lblUserTaskManagerUri.IsCommentLabel = true;
-      this.lblUserTaskManagerUri.LabelHeight = QualaLin.Visual.Controls.QualaLinLabelHeight.Half;
+      this.lblUserTaskManagerUri.LabelHeight = QualaLin.Visual.Controls.QualaLinLabelHeight.Custom;
       this.lblUserTaskManagerUri.Location = new System.Drawing.Point(10, 46);
       this.lblUserTaskManagerUri.Name = "lblUserTaskManagerUri";
       this.lblUserTaskManagerUri.Size = new System.Drawing.Size(131, 13);
@@ -306,7 +306,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       // 
       this.lblSystemTaskManagerUri.Dock = System.Windows.Forms.DockStyle.Top;
       this.lblSystemTaskManagerUri.IsCommentLabel = true;
-      this.lblSystemTaskManagerUri.LabelHeight = QualaLin.Visual.Controls.QualaLinLabelHeight.Half;
+      this.lblSystemTaskManagerUri.LabelHeight = QualaLin.Visual.Controls.QualaLinLabelHeight.Custom;
       this.lblSystemTaskManagerUri.Location = new System.Drawing.Point(10, 46);
       this.lblSystemTaskManagerUri.Name = "lblSystemTaskManagerUri";
       this.lblSystemTaskManagerUri.Size = new System.Drawing.Size(131, 13);
@@ -401,7 +401,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       // 
       this.lblSystemTaskSchedulerUri.Dock = System.Windows.Forms.DockStyle.Top;
       this.lblSystemTaskSchedulerUri.IsCommentLabel = true;
-      this.lblSystemTaskSchedulerUri.LabelHeight = QualaLin.Visual.Controls.QualaLinLabelHeight.Half;
+      this.lblSystemTaskSchedulerUri.LabelHeight = QualaLin.Visual.Controls.QualaLinLabelHeight.Custom;
       this.lblSystemTaskSchedulerUri.Location = new System.Drawing.Point(10, 46);
       this.lblSystemTaskSchedulerUri.Name = "lblSystemTaskSchedulerUri";
       this.lblSystemTaskSchedulerUri.Size = new System.Drawing.Size(131, 13);
@@ -444,7 +444,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       this.qualaLinTaskRunner.IsClearLogViewerOnStartup = false;
       this.qualaLinTaskRunner.IsConfirmTaskStartup = false;
       this.qualaLinTaskRunner.IsDisableAppHost = false;
-      this.qualaLinTaskRunner.TaskCompletionHandling = QualaLin.Visual.Controls.TaskCompletionHandling.ShowCompletedMessage;
+      this.qualaLinTaskRunner.TaskCompletionHandling = QualaLin.Visual.Controls.TaskCompletionHandling.AlwaysReportCompletionState;
       this.qualaLinTaskRunner.GetTaskRequest += new QualaLin.Visual.Controls.GetTaskRequestEventHandler(this.qualaLinTaskRunner_GetTaskRequest);
       // 
       // PucTaskControlPanel

@@ -31,7 +31,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
     {
       InitializeComponent();
 
-      this.dockManager.ApplyAppearanceSettings();
+      QualaLinSupport.ApplyAppearanceSettings(this.dockManager);
 
       this.SetServerStatus(this.picUserTaskManagerStatus, ServerStatusEnum.Unknown);
       this.SetServerStatus(this.picSystemTaskManagerStatus, ServerStatusEnum.Unknown);
@@ -517,27 +517,27 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       _currentTaskRequest = new TaskRequest(aEventArgs.TaskToRun.TaskGuid);
       switch (aEventArgs.TaskManagerLocation)
       {
-        case TaskManagerLocation.LocalMachine:
+        case TaskManagerLocation.Local:
           {
-            qualaLinTaskRunner.TaskManagerLocation = TaskManagerLocation.LocalMachine;
-            qualaLinTaskRunner.ProgressBarUpdateSource = ProgressBarUpdateSourceEnum.LocalMachine;
+            qualaLinTaskRunner.TaskManagerLocation = TaskManagerLocation.Local;
+            qualaLinTaskRunner.ProgressBarUpdateSource = ProgressBarUpdateSourceEnum.SuppliedByTask;
             LogAndExecuteTask(AppController.Task.RemoteService.LocalTaskManagerHostName, aEventArgs.TaskToRun.Name);
             break;
           }
 
-        case TaskManagerLocation.TaskManagerHost:
+        case TaskManagerLocation.System:
           {
-            qualaLinTaskRunner.TaskManagerLocation = TaskManagerLocation.TaskManagerHost;
-            qualaLinTaskRunner.ProgressBarUpdateSource = ProgressBarUpdateSourceEnum.TaskManagerHost;
+            qualaLinTaskRunner.TaskManagerLocation = TaskManagerLocation.System;
+            qualaLinTaskRunner.ProgressBarUpdateSource = ProgressBarUpdateSourceEnum.SuppliedByExpectedCompletionTime;
             LogAndExecuteTask(_systemTaskManagerConnection.HostName, aEventArgs.TaskToRun.Name);
             break;
           }
 
-        case TaskManagerLocation.CustomHost:
+        case TaskManagerLocation.Custom:
           {
-            qualaLinTaskRunner.TaskManagerLocation = TaskManagerLocation.CustomHost;
+            qualaLinTaskRunner.TaskManagerLocation = TaskManagerLocation.Custom;
             // A custom host reports progress the same way as the task manager host.
-            qualaLinTaskRunner.ProgressBarUpdateSource = ProgressBarUpdateSourceEnum.TaskManagerHost;
+            qualaLinTaskRunner.ProgressBarUpdateSource = ProgressBarUpdateSourceEnum.SuppliedByExpectedCompletionTime;
             // Selected machines run one after another, each with its own address set before it
             // runs. An empty selection runs nothing.
             foreach (RemotingRegistrationInfo lItem in aEventArgs.SelectedMachines)

@@ -59,7 +59,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// btnCancel
 			// 
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnCancel.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Outline;
+			this.btnCancel.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Cancel;
 			this.btnCancel.Location = new System.Drawing.Point(525, 7);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(80, 24);
@@ -68,7 +68,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			// btnOk
 			// 
 			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Colored;
+			this.btnOk.Kind = QualaLin.Visual.Controls.QualaLinButtonStyle.Ok;
 			this.btnOk.Location = new System.Drawing.Point(439, 7);
 			this.btnOk.Name = "btnOk";
 			this.btnOk.Size = new System.Drawing.Size(80, 24);
@@ -117,7 +117,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 
 		private void PucTaskControlPanelShowConnections_Shown(object aSender)
 		{
-            _ucActiveConnections.Initialize(this.AppHost, null, null, null, this.Parameters);
+            ((IQualaLinUserControl)_ucActiveConnections).Initialize(this.AppHost, null, null, null, (object[])this.Parameters);
 		}
 
         private void btnOk_Click(object sender, EventArgs e)

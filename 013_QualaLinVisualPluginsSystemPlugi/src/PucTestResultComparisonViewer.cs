@@ -157,7 +157,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 			this.splitter.Panel2.Controls.Add(this.qualaLinGridMetrics);
 			this.splitter.Size = new System.Drawing.Size(590, 464);
 			this.splitter.SplitterDistance = 148;
-			this.splitter.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Flat;
+			this.splitter.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Solid;
 			this.splitter.SplitterWidth = 3;
 			this.splitter.TabIndex = 3;
 			//

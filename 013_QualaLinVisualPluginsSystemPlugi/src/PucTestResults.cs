@@ -262,7 +262,8 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 
     private void AddMetricTest()
     {
-      AppHost.OpenPluginItem(new Guid("3571129c-aa07-48ee-8c55-a078197c1f47"), null);
+      // Opens the system tests screen (piSystemIntegrity), whose run adds new results.
+      AppHost.OpenPluginItem(new Guid("25c71d49-03b2-48f2-876f-039c3c224974"), null);
     }
 
     private MetricResultAggregation CurrentMetricResultAggregation
@@ -273,6 +274,15 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
     private void RefreshDetailGrid()
     {
       qualaLinGridDetail.RefreshData();
+    }
+
+    /// <summary>
+    /// The stored test results are read through the metric test session, where the tests save
+    /// them.
+    /// </summary>
+    private void qualaLinGrid_GetData(object aSender, GetDataEventHandlerArgs aEventArgs)
+    {
+      aEventArgs.EntitySet = new MetricResultAggregationManager(PluginHost.MetricTestSession).GetAll();
     }
 
     private void qualaLinGridDetail_GetData(object aSender, GetDataEventHandlerArgs aEventArgs)

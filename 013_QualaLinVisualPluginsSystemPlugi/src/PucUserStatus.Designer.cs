@@ -95,7 +95,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.gridHostExceptions.GridLayout.BindingQueryParameters.AddRange(new QualaLin.Visual.Controls.LayoutQueryParameter[] {
             this.layoutQueryParameter1,
             this.layoutQueryParameter2});
-            this.gridHostExceptions.GridLayout.DataSupplier = QualaLin.BusinessObjects.General.DataSupplierEnum.BusinessObjects;
+            this.gridHostExceptions.GridLayout.DataSupplier = QualaLin.BusinessObjects.General.DataSupplierEnum.Binding;
             this.gridHostExceptions.GridLayout.IsLoadDataOnInitialize = false;
             this.gridHostExceptions.GridPrintInfo.ReportTitle = "Exceptions";
             this.gridHostExceptions.GridTitle = "Exceptions";
@@ -135,7 +135,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // gridHost
             // 
             this.gridHost.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gridHost.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.FocusedRowChanged;
+            this.gridHost.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.RaiseAlways;
             this.gridHost.GridActions.Refresh.Enabled = true;
             this.gridHost.GridActions.Refresh.IsButtonVisible = true;
             barManagerExtension2.BarManager = this.barManagerUsers;
@@ -144,7 +144,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.gridHost.GridLayout.BindingName = "System.UserStatus";
             this.gridHost.GridLayout.BindingQueryParameters.AddRange(new QualaLin.Visual.Controls.LayoutQueryParameter[] {
             this.layoutQueryParameterApplicationName});
-            this.gridHost.GridLayout.DataSupplier = QualaLin.BusinessObjects.General.DataSupplierEnum.BusinessObjects;
+            this.gridHost.GridLayout.DataSupplier = QualaLin.BusinessObjects.General.DataSupplierEnum.Binding;
             this.gridHost.GridPrintInfo.ReportTitle = "Users";
             this.gridHost.GridTitle = "Users";
             this.gridHost.Location = new System.Drawing.Point(0, 0);
@@ -192,7 +192,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.splitter.Panel2.Controls.Add(this.gridHostExceptions);
             this.splitter.Size = new System.Drawing.Size(638, 434);
             this.splitter.SplitterDistance = 217;
-            this.splitter.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Low;
+            this.splitter.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Solid;
             this.splitter.SplitterWidth = 3;
             this.splitter.TabIndex = 5;
             // 

@@ -80,12 +80,12 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       // qualaLinGridAllTasks
       // 
       this.qualaLinGridAllTasks.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.qualaLinGridAllTasks.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.Always;
+      this.qualaLinGridAllTasks.FocusedRowChangedRaiseEventAction = QualaLin.Visual.Controls.FocusedRowChangedRaiseEventAction.RaiseAlways;
       this.qualaLinGridAllTasks.GridActions.Refresh.Enabled = true;
       this.qualaLinGridAllTasks.GridActions.Refresh.IsButtonVisible = true;
       this.qualaLinGridAllTasks.GridActions.Refresh.Click += new System.EventHandler(this.qualaLinGridAllTasks_GridActions_Refresh_Click);
       barManagerExtension1.BarManager = this.barManager;
-      barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.Before;
+      barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.BeforeThisGroup;
       this.qualaLinGridAllTasks.GridBarManagerExtensionList.Add(barManagerExtension1);
       this.qualaLinGridAllTasks.GridLayout.BindingName = "System.TaskControlPanel.AllTasks";
       this.qualaLinGridAllTasks.GridTitle = "Registered Tasks";
@@ -112,7 +112,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       this.qualaLinSplitContainer.Panel2.Controls.Add(this.qualaLinGridTaskHistory);
       this.qualaLinSplitContainer.Size = new System.Drawing.Size(737, 392);
       this.qualaLinSplitContainer.SplitterDistance = 283;
-      this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Flat;
+      this.qualaLinSplitContainer.SplitterStyle = QualaLin.Visual.Controls.QualaLinSplitterStyle.Solid;
       this.qualaLinSplitContainer.SplitterWidth = 3;
       this.qualaLinSplitContainer.TabIndex = 4;
       // 

@@ -143,7 +143,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
           RemotingRegistrationInfo[] machines = SelectActiveConnectionUri();
           // Null when the picker yields no options, and then no run is requested.
           if (machines != null)
-            _notifyParentControlExecuteTask(this, new RemoteTaskExecutionRequestEventArgs(TaskManagerLocation.Machine, machines, SelectedTaskMetaData));
+            _notifyParentControlExecuteTask(this, new RemoteTaskExecutionRequestEventArgs(TaskManagerLocation.Custom, machines, SelectedTaskMetaData));
         }
       }
       finally

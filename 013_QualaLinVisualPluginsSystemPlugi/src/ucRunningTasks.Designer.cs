@@ -45,7 +45,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.qualaLinGridRunningTasks.GridActions.Refresh.IsButtonVisible = true;
             this.qualaLinGridRunningTasks.GridActions.Refresh.Click += new System.EventHandler(this.qualaLinGridRunningTasks_GridActions_Refresh_Click);
             barManagerExtension1.BarManager = this.barManagerLeft;
-            barManagerExtension1.Location = QualaLin.Visual.Controls.InsertLocation.After;
+            barManagerExtension1.Location = QualaLin.Visual.Controls.InsertLocation.BeforeRowCountButton;
             barManagerExtension2.BarManager = this.barManagerRight;
             this.qualaLinGridRunningTasks.GridBarManagerExtensionList.Add(barManagerExtension1);
             this.qualaLinGridRunningTasks.GridBarManagerExtensionList.Add(barManagerExtension2);

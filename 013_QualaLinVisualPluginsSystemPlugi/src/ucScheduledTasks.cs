@@ -106,7 +106,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             {
             // The loaded set is kept in _scheduledJobs as well as handed to the grid, and holds
             // only scheduled-task category jobs.
-            aEventArgs.EntitySet = this._scheduledJobs = new JobScheduleManager( this.PluginHost.AppSupportSession ).GetAllForJobCategoryId( (Int32)JobCategoryEnum.ScheduledTask );
+            aEventArgs.EntitySet = this._scheduledJobs = new JobScheduleManager( PluginHost.AppSupportSession ).GetAllForJobCategoryId( (Int32)JobCategoryEnum.ScheduledTask );
             } // qualaLinGrid_GetData
 
         private void qualaLinGrid_GridEntityEditSupport_EditStarting(object aSender, EditStartingEventHandlerArgs aEditStartingEventHandlerArgs)
@@ -204,7 +204,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
         private TaskRunStatusManager RunStatusManager
             {
             // Created on first use and then reused.
-            get {return this._taskRunStatusManager ?? (this._taskRunStatusManager = new TaskRunStatusManager( this.PluginHost.AppSupportSession )); }
+            get {return this._taskRunStatusManager ?? (this._taskRunStatusManager = new TaskRunStatusManager( PluginHost.AppSupportSession )); }
             } // RunStatusManager
         private void qualaLinGrid_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
             {

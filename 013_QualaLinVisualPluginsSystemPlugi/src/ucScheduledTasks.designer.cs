@@ -99,9 +99,9 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             this.qualaLinGrid.GridActions.Remove.IsButtonVisible = true;
             this.qualaLinGrid.GridActions.RefreshingGridActionState += new QualaLin.Visual.Controls.GridActionEventHandler(this.qualaLinGrid_GridActions_RefreshingGridActionState);
             barManagerExtension1.BarManager = this.barManager;
-            barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.AfterLast;
+            barManagerExtension1.ButtonSeperator = QualaLin.Visual.Controls.ButtonSeperatorAction.BeforeThisGroup;
             this.qualaLinGrid.GridBarManagerExtensionList.Add(barManagerExtension1);
-            this.qualaLinGrid.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.RefreshData;
+            this.qualaLinGrid.GridEntityEditSupport.DataModifySettings.AfterPersistAction = QualaLin.Visual.Core.RefreshActionEnum.RefreshEntitySet;
             this.qualaLinGrid.GridEntityEditSupport.EditEntityPluginGuid = "4722F7F9-F87C-4547-A04A-F9FD79340685";
             this.qualaLinGrid.GridEntityEditSupport.Enabled = true;
             this.qualaLinGrid.GridEntityEditSupport.RemoveMultipleEntityMessage = "Remove selected scheduled tasks?";

@@ -1,0 +1,10 @@
+#!/usr/bin/env bash
+# Starts the desktop program (Portfolio Performance Calculator) from its build output, under Mono on
+# a virtual X display. MONO_IOMAP=all lets the program's Data\... paths with backslashes work.
+# Arguments are passed on to the program (for example app=<application id>).
+set -euo pipefail
+cd "$(dirname "$0")"
+exe=001_AAppsPortfolioPerformanceCalcula/bin/Debug/net48/A.Apps.PortfolioPerformanceCalculator.exe
+[ -f "$exe" ] || dotnet build 001_AAppsPortfolioPerformanceCalcula/A.Apps.PortfolioPerformanceCalculator.csproj -nologo -v q
+export MONO_IOMAP=all
+exec xvfb-run -a mono "$exe" "$@"
