@@ -1130,8 +1130,11 @@ namespace QualaLin.Visual.Core
 					"Plugin item Host Control is null", "AppHostAdapter.CloseModalForm()");
 			else
 			{
+				// A result closes a dialog shown modally (Mono raises the closing events right
+				// away), so Close() would raise them a second time; it is called only without one.
 				((Form)aPluginItem.HostControl).DialogResult = aPluginItem.ModalFormDialogResult;
-				((Form)aPluginItem.HostControl).Close();
+				if (aPluginItem.ModalFormDialogResult == DialogResult.None)
+					((Form)aPluginItem.HostControl).Close();
 			}
 		}
 

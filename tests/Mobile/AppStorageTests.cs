@@ -8,7 +8,7 @@ namespace QualaLin.Tests.Mobile
         [Fact]
         public void The_saved_cart_is_read_back_from_secure_storage()
         {
-            var app = TestPlatform.Start();
+            var app = Shop.Platform();
             var cart = new ShoppingCartViewModel { PromoCode = "SALE" };
             cart.Cart.Add(new ProductViewModel { Id = "p2", Name = "Tea", Price = 50, CountInCart = 3 });
             app.SaveShoppingCart(cart);

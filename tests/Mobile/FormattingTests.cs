@@ -27,7 +27,7 @@ namespace QualaLin.Tests.Mobile
         [Fact]
         public void Phone_mask_formats_what_is_typed()
         {
-            TestPlatform.Start();
+            Shop.Platform();
             var entry = new Entry();
             entry.Behaviors.Add(new PhoneNumberMaskBehavior());
 

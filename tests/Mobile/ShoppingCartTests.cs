@@ -8,7 +8,7 @@ namespace QualaLin.Tests.Mobile
     {
         public ShoppingCartTests()
         {
-            TestPlatform.Start().ClearShoppingCart();
+            Shop.Platform().ClearShoppingCart();
         }
 
         static ProductViewModel Product() => new ProductViewModel { Id = "p1", Price = 100, Discount = 10, IsByPiece = true };

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Enums;
 using Xamarin.Forms;
 
@@ -13,6 +14,16 @@ namespace QualaLin.Constants
         public static string Version = "2.7.7";
         public static string STORE_ID = "YOUR_STORE_ID";
         public static string URL = "https://shop-backend.example/";
+        /// <summary>
+        /// The servers PingService asks in turn; the first that answers becomes URL.
+        /// </summary>
+        public static List<string> PING_ENDPOINTS = new List<string>
+        {
+            "https://primary-api.example/",
+            "http://primary-api.example/",
+            "https://backup-api.example/",
+            "http://backup-api.example/",
+        };
         /// <summary>
         /// One hour.
         /// </summary>

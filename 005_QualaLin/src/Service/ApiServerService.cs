@@ -1,4 +1,5 @@
 using CoreBase;
+using QualaLin.Constants;
 using QualaLin.Helpers;
 using System;
 using System.Net.Http;
@@ -25,7 +26,7 @@ namespace QualaLin.Service
                     CallCounter.Called("ACTIVE_SERVER");
 
                     httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                    var response = await httpClient.GetAsync("https://server.example/api/ActiveServer");
+                    var response = await httpClient.GetAsync(AppConstants.URL + "api/ActiveServer");
                     if (response.IsSuccessStatusCode)
                     {
                         // On success, the body is the server's OperationResult itself. Non-success

@@ -12,14 +12,6 @@ namespace QualaLin.Service
 	{
         const string ACTIVE_ENDPOINT = "ACTIVE_ENDPOINT";
 
-        List<string> endpoints = new List<string>
-        {
-            "https://primary-api.example/",
-            "http://primary-api.example/",
-            "https://backup-api.example/",
-            "http://backup-api.example/",
-        };
-
         private async Task<bool> CheckEndpoint(string url)
         {
             using (HttpClient httpClient = new HttpClient())
@@ -42,7 +34,7 @@ namespace QualaLin.Service
         //Проверяем до первого ответа.....
         public async Task<string> ActiveEndpoint()
         {
-            foreach (string endpoint in endpoints)
+            foreach (string endpoint in AppConstants.PING_ENDPOINTS)
             {
                 if(await CheckEndpoint(endpoint))
                 {

@@ -27,12 +27,12 @@ namespace QualaLin.Views
         {
            // Matches the address anywhere in the lowercased URL, so query strings or other hosts
            // containing it also match.
-           if( e.Url.ToLower().IndexOf("shop.example/payment/complete") != -1)
+           if( e.Url.ToLower().IndexOf((Constants.AppConstants.URL + "payment/complete").ToLower()) != -1)
             {
                 await Navigation.PushModalAsync(new OrderCompleted());
 
             }
-            else if(e.Url.ToLower().IndexOf("shop.example/payment/fail") != -1)
+            else if(e.Url.ToLower().IndexOf((Constants.AppConstants.URL + "payment/fail").ToLower()) != -1)
             {
                 // Stays -1 when the address carries no readable number, and PaymentFailed still
                 // opens with it.

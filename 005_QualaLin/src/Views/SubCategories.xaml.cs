@@ -40,10 +40,12 @@ namespace QualaLin.Views
                             break;
                         }
                     }
-                    // A new list page opens only when no loaded subcategory holds products,
-                    // including when the list is empty; otherwise the tap does nothing.
+                    // A new list page opens when no loaded subcategory holds products (also when
+                    // the list is empty); otherwise the subcategories' products, as on the home page.
                     if (!hasSubCats)
                         await Navigation.PushAsync(new SubCategories(selCat, subCats));
+                    else
+                        await Navigation.PushAsync(new Products.ProductCategoryDetails(selCat, subCats));
                 }
             });
             InitializeComponent();

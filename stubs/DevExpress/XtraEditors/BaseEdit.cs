@@ -310,7 +310,13 @@ namespace DevExpress.XtraEditors
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
 
-		internal override Control CreateInner() { return new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical }; }
+		internal override Control CreateInner()
+		{
+			TextBox box = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical };
+			// Mono puts a multi-line text box back to an earlier height when its handle is made or its font changes: fill the editor again.
+			box.SizeChanged += delegate { if (box.Height != ClientSize.Height) PerformLayout(); };
+			return box;
+		}
 
 		/// <summary>Pastes the clipboard text at the caret.</summary>
 		public void Paste() { TextBox.Paste(); }

@@ -41,6 +41,7 @@ namespace DevExpress.XtraGrid
 		private object _dataSource;
 		private IBindingList _boundList;
 		private bool _showing;
+		private bool _selecting;
 		private GridOptionsPrint _printOptionsEdited;
 
 		/// <summary>Raised when a key is pressed in the grid.</summary>
@@ -165,6 +166,16 @@ namespace DevExpress.XtraGrid
 			get { RepositoryItemEditingControl host = _grid.EditingControl as RepositoryItemEditingControl; return host == null ? null : host.Editor; }
 		}
 
+		/// <summary>Selects the grid only when it can take the focus and is not being selected already: on a hidden page Mono raises
+		/// Enter again and again, and while it selects the grid it raises Enter on the parents again (whose OnEnter may select the grid).</summary>
+		protected override void Select(bool aDirected, bool aForward)
+		{
+			if (!CanSelect || _selecting) return;
+			_selecting = true;
+			try { base.Select(aDirected, aForward); }
+			finally { _selecting = false; }
+		}
+
 		/// <summary>Starts a batch of changes.</summary>
 		public void BeginUpdate() { if (_mainView != null) _mainView.BeginUpdate(); }
 		/// <summary>Ends a batch of changes.</summary>
@@ -230,7 +241,7 @@ namespace DevExpress.XtraGrid
 			RepositoryItem item = aColumn.ColumnEdit;
 			DataGridViewColumn column;
 			if (item is RepositoryItemCheckEdit || item == null && aColumn.ColumnType == typeof(bool)) column = new DataGridViewCheckBoxColumn();
-			else if (item is RepositoryItemHyperLinkEdit) column = new DataGridViewLinkColumn { TrackVisitedState = false };
+			else if (item is RepositoryItemHyperLinkEdit) column = new DataGridViewLinkColumn { CellTemplate = new DataGridViewLinkCell { TrackVisitedState = false } };
 			else column = new RepositoryItemColumn();
 			column.Tag = aColumn;
 			column.Name = aColumn.Name;

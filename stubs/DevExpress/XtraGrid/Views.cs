@@ -810,6 +810,18 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 		/// <summary>The columns.</summary>
 		public new BandedGridColumnCollection Columns { get { return (BandedGridColumnCollection)base.Columns; } }
 
+		/// <summary>Creates columns for the fields of the data source in the first shown band (a column without a band does not show).</summary>
+		public override void PopulateColumns()
+		{
+			BeginUpdate();
+			try
+			{
+				base.PopulateColumns();
+				foreach (BandedGridColumn column in Columns) if (column.OwnerBand == null) column.OwnerBand = _bands.FirstVisibleBand;
+			}
+			finally { EndUpdate(); }
+		}
+
 		/// <summary>Stops re-sorting until <see cref="EndSort"/>.</summary>
 		public void BeginSort() { BeginUpdate(); }
 

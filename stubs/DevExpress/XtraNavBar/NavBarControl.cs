@@ -177,8 +177,21 @@ namespace DevExpress.XtraNavBar
 	/// <summary>The items of a nav bar.</summary>
 	public class NavItemCollection : Collection<NavBarItem>
 	{
+		private readonly NavBarControl _navBar;
+
+		internal NavItemCollection(NavBarControl aNavBar) { _navBar = aNavBar; }
+
 		/// <summary>Adds the items.</summary>
 		public void AddRange(NavBarItem[] aItems) { foreach (NavBarItem item in aItems) Add(item); }
+
+		/// <summary>Removes every item and its links in the groups.</summary>
+		protected override void ClearItems()
+		{
+			foreach (NavBarGroup group in _navBar.Groups)
+				for (int i = group.ItemLinks.Count - 1; i >= 0; i--)
+					if (Contains(group.ItemLinks[i].Item)) group.ItemLinks.RemoveAt(i);
+			base.ClearItems();
+		}
 	}
 
 	/// <summary>What is at a point of a nav bar.</summary>
@@ -209,7 +222,7 @@ namespace DevExpress.XtraNavBar
 	{
 		private const int BUTTON_WIDTH = 16;
 		private readonly NavGroupCollection _groups;
-		private readonly NavItemCollection _items = new NavItemCollection();
+		private readonly NavItemCollection _items;
 		private readonly NavBarAppearances _appearance = new NavBarAppearances();
 		private readonly ToolTip _toolTip = new ToolTip();
 		private readonly List<KeyValuePair<Rectangle, object>> _layout = new List<KeyValuePair<Rectangle, object>>();
@@ -228,6 +241,7 @@ namespace DevExpress.XtraNavBar
 		public NavBarControl()
 		{
 			_groups = new NavGroupCollection(this);
+			_items = new NavItemCollection(this);
 			SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
 			AutoScroll = true;
 			AllowDrop = true;

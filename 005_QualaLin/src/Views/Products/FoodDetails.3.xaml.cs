@@ -11,8 +11,8 @@ namespace QualaLin.Views.Products
    internal object LoadDataTemplate()
    {
     // Item bindings resolve against the ingredient, so the cart commands need the page itself as
-    // an explicit binding source; if not found, the taps get no command.
-    var foodDetails = FindByName("foodDetails");
+    // an explicit binding source (the page's names are not registered yet when the items are made).
+    var foodDetails = FindByName("foodDetails") ?? root;
 
     var nameLabel = new Label { FontSize = 16, TextColor = Color.FromHex("#252525") };
     nameLabel.SetBinding(Label.TextProperty, new Binding("Name"));
