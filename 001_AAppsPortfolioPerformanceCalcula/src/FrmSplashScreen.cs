@@ -62,13 +62,13 @@ namespace A.Apps.PortfolioPerformanceCalculator
 
 		/// <summary>
 		/// Shows the plugin file being loaded. The UI thread is busy loading plugins meanwhile, so
-		/// the form is repainted at once (under Mono the splash may not have had its first paint yet).
+		/// the label is repainted at once.
 		/// </summary>
 		/// <param name="aPluginFileName">File name of the plugin assembly.</param>
 		public void UpdateStatus(string aPluginFileName)
 		{
 			lblStatus.Text = string.Format("Loading {0}...", aPluginFileName);
-			Refresh();
+			lblStatus.Refresh();
 		}
 
 		#endregion

@@ -292,7 +292,8 @@ namespace DevExpress.XtraBars
 		internal override ToolStripItem CreateToolStripItem(BarItemLink aLink, bool aInMenu)
 		{
 			ToolStripDropDownItem item = aInMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton { ShowDropDownArrow = false };
-			item.DropDownItems.Add(new ToolStripSeparator());
+			// Filled at once too, so that the shortcuts of its items work before it is first opened.
+			FillDropDown(item.DropDownItems, aLink);
 			item.DropDownOpening += delegate
 			{
 				if (Popup != null) Popup(this, EventArgs.Empty);
@@ -383,7 +384,8 @@ namespace DevExpress.XtraBars
 		{
 			BaseEdit editor = _edit != null ? _edit.CreateEditor() : new TextEdit();
 			ToolStripControlHost host = new ToolStripControlHost(editor) { AutoSize = false };
-			editor.EditValueChanged += delegate { if (!editor.IsUpdating) EditValue = editor.EditValue; };
+			// The editors of one repository item share its EditValueChanged: only this link's editor's change is taken.
+			editor.EditValueChanged += delegate(object aSender, EventArgs aEventArgs) { if (aSender == editor && !editor.IsUpdating) EditValue = editor.EditValue; };
 			editor.Leave += delegate { RaiseHiddenEditor(aLink); };
 			editor.KeyDown += delegate(object aSender, KeyEventArgs aEventArgs) { if (aEventArgs.KeyCode == Keys.Enter) RaiseHiddenEditor(aLink); };
 			return host;

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Xml;
@@ -24,12 +25,12 @@ namespace DevExpress.XtraExport
 		public void Dispose() { }
 	}
 
-	/// <summary>Exports to comma-separated values (which spreadsheets open).</summary>
+	/// <summary>Exports to an Excel worksheet.</summary>
 	public class ExportXlsProvider : ExportProvider
 	{
 		/// <summary>Creates the provider.</summary>
 		public ExportXlsProvider(string aFileName) : base(aFileName) { }
-		internal override void Write(string[] aHeaders, List<string[]> aRows) { TableFile.WriteCsv(FileName, aHeaders, aRows); }
+		internal override void Write(string[] aHeaders, List<string[]> aRows) { TableFile.WriteXls(FileName, aHeaders, aRows); }
 	}
 
 	/// <summary>Exports to an HTML table.</summary>
@@ -48,7 +49,7 @@ namespace DevExpress.XtraExport
 		internal override void Write(string[] aHeaders, List<string[]> aRows) { TableFile.WriteXml(FileName, aHeaders, aRows); }
 	}
 
-	/// <summary>Writes a table of texts as CSV, text, HTML, XML, RTF or PDF.</summary>
+	/// <summary>Writes a table of texts as CSV, Excel (BIFF2), text, HTML, XML, RTF or PDF.</summary>
 	internal static class TableFile
 	{
 		private static string Csv(string aText)
@@ -64,6 +65,43 @@ namespace DevExpress.XtraExport
 				writer.WriteLine(string.Join(",", Array.ConvertAll(aHeaders, Csv)));
 				foreach (string[] row in aRows) writer.WriteLine(string.Join(",", Array.ConvertAll(row, Csv)));
 			}
+		}
+
+		/// <summary>
+		/// Writes an Excel 2.1 worksheet (BIFF2, the .xls format that is a plain stream of records): the headers and
+		/// rows as cells, a number as a NUMBER record, any other text as a LABEL of up to 255 Latin-1 characters.
+		/// </summary>
+		internal static void WriteXls(string aFileName, string[] aHeaders, List<string[]> aRows)
+		{
+			List<string[]> lines = new List<string[]> { aHeaders };
+			lines.AddRange(aRows);
+			using (BinaryWriter writer = new BinaryWriter(File.Create(aFileName)))
+			{
+				XlsRecord(writer, 0x0009, BitConverter.GetBytes((ushort)2), BitConverter.GetBytes((ushort)0x0010));
+				XlsRecord(writer, 0x0000, BitConverter.GetBytes((ushort)0), BitConverter.GetBytes((ushort)lines.Count), BitConverter.GetBytes((ushort)0), BitConverter.GetBytes((ushort)aHeaders.Length));
+				for (int row = 0; row < lines.Count; row++)
+					for (int column = 0; column < lines[row].Length; column++)
+					{
+						string text = lines[row][column] ?? string.Empty;
+						double number;
+						byte[] cell = { (byte)row, (byte)(row >> 8), (byte)column, (byte)(column >> 8), 0, 0, 0 };
+						if (row > 0 && double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
+							XlsRecord(writer, 0x0003, cell, BitConverter.GetBytes(number));
+						else if (text.Length > 0)
+						{
+							byte[] chars = Encoding.GetEncoding("iso-8859-1").GetBytes(text.Length > 255 ? text.Substring(0, 255) : text);
+							XlsRecord(writer, 0x0004, cell, new[] { (byte)chars.Length }, chars);
+						}
+					}
+				XlsRecord(writer, 0x000A);
+			}
+		}
+
+		private static void XlsRecord(BinaryWriter aWriter, int aId, params byte[][] aParts)
+		{
+			aWriter.Write((ushort)aId);
+			aWriter.Write((ushort)aParts.Sum(aPart => aPart.Length));
+			foreach (byte[] part in aParts) aWriter.Write(part);
 		}
 
 		internal static void WriteText(string aFileName, string[] aHeaders, List<string[]> aRows)

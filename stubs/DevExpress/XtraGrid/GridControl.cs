@@ -176,6 +176,13 @@ namespace DevExpress.XtraGrid
 			finally { _selecting = false; }
 		}
 
+		/// <summary>Passes the focus on to the DataGridView (which takes the keys).</summary>
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			_grid.Focus();
+		}
+
 		/// <summary>Starts a batch of changes.</summary>
 		public void BeginUpdate() { if (_mainView != null) _mainView.BeginUpdate(); }
 		/// <summary>Ends a batch of changes.</summary>
@@ -383,6 +390,8 @@ namespace DevExpress.XtraGrid
 		private void Grid_CellContentClick(object aSender, DataGridViewCellEventArgs aEventArgs)
 		{
 			if (aEventArgs.RowIndex < 0 || aEventArgs.ColumnIndex < 0) return;
+			// Mono raises no CurrentCellDirtyStateChanged for a clicked check box: its value is committed here.
+			if (_grid.CurrentCell is DataGridViewCheckBoxCell && _grid.IsCurrentCellInEditMode) _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
 			GridColumn column = _grid.Columns[aEventArgs.ColumnIndex].Tag as GridColumn;
 			RepositoryItemHyperLinkEdit link = column == null ? null : column.ColumnEdit as RepositoryItemHyperLinkEdit;
 			if (link != null) link.RaiseClick(MainView);
@@ -545,6 +554,13 @@ namespace DevExpress.XtraGrid
 		public override Type EditType { get { return typeof(RepositoryItemEditingControl); } }
 		public override Type FormattedValueType { get { return typeof(string); } }
 
+		/// <summary>A typed character (not with Alt or Ctrl) starts editing when the grid edits on a keystroke.</summary>
+		public override bool KeyEntersEditMode(KeyEventArgs e)
+		{
+			bool typed = e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.Z || e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.Divide || e.KeyCode >= Keys.OemSemicolon && e.KeyCode <= Keys.OemBackslash || e.KeyCode == Keys.Space;
+			return typed && !e.Alt && !e.Control && DataGridView != null && (DataGridView.EditMode == DataGridViewEditMode.EditOnKeystroke || DataGridView.EditMode == DataGridViewEditMode.EditOnKeystrokeOrF2);
+		}
+
 		public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
 		{
 			base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
@@ -632,6 +648,16 @@ namespace DevExpress.XtraGrid
 			if (Editor != null) Editor.Focus();
 		}
 
+		/// <summary>Hands a key the DataGridView passes on to the editing control (Mono does so with the key that starts the edit) to the editor's inner control.</summary>
+		protected override void WndProc(ref Message m)
+		{
+			if ((m.Msg == 0x100 || m.Msg == 0x102) && Editor != null && Editor.Inner.IsHandleCreated)	// WM_KEYDOWN, WM_CHAR
+				_wndProc.Invoke(Editor.Inner, new object[] { Message.Create(Editor.Inner.Handle, m.Msg, m.WParam, m.LParam) });
+			else base.WndProc(ref m);
+		}
+
+		private static readonly System.Reflection.MethodInfo _wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
 		public DataGridView EditingControlDataGridView { get; set; }
 		public object EditingControlFormattedValue { get { return Editor == null ? string.Empty : Editor.Text; } set { } }
 		public int EditingControlRowIndex { get; set; }
@@ -652,8 +678,10 @@ namespace DevExpress.XtraGrid
 
 		public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) { return EditingControlFormattedValue; }
 
+		/// <summary>Gives the editor's inner control the focus (the typed keys go there) and selects its text.</summary>
 		public void PrepareEditingControlForEdit(bool selectAll)
 		{
+			Editor.Inner.Focus();
 			TextEdit textEdit = Editor as TextEdit;
 			if (selectAll && textEdit != null) textEdit.SelectAll();
 		}

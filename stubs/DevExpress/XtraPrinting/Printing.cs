@@ -207,8 +207,8 @@ namespace DevExpress.XtraPrinting
 		public void ExportToRtf(string aFileName) { TableFile.WriteRtf(aFileName, Document.Headers, Document.Rows); }
 		/// <summary>Writes the document as tab-separated text.</summary>
 		public void ExportToText(string aFileName) { TableFile.WriteText(aFileName, Document.Headers, Document.Rows); }
-		/// <summary>Writes the document as comma-separated values (which spreadsheets open).</summary>
-		public void ExportToXls(string aFileName, bool aUseNativeFormat) { TableFile.WriteCsv(aFileName, Document.Headers, Document.Rows); }
+		/// <summary>Writes the document as an Excel worksheet.</summary>
+		public void ExportToXls(string aFileName, bool aUseNativeFormat) { TableFile.WriteXls(aFileName, Document.Headers, Document.Rows); }
 	}
 
 	/// <summary>The links of a printing system.</summary>
@@ -290,10 +290,10 @@ namespace DevExpress.XtraPrinting.Control
 		public PrintingSystem PrintingSystem
 		{
 			get { return _printingSystem; }
-			set { _printingSystem = value; _selectedPageIndex = 0; Invalidate(); }
+			set { _printingSystem = value; _selectedPageIndex = -1; Invalidate(); }
 		}
 
-		/// <summary>Position of the page shown.</summary>
+		/// <summary>Position of the page shown (-1 until a page of the printing system's document is selected).</summary>
 		public int SelectedPageIndex
 		{
 			get { return _selectedPageIndex; }
@@ -362,7 +362,7 @@ namespace DevExpress.XtraPrinting.Control
 			SizeF size = new SizeF(PageSize.Width * zoom, PageSize.Height * zoom);
 			float x = Math.Max(10, (ClientSize.Width - size.Width) / 2) + AutoScrollPosition.X;
 			float y = 10 + AutoScrollPosition.Y;
-			_printingSystem.Document.DrawPage(e.Graphics, new RectangleF(x, y, size.Width, size.Height), Math.Min(_selectedPageIndex, _printingSystem.Document.PageCount - 1));
+			_printingSystem.Document.DrawPage(e.Graphics, new RectangleF(x, y, size.Width, size.Height), Math.Max(0, Math.Min(_selectedPageIndex, _printingSystem.Document.PageCount - 1)));
 			e.Graphics.DrawRectangle(Pens.Black, x, y, size.Width, size.Height);
 		}
 	}
