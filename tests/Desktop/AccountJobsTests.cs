@@ -91,17 +91,53 @@ namespace QualaLin.Tests.Desktop
 			private readonly HashSet<object> _shown = new HashSet<object>();
 			private readonly List<string> _result = new List<string>();
 			private Action<PluggableUserControlBase> _onModal;
+			private int _messages;
+			private Form _owner;
 
+			/// <summary>Starts the program's UI thread (a test may call in from any thread) and the host on it.</summary>
 			public AccountsProgram()
+			{
+				using (System.Threading.ManualResetEvent started = new System.Threading.ManualResetEvent(false))
+				{
+					System.Threading.Thread thread = new System.Threading.Thread(() =>
+					{
+						Start();
+						started.Set();
+						Application.Run();
+					}) { IsBackground = true };
+					thread.SetApartmentState(System.Threading.ApartmentState.STA);
+					thread.Start();
+					started.WaitOne();
+				}
+			}
+
+			/// <summary>Runs <paramref name="aWork"/> on the program's UI thread.</summary>
+			private T On<T>(Func<T> aWork)
+			{
+				T result = default(T);
+				Exception error = null;
+				IAsyncResult done = _owner.BeginInvoke(new MethodInvoker(() =>
+				{
+					try { result = aWork(); }
+					catch (Exception exception) { error = exception; }
+				}));
+				if (!done.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(1)))
+					throw new TimeoutException("A screen is still open.");
+				if (error != null)
+					throw new ApplicationException(error.ToString());
+				return result;
+			}
+
+			private void Start()
 			{
 				// As FrmMain.Main: AppController with a user who has every right.
 				AppController.Initialize(typeof(AppSettingsXml), typeof(AppSettingsXml), typeof(LogNull), typeof(SecurityPowerUserAll),
-					typeof(RemotingServiceNull), typeof(TaskSchedulerNull), typeof(ExceptionHandlerLogException),
+					typeof(RemotingServiceNull), typeof(TaskSchedulerNull), typeof(WinFormsExceptionHandler),
 					typeof(AnsweringMessageBox), typeof(AnsweringMessageBox));
 				// Screens open in a form of their own; a modal one is worked by _onModal once it is shown.
 				_host.HostControlAcquire += (aSender, aArgs) =>
 				{
-					Form form = new Form { ShowInTaskbar = false, Size = new Size(1000, 700) };
+					Form form = new Form { ShowInTaskbar = false, Size = new Size(1000, 700), Tag = aArgs.PluginItem };
 					_forms.Add(form);
 					PluggableUserControlBase screen = (PluggableUserControlBase)aArgs.PluginItem.PluggableObject;
 					screen.Shown += aScreen => _shown.Add(aScreen);
@@ -111,8 +147,6 @@ namespace QualaLin.Tests.Desktop
 							Action<PluggableUserControlBase> work = _onModal;
 							_onModal = null;
 							if (work != null) work(screen);
-							// A dialog the work left open is cancelled.
-							if (!form.IsDisposed && form.Visible) form.BeginInvoke(new MethodInvoker(form.Close));
 						};
 					else
 						form.Show();
@@ -121,15 +155,14 @@ namespace QualaLin.Tests.Desktop
 				// A closed non-modal screen's form goes with it, as FrmMain removes its tab page.
 				_host.HostControlRelease += (aSender, aArgs) =>
 				{
-					foreach (Form form in _forms.Where(aForm => aForm.Tag == aArgs.PluginItem).ToList())
-					{
-						_forms.Remove(form);
-						form.Dispose();
-					}
+					Form form = _forms.Last(aForm => aForm.Tag == aArgs.PluginItem);
+					_forms.Remove(form);
+					form.Dispose();
 				};
 				// The host's owner form stands for FrmMain (the integrator shows its wait cursor on it).
-				_forms.Add(new Form { ShowInTaskbar = false });
-				_host.Initialize(_forms[0], null);
+				_owner = new Form { ShowInTaskbar = false };
+				_owner.Handle.ToString();
+				_host.Initialize(_owner, null);
 				_host.LoadPlugins();
 			}
 
@@ -137,7 +170,12 @@ namespace QualaLin.Tests.Desktop
 
 			public void Close()
 			{
-				_forms.ForEach(aForm => aForm.Dispose());
+				On(() =>
+				{
+					_forms.ForEach(aForm => aForm.Dispose());
+					Application.ExitThread();
+					return 0;
+				});
 			}
 
 			#region Helpers
@@ -145,33 +183,39 @@ namespace QualaLin.Tests.Desktop
 			/// <summary>Saves an account (and "yyyy-MM-dd amount" market values and transactions) as data already in the file.</summary>
 			public void Save(string aName, string aNumber, string aCategory, PerformanceTracking aTracking, string[] aMarketValues, string[] aTransactions)
 			{
-				using (DatabaseSession session = new DatabaseSession(AppController.ProviderType, AppController.ConnectionString()))
+				On(() =>
 				{
-					AccountSet accounts = (AccountSet)new AccountManager(session).GetAll();
-					Account account = (Account)accounts.AddNew();
-					account.Name = aName;
-					account.Number = aNumber;
-					account.Category = aCategory;
-					account.PerformanceTracking = aTracking;
-					foreach (string value in aMarketValues)
+					using (DatabaseSession session = new DatabaseSession(AppController.ProviderType, AppController.ConnectionString()))
 					{
-						MarketValue marketValue = (MarketValue)account.MarketValues.AddNew();
-						marketValue.AsOfDate = DateTime.Parse(value.Split(' ')[0]);
-						marketValue.Amount = decimal.Parse(value.Split(' ')[1]);
+						AccountSet accounts = (AccountSet)new AccountManager(session).GetAll();
+						Account account = (Account)accounts.AddNew();
+						account.Name = aName;
+						account.Number = aNumber;
+						account.Category = aCategory;
+						account.PerformanceTracking = aTracking;
+						foreach (string value in aMarketValues)
+						{
+							MarketValue marketValue = (MarketValue)account.MarketValues.AddNew();
+							marketValue.AsOfDate = DateTime.Parse(value.Split(' ')[0]);
+							marketValue.Amount = decimal.Parse(value.Split(' ')[1]);
+						}
+						foreach (string value in aTransactions)
+						{
+							Transaction transaction = (Transaction)account.Transactions.AddNew();
+							transaction.AsOfDate = DateTime.Parse(value.Split(' ')[0]);
+							transaction.Amount = decimal.Parse(value.Split(' ')[1]);
+						}
+						accounts.PersistChanges();
 					}
-					foreach (string value in aTransactions)
-					{
-						Transaction transaction = (Transaction)account.Transactions.AddNew();
-						transaction.AsOfDate = DateTime.Parse(value.Split(' ')[0]);
-						transaction.Amount = decimal.Parse(value.Split(' ')[1]);
-					}
-					accounts.PersistChanges();
-				}
+					return 0;
+				});
 			}
 
 			/// <summary>Opens Accounts as its explorer link does, waits until it is shown and focuses the row of <paramref name="aName"/>.</summary>
 			private PucAccounts OpenAccounts(string aName)
 			{
+				_result.Clear();
+				_messages = AnsweringMessageBox.Messages.Count;
 				_host.OpenPluginItem(AccountsId, null);
 				PucAccounts screen = (PucAccounts)_host.GetPluginItemById(AccountsId).PluggableObject;
 				DateTime until = DateTime.Now.AddSeconds(10);
@@ -182,20 +226,22 @@ namespace QualaLin.Tests.Desktop
 					QualaLinGrid grid = Field<QualaLinGrid>(screen, "qualaLinGrid");
 					grid.FocusedRowHandle = ((DataTable)grid.DataSource).Rows.IndexOf(((DataTable)grid.DataSource).Select("Name = '" + aName + "'")[0]);
 				}
-				_result.Clear();
 				return screen;
 			}
 
 			/// <summary>Closes Accounts; returns what was noted and the messages shown since it was opened.</summary>
-			private string[] CloseAccounts(int aMessages)
+			private string[] CloseAccounts()
 			{
 				_host.ClosePluginItem(AccountsId);
-				return _result.Concat(AnsweringMessageBox.Messages.Skip(aMessages).Select(aMessage => "message " + aMessage)).ToArray();
+				return _result.Concat(AnsweringMessageBox.Messages.Skip(_messages).Select(aMessage => "message " + aMessage)).ToArray();
 			}
 
-			/// <summary>The Accounts grid's rows as "name|number|tracking as shown|category".</summary>
+			/// <summary>The Accounts grid's rows as "name|number|tracking as shown|category", once the messages the last step left are handled.</summary>
 			private static string[] Rows(QualaLinGrid aGrid)
 			{
+				DateTime until = DateTime.Now.AddMilliseconds(500);
+				while (DateTime.Now < until)
+					Application.DoEvents();
 				GridView view = aGrid.GridView;
 				return Enumerable.Range(0, view.DataRowCount).Select(aRow => string.Join("|", new[] { "Name", "Number", "PerformanceTrackingId", "Category" }
 					.Select(aField => view.GetRowCellDisplayText(aRow, view.Columns[aField])))).ToArray();
@@ -219,9 +265,10 @@ namespace QualaLin.Tests.Desktop
 				Handle(grid, "gridControl_ProcessGridKey", Field<Control>(grid, "gridControl"), new KeyEventArgs(aKey));
 			}
 
+			/// <summary>A click on the button (its OnClick: the button's dialog result, then its Click handlers).</summary>
 			private static void Click(Control aScreen, string aButton)
 			{
-				Field<QualaLinButton>(aScreen, aButton).PerformClick();
+				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<QualaLinButton>(aScreen, aButton), new object[] { EventArgs.Empty });
 			}
 
 			private static void Type(Control aScreen, string aEditor, string aText)
@@ -234,12 +281,15 @@ namespace QualaLin.Tests.Desktop
 			/// <summary>Saves <paramref name="aName"/> (investments only) and opens Accounts: its layout, then its rows.</summary>
 			public string[] Accounts(string aName)
 			{
-				Save(aName, "L-1", "Pension", PerformanceTracking.InvestmentsOnly, new string[0], new string[0]);
-				PucAccounts screen = OpenAccounts(null);
-				QualaLinGrid grid = Field<QualaLinGrid>(screen, "qualaLinGrid");
-				_result.Add("layout " + Field<WinControlLayoutAdapterBase>(grid, "gridLayoutAdapter").LayoutDefinition.Name);
-				_result.AddRange(Rows(grid));
-				return CloseAccounts(AnsweringMessageBox.Messages.Count);
+				return On(() =>
+				{
+					Save(aName, "L-1", "Pension", PerformanceTracking.InvestmentsOnly, new string[0], new string[0]);
+					PucAccounts screen = OpenAccounts(null);
+					QualaLinGrid grid = Field<QualaLinGrid>(screen, "qualaLinGrid");
+					_result.Add("layout " + Field<WinControlLayoutAdapterBase>(grid, "gridLayoutAdapter").LayoutDefinition.Name);
+						_result.AddRange(Rows(grid));
+					return CloseAccounts();
+				});
 			}
 
 			/// <summary>
@@ -249,81 +299,91 @@ namespace QualaLin.Tests.Desktop
 			/// </summary>
 			public string[] Add(string aName, string aNumber, string aCategory)
 			{
-				int messages = AnsweringMessageBox.Messages.Count;
-				PucAccounts screen = OpenAccounts(null);
-				QualaLinGrid grid = Field<QualaLinGrid>(screen, "qualaLinGrid");
-				Action<Control> page = aWizard => _result.Add(string.Format("page {0} next {1} back {2} ok {3}", Field<XtraTabControl>(aWizard, "tabControl").SelectedTabPageIndex,
-					Field<Control>(aWizard, "btnNext").Enabled, Field<Control>(aWizard, "btnBack").Enabled, Field<Control>(aWizard, "btnOk").Enabled));
-				Action<string, string, string> add = (aAddedName, aAddedNumber, aAddedCategory) =>
+				return On(() =>
 				{
-					_onModal = aWizard =>
+					PucAccounts screen = OpenAccounts(null);
+					QualaLinGrid grid = Field<QualaLinGrid>(screen, "qualaLinGrid");
+					Action<Control> page = aWizard => _result.Add(string.Format("page {0} next {1} back {2} ok {3}", Field<XtraTabControl>(aWizard, "tabControl").SelectedTabPageIndex,
+						Field<Control>(aWizard, "btnNext").Enabled, Field<Control>(aWizard, "btnBack").Enabled, Field<Control>(aWizard, "btnOk").Enabled));
+					Action<string, string, string> add = (aAddedName, aAddedNumber, aAddedCategory) =>
 					{
-						page(aWizard);
-						Field<QualaLinCheckEdit>(aWizard, "rbrbInvestmentsOnly").Checked = true;
-						Click(aWizard, "btnNext");
-						Click(aWizard, "btnBack");
-						page(aWizard);
-						Click(aWizard, "btnNext");
-						page(aWizard);
-						_result.Add("categories " + string.Join(",", Field<QualaLinComboBoxEdit>(aWizard, "cbCategory").Properties.Items.Cast<object>()));
-						Type(aWizard, "txtName", aAddedName);
-						Type(aWizard, "txtNumber", aAddedNumber);
-						Type(aWizard, "cbCategory", aAddedCategory);
-						Type(aWizard, "memDescription", "Opened " + aAddedNumber);
-						Click(aWizard, "btnOk");
-						if (aWizard.Visible)
+						_onModal = aWizard =>
 						{
-							_result.Add("refused");
-							Click(aWizard, "btnCancel");
-						}
+							page(aWizard);
+							Field<QualaLinCheckEdit>(aWizard, "rbrbInvestmentsOnly").Checked = true;
+							Click(aWizard, "btnNext");
+							Click(aWizard, "btnBack");
+							page(aWizard);
+							Click(aWizard, "btnNext");
+							page(aWizard);
+							_result.Add("categories " + string.Join(",", Field<QualaLinComboBoxEdit>(aWizard, "cbCategory").Properties.Items.Cast<object>()));
+							Type(aWizard, "txtName", aAddedName);
+							Type(aWizard, "txtNumber", aAddedNumber);
+							Type(aWizard, "cbCategory", aAddedCategory);
+							Type(aWizard, "memDescription", "Opened " + aAddedNumber);
+							Click(aWizard, "btnOk");
+							if (aWizard.Visible)
+							{
+								_result.Add("refused");
+								Click(aWizard, "btnCancel");
+							}
+						};
+						Handle(screen, "lnkAddNewAccount_LinkClicked", Field<Control>(screen, "lnkAddNewAccount"), null);
+						_result.AddRange(Rows(grid));
 					};
-					Handle(screen, "lnkAddNewAccount_LinkClicked", Field<Control>(screen, "lnkAddNewAccount"), null);
-					_result.AddRange(Rows(grid));
-				};
-				add(aName, aNumber, aCategory);
-				add(string.Empty, "E-1", aCategory);
-				add(aName, aNumber, "Other");
-				return CloseAccounts(messages);
+					add(aName, aNumber, aCategory);
+					add(string.Empty, "E-1", aCategory);
+					add(aName, aNumber, "Other");
+					return CloseAccounts();
+				});
 			}
 
 			/// <summary>F2 on the row of <paramref name="aName"/>: notes the editor and its Name, types the new Name and Category, OK.</summary>
 			public string[] EditSettings(string aName, string aNewName, string aNewCategory)
 			{
-				PucAccounts screen = OpenAccounts(aName);
-				_onModal = aEditor =>
+				return On(() =>
 				{
-					_result.Add(aEditor.GetType().Name + " " + Field<Control>(aEditor, "txtName").Text + " " + Field<Control>(aEditor, "lkpAccountPerformanceTracking").Text);
-					Type(aEditor, "txtName", aNewName);
-					Type(aEditor, "cbCategory", aNewCategory);
-					Click(aEditor, "btnOk");
-				};
-				Key(screen, Keys.F2);
-				_result.AddRange(Rows(Field<QualaLinGrid>(screen, "qualaLinGrid")));
-				return CloseAccounts(AnsweringMessageBox.Messages.Count);
+					PucAccounts screen = OpenAccounts(aName);
+					_onModal = aEditor =>
+					{
+						_result.Add(aEditor.GetType().Name + " " + Field<Control>(aEditor, "txtName").Text + " " + Field<Control>(aEditor, "lkpAccountPerformanceTracking").Text);
+						Type(aEditor, "txtName", aNewName);
+						Type(aEditor, "cbCategory", aNewCategory);
+						Click(aEditor, "btnOk");
+					};
+					Key(screen, Keys.F2);
+					_result.AddRange(Rows(Field<QualaLinGrid>(screen, "qualaLinGrid")));
+					return CloseAccounts();
+				});
 			}
 
 			/// <summary>Task pane Copy on the row of <paramref name="aName"/>: notes the Name the editor proposes, OK.</summary>
 			public string[] Copy(string aName)
 			{
-				PucAccounts screen = OpenAccounts(aName);
-				_onModal = aEditor =>
+				return On(() =>
 				{
-					_result.Add(aEditor.GetType().Name + " " + Field<Control>(aEditor, "txtName").Text);
-					Click(aEditor, "btnOk");
-				};
-				Handle(screen, "lnkCopyAccount_LinkClicked", Field<Control>(screen, "lnkCopyAccount"), null);
-				_result.AddRange(Rows(Field<QualaLinGrid>(screen, "qualaLinGrid")));
-				return CloseAccounts(AnsweringMessageBox.Messages.Count);
+					PucAccounts screen = OpenAccounts(aName);
+					_onModal = aEditor =>
+					{
+						_result.Add(aEditor.GetType().Name + " " + Field<Control>(aEditor, "txtName").Text);
+						Click(aEditor, "btnOk");
+					};
+					Handle(screen, "lnkCopyAccount_LinkClicked", Field<Control>(screen, "lnkCopyAccount"), null);
+					_result.AddRange(Rows(Field<QualaLinGrid>(screen, "qualaLinGrid")));
+					return CloseAccounts();
+				});
 			}
 
 			/// <summary>Ctrl+Del on the row of <paramref name="aName"/> (the question is answered Yes).</summary>
 			public string[] Remove(string aName)
 			{
-				int messages = AnsweringMessageBox.Messages.Count;
-				PucAccounts screen = OpenAccounts(aName);
-				Key(screen, Keys.Control | Keys.Delete);
-				_result.AddRange(Rows(Field<QualaLinGrid>(screen, "qualaLinGrid")));
-				return CloseAccounts(messages);
+				return On(() =>
+				{
+					PucAccounts screen = OpenAccounts(aName);
+					Key(screen, Keys.Control | Keys.Delete);
+					_result.AddRange(Rows(Field<QualaLinGrid>(screen, "qualaLinGrid")));
+					return CloseAccounts();
+				});
 			}
 
 			/// <summary>
@@ -333,42 +393,44 @@ namespace QualaLin.Tests.Desktop
 			/// </summary>
 			public string[] DataEntry(string aName, string aMarketValueDate, string aMarketValuesFromExcel, string aTransactionsFromExcel, string aTransactionsAgain)
 			{
-				int messages = AnsweringMessageBox.Messages.Count;
-				PucAccounts screen = OpenAccounts(aName);
-				_onModal = aEntry =>
+				return On(() =>
 				{
-					QualaLinGrid marketValues = Field<QualaLinGrid>(aEntry, "qualaLinGridMarketValues");
-					QualaLinGrid transactions = Field<QualaLinGrid>(aEntry, "qualaLinGridTransactions");
-					Action note = () => _result.Add(string.Format("{0} market values, {1} transactions, {2}: {3} {4} {5}", marketValues.GridView.DataRowCount, transactions.GridView.DataRowCount,
-						Field<Control>(aEntry, "cbReportingPeriods").Text, Field<Label>(aEntry, "lblTotalReturn").Text, Field<Label>(aEntry, "lblInvestments").Text, Field<Label>(aEntry, "lblEndingMarketValue").Text));
-					// Add in the grid's bar, then each cell edited as F2 edits it: its editor takes the value, the grid commits it.
-					Handle(marketValues, "barItemAddRow_ItemClick", Field<BarItem>(marketValues, "barItemAddRow"), null);
-					DataGridView cells = Field<Control>(marketValues, "gridControl").Controls.OfType<DataGridView>().Single();
-					foreach (KeyValuePair<string, object> cell in new Dictionary<string, object> { { "AsOfDate", DateTime.Parse(aMarketValueDate) }, { "Amount", "1000" } })
+					PucAccounts screen = OpenAccounts(aName);
+					_onModal = aEntry =>
 					{
-						marketValues.GridView.FocusedColumn = marketValues.GridView.Columns[cell.Key];
-						cells.BeginEdit(true);
-						marketValues.GridView.ActiveEditor.EditValue = cell.Value;
-						marketValues.CloseEditorAndCommitRowChanges();
-					}
-					note();
-					Clipboard.SetText(aMarketValuesFromExcel);
-					Handle(aEntry, "barItemPasteMarketValuesFromExcel_ItemClick", null, null);
-					Clipboard.SetText(aTransactionsFromExcel);
-					Handle(aEntry, "barItemPasteTransactionsFromExcel_ItemClick", null, null);
-					note();
-					transactions.FocusedRowHandle = 1;
-					Handle(transactions, "barItemRemove_ItemClick", Field<BarItem>(transactions, "barItemRemoveRow"), null);
-					note();
-					Handle(aEntry, "barItemRemoveAllTransactions_ItemClick", null, null);
-					note();
-					Clipboard.SetText(aTransactionsAgain);
-					Handle(aEntry, "barItemPasteTransactionsFromExcel_ItemClick", null, null);
-					note();
-					Click(aEntry, "btnOk");
-				};
-				Key(screen, Keys.Return);
-				return CloseAccounts(messages);
+						QualaLinGrid marketValues = Field<QualaLinGrid>(aEntry, "qualaLinGridMarketValues");
+						QualaLinGrid transactions = Field<QualaLinGrid>(aEntry, "qualaLinGridTransactions");
+						Action note = () => _result.Add(string.Format("{0} market values, {1} transactions, {2}: {3} {4} {5}", marketValues.GridView.DataRowCount, transactions.GridView.DataRowCount,
+							Field<Control>(aEntry, "cbReportingPeriods").Text, Field<Label>(aEntry, "lblTotalReturn").Text, Field<Label>(aEntry, "lblInvestments").Text, Field<Label>(aEntry, "lblEndingMarketValue").Text));
+						// Add in the grid's bar, then each cell edited as F2 edits it: its editor takes the value, the grid commits it.
+						Handle(marketValues, "barItemAddRow_ItemClick", Field<BarItem>(marketValues, "barItemAddRow"), null);
+						DataGridView cells = Field<Control>(marketValues, "gridControl").Controls.OfType<DataGridView>().Single();
+						foreach (KeyValuePair<string, object> cell in new Dictionary<string, object> { { "AsOfDate", DateTime.Parse(aMarketValueDate) }, { "Amount", "1000" } })
+						{
+							marketValues.GridView.FocusedColumn = marketValues.GridView.Columns[cell.Key];
+							cells.BeginEdit(true);
+							marketValues.GridView.ActiveEditor.EditValue = cell.Value;
+							marketValues.CloseEditorAndCommitRowChanges();
+						}
+						note();
+						Clipboard.SetText(aMarketValuesFromExcel);
+						Handle(aEntry, "barItemPasteMarketValuesFromExcel_ItemClick", null, null);
+						Clipboard.SetText(aTransactionsFromExcel);
+						Handle(aEntry, "barItemPasteTransactionsFromExcel_ItemClick", null, null);
+						note();
+						transactions.FocusedRowHandle = 1;
+						Handle(transactions, "barItemRemove_ItemClick", Field<BarItem>(transactions, "barItemRemoveRow"), null);
+						note();
+						Handle(aEntry, "barItemRemoveAllTransactions_ItemClick", null, null);
+						note();
+						Clipboard.SetText(aTransactionsAgain);
+						Handle(aEntry, "barItemPasteTransactionsFromExcel_ItemClick", null, null);
+						note();
+						Click(aEntry, "btnOk");
+					};
+					Key(screen, Keys.Return);
+					return CloseAccounts();
+				});
 			}
 		}
 
