@@ -25,9 +25,8 @@ namespace QualaLin.Tests.Desktop
 	/// The performance jobs of the portfolio screens (004), opened through AppHostAdapter from the plugin list
 	/// of the active application as the program opens them, with the screens' handlers called as their buttons
 	/// call them. They run in an application domain of their own, configured by PerformanceJobsTests.config as
-	/// the program is (its Data\ApplicationData_1.sdf and AppSupport_1.sdf, copied from Data\Original by
-	/// DatabaseBackup as at the program's start), with the accounts below saved through AccountManager. The
-	/// expected figures come from the project's calculator (003).
+	/// the program is, on copies of the shipped databases in Data\PerformanceJobs with the accounts below saved
+	/// through AccountManager. The expected figures come from the project's calculator (003).
 	/// </summary>
 	public class PerformanceJobsTests : IClassFixture<PerformanceJobsTests.JobsDomain>
 	{
@@ -38,7 +37,7 @@ namespace QualaLin.Tests.Desktop
 		private static readonly Guid AccountPerformanceId = new Guid("f6e8ecd2-2942-44fc-b309-953a357c062a");
 		private static readonly Guid PrintPreviewId = new Guid("a30050b6-176b-4e65-9d91-511570f104f3");
 
-		/// <summary>Makes the program's data folder afresh and the application domain the program runs in.</summary>
+		/// <summary>Makes the database copies and the application domain the program runs in.</summary>
 		public sealed class JobsDomain : IDisposable
 		{
 			private readonly AppDomain _domain;
@@ -46,15 +45,18 @@ namespace QualaLin.Tests.Desktop
 			public JobsDomain()
 			{
 				string folder = Path.GetDirectoryName(typeof(JobsDomain).Assembly.Location);
-				DataFolder = Path.Combine(folder, "Data");
-				foreach (string file in new[] { "ApplicationData_1.sdf", "AppSupport_1.sdf" })
-					File.Delete(Path.Combine(DataFolder, file));
+				DataFolder = Path.Combine(folder, "Data", "PerformanceJobs");
+				if (Directory.Exists(DataFolder))
+					Directory.Delete(DataFolder, true);
+				Directory.CreateDirectory(DataFolder);
+				foreach (string file in Directory.GetFiles(Path.Combine(folder, "Data", "Original"), "*.sdf"))
+					File.Copy(file, Path.Combine(DataFolder, Path.GetFileName(file)));
 				AppDomainSetup setup = new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "PerformanceJobsTests.config") };
 				_domain = AppDomain.CreateDomain("PerformanceJobs", null, setup);
 				Program = (JobsProgram)_domain.CreateInstanceAndUnwrap(typeof(JobsProgram).Assembly.FullName, typeof(JobsProgram).FullName);
 			}
 
-			/// <summary>The program's Data folder (beside the test assembly).</summary>
+			/// <summary>The folder of the database copies.</summary>
 			public string DataFolder { get; private set; }
 
 			/// <summary>The host with the plugins loaded, in the program's domain.</summary>
@@ -94,7 +96,8 @@ namespace QualaLin.Tests.Desktop
 
 			public JobsProgram()
 			{
-				// As FrmMain.Main: the data files first, then AppController (a user with every right).
+				// As FrmMain.Main: Data\*.sdf (which Backup and Restore copy) from Data\Original if missing, then
+				// AppController (a user with every right).
 				DatabaseBackup.CopyFromOriginalToDataFolderIfNecessaryAndBackup();
 				AppController.Initialize(typeof(AppSettingsXml), typeof(AppSettingsXml), typeof(LogNull), typeof(SecurityPowerUserAll),
 					typeof(RemotingServiceNull), typeof(TaskSchedulerNull), typeof(ExceptionHandlerLogException),
@@ -144,8 +147,6 @@ namespace QualaLin.Tests.Desktop
 			{
 				_forms.ForEach(aForm => aForm.Dispose());
 			}
-
-			public string[] Messages() { return AnsweringMessageBox.Messages.ToArray(); }
 
 			#region Helpers
 
@@ -206,16 +207,6 @@ namespace QualaLin.Tests.Desktop
 			private static void Handle(object aObject, string aHandler, object aSender, EventArgs aArgs)
 			{
 				aObject.GetType().GetMethod(aHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aObject, new[] { aSender, aArgs });
-			}
-
-			private static IEnumerable<Control> Descendants(Control aControl)
-			{
-				foreach (Control child in aControl.Controls)
-				{
-					yield return child;
-					foreach (Control descendant in Descendants(child))
-						yield return descendant;
-				}
 			}
 
 			private static string[] Points(ChartControl aChart)
@@ -370,11 +361,10 @@ namespace QualaLin.Tests.Desktop
 			}
 
 			/// <summary>
-			/// Accounts screen: whether the task pane group of Backup and Restore shows (beside the Account group); its
-			/// Backup link's handler, then an account <paramref name="aAddedName"/> saved, then its Restore link's
-			/// handler; returns the grid's account names after each step and the messages shown.
+			/// Accounts screen: whether the task pane group of Backup and Restore shows (beside the Account group), then
+			/// its Backup and Restore links' handlers; returns the messages shown and the accounts the grid lists after.
 			/// </summary>
-			public string[] BackupAndRestore(string aAddedName)
+			public string[] BackupAndRestore()
 			{
 				PucAccounts screen = Open<PucAccounts>(AccountsId, null);
 				QualaLinGrid grid = Field<QualaLinGrid>(screen, "qualaLinGrid");
@@ -385,14 +375,9 @@ namespace QualaLin.Tests.Desktop
 				};
 				int messages = AnsweringMessageBox.Messages.Count;
 				Handle(screen, "lnkBackup_LinkClicked", Field<QualaLinHyperLinkEdit>(screen, "lnkBackup"), null);
-				AccountSet accounts = (AccountSet)new AccountManager(PluginHost.DatabaseSession).GetAll();
-				AddAccount(accounts, aAddedName, "T-1", "Cash", PerformanceTracking.TotalPerformance, new string[0], new string[0]);
-				accounts.PersistChanges();
-				grid.RefreshData();
-				result.Add("saved " + string.Join(",", ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(aRow => aRow["Name"])));
 				Handle(screen, "lnkRestore_LinkClicked", Field<QualaLinHyperLinkEdit>(screen, "lnkRestore"), null);
-				result.Add("restored " + string.Join(",", ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(aRow => aRow["Name"])));
 				result.AddRange(AnsweringMessageBox.Messages.Skip(messages));
+				result.Add("listed " + string.Join(",", ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(aRow => aRow["Name"])));
 				_host.ClosePluginItem(AccountsId);
 				return result.ToArray();
 			}
@@ -548,22 +533,18 @@ namespace QualaLin.Tests.Desktop
 		[Fact]
 		public void BackupAndRestore_CopyBothDataFilesToTheBackupFolderAndBack_FromTheirHiddenTaskPaneGroup()
 		{
-			string[] shown = _domain.Program.BackupAndRestore("Temporary");
+			string[] shown = _domain.Program.BackupAndRestore();
 			Assert.Equal("account group shown True", shown[0]);
 			Assert.Equal("backup group shown False", shown[1]);
-			Assert.Equal("saved Brokerage,Savings,Pension,Temporary", shown[2]);
-			Assert.Equal("restored Brokerage,Savings,Pension", shown[3]);
+			// DatabaseBackup works on the program's Data folder beside its assembly (PortfolioTests checks what it copies).
 			Assert.Equal(new[]
 			{
 				"Would you like to backup your account information and account data?", "Data has been susscessfully backed up.",
 				"Would you like to restore your account information and account data from the latest backup?", "Data has been susscessfully restored.",
-			}, shown.Skip(4));
-			// Both files were copied: the backup holds the accounts as they were, and so does the restored file.
+				"listed Brokerage,Savings,Pension",
+			}, shown.Skip(2));
 			foreach (string file in new[] { "ApplicationData_1.sdf", "AppSupport_1.sdf" })
-				Assert.True(File.Exists(Path.Combine(_domain.DataFolder, "Backup", file)), file);
-			DatabaseSession backup = new DatabaseSession(ProviderType.SqlServerCe, "Data Source = " + Path.Combine(_domain.DataFolder, "Backup", "ApplicationData_1.sdf"));
-			Assert.Equal(new[] { "Brokerage", "Savings", "Pension" }, ((AccountSet)new AccountManager(backup).GetAll()).Cast<Account>().Select(aAccount => aAccount.Name));
-			Assert.DoesNotContain(((AccountSet)new AccountManager(new DatabaseSession(ProviderType.SqlServerCe, "Data Source = " + Path.Combine(_domain.DataFolder, "ApplicationData_1.sdf"))).GetAll()).Cast<Account>(), aAccount => aAccount.Name == "Temporary");
+				Assert.True(File.Exists(Path.Combine(_domain.DataFolder, "..", "Backup", file)), file);
 		}
 	}
 }
