@@ -7,4 +7,8 @@ cd "$(dirname "$0")"
 exe=001_AAppsPortfolioPerformanceCalcula/bin/Debug/net48/A.Apps.PortfolioPerformanceCalculator.exe
 [ -f "$exe" ] || dotnet build 001_AAppsPortfolioPerformanceCalcula/A.Apps.PortfolioPerformanceCalculator.csproj -nologo -v q
 export MONO_IOMAP=all
+# Typing into grid cells of a dialog needs a window manager on the display (openbox, where installed).
+if command -v openbox >/dev/null; then
+  exec xvfb-run -a sh -c 'openbox & exec mono "$0" "$@"' "$exe" "$@"
+fi
 exec xvfb-run -a mono "$exe" "$@"

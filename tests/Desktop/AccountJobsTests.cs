@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using A.BusinessObjects.PortfolioPerformanceCalculator;
 using A.Components.PortfolioPerformanceCalculator;
@@ -97,15 +98,15 @@ namespace QualaLin.Tests.Desktop
 			/// <summary>Starts the program's UI thread (a test may call in from any thread) and the host on it.</summary>
 			public AccountsProgram()
 			{
-				using (System.Threading.ManualResetEvent started = new System.Threading.ManualResetEvent(false))
+				using (ManualResetEvent started = new ManualResetEvent(false))
 				{
-					System.Threading.Thread thread = new System.Threading.Thread(() =>
+					Thread thread = new Thread(() =>
 					{
 						Start();
 						started.Set();
 						Application.Run();
 					}) { IsBackground = true };
-					thread.SetApartmentState(System.Threading.ApartmentState.STA);
+					thread.SetApartmentState(ApartmentState.STA);
 					thread.Start();
 					started.WaitOne();
 				}
@@ -114,15 +115,21 @@ namespace QualaLin.Tests.Desktop
 			/// <summary>Runs <paramref name="aWork"/> on the program's UI thread.</summary>
 			private T On<T>(Func<T> aWork)
 			{
+				if (!_owner.InvokeRequired)
+					return aWork();
 				T result = default(T);
 				Exception error = null;
-				IAsyncResult done = _owner.BeginInvoke(new MethodInvoker(() =>
+				using (ManualResetEvent done = new ManualResetEvent(false))
 				{
-					try { result = aWork(); }
-					catch (Exception exception) { error = exception; }
-				}));
-				if (!done.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(1)))
-					throw new TimeoutException("A screen is still open.");
+					_owner.BeginInvoke(new MethodInvoker(() =>
+					{
+						try { result = aWork(); }
+						catch (Exception exception) { error = exception; }
+						finally { done.Set(); }
+					}));
+					if (!done.WaitOne(TimeSpan.FromMinutes(1)))
+						throw new TimeoutException("A screen is still open.");
+				}
 				if (error != null)
 					throw new ApplicationException(error.ToString());
 				return result;
@@ -134,22 +141,24 @@ namespace QualaLin.Tests.Desktop
 				AppController.Initialize(typeof(AppSettingsXml), typeof(AppSettingsXml), typeof(LogNull), typeof(SecurityPowerUserAll),
 					typeof(RemotingServiceNull), typeof(TaskSchedulerNull), typeof(WinFormsExceptionHandler),
 					typeof(AnsweringMessageBox), typeof(AnsweringMessageBox));
-				// Screens open in a form of their own; a modal one is worked by _onModal once it is shown.
+				// Screens open in a form of their own; a modal one is worked by _onModal once it is shown. A non-modal
+				// screen's form is not put on screen: a dialog disables and enables again the forms on screen, and
+				// QualaLinGrid takes itself to be in the designer in a domain without an entry assembly, so it would
+				// not have saved its toolbar state to restore.
 				_host.HostControlAcquire += (aSender, aArgs) =>
 				{
 					Form form = new Form { ShowInTaskbar = false, Size = new Size(1000, 700), Tag = aArgs.PluginItem };
 					_forms.Add(form);
 					PluggableUserControlBase screen = (PluggableUserControlBase)aArgs.PluginItem.PluggableObject;
 					screen.Shown += aScreen => _shown.Add(aScreen);
+					// The work starts once Shown is over (until then the screen refuses to close).
 					if (new PluginItemCategoryType(aArgs.PluginItem.Category).IsModalForm)
 						screen.Shown += aScreen =>
 						{
 							Action<PluggableUserControlBase> work = _onModal;
 							_onModal = null;
-							if (work != null) work(screen);
+							if (work != null) form.BeginInvoke(new MethodInvoker(() => work(screen)));
 						};
-					else
-						form.Show();
 					return form;
 				};
 				// A closed non-modal screen's form goes with it, as FrmMain removes its tab page.
@@ -161,6 +170,7 @@ namespace QualaLin.Tests.Desktop
 				};
 				// The host's owner form stands for FrmMain (the integrator shows its wait cursor on it).
 				_owner = new Form { ShowInTaskbar = false };
+				// Its handle, which BeginInvoke needs.
 				_owner.Handle.ToString();
 				_host.Initialize(_owner, null);
 				_host.LoadPlugins();
@@ -233,7 +243,7 @@ namespace QualaLin.Tests.Desktop
 			private string[] CloseAccounts()
 			{
 				_host.ClosePluginItem(AccountsId);
-				return _result.Concat(AnsweringMessageBox.Messages.Skip(_messages).Select(aMessage => "message " + aMessage)).ToArray();
+				return _result.Concat(AnsweringMessageBox.Messages.Skip(_messages).Select(aMessage => "message " + aMessage.Trim())).ToArray();
 			}
 
 			/// <summary>The Accounts grid's rows as "name|number|tracking as shown|category", once the messages the last step left are handled.</summary>
@@ -271,9 +281,12 @@ namespace QualaLin.Tests.Desktop
 				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<QualaLinButton>(aScreen, aButton), new object[] { EventArgs.Empty });
 			}
 
+			/// <summary>Text typed into the editor, then the editor left (it validates, so its binding takes the value).</summary>
 			private static void Type(Control aScreen, string aEditor, string aText)
 			{
-				Field<Control>(aScreen, aEditor).Text = aText;
+				Control editor = Field<Control>(aScreen, aEditor);
+				editor.Text = aText;
+				typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new CancelEventArgs() });
 			}
 
 			#endregion
@@ -287,7 +300,7 @@ namespace QualaLin.Tests.Desktop
 					PucAccounts screen = OpenAccounts(null);
 					QualaLinGrid grid = Field<QualaLinGrid>(screen, "qualaLinGrid");
 					_result.Add("layout " + Field<WinControlLayoutAdapterBase>(grid, "gridLayoutAdapter").LayoutDefinition.Name);
-						_result.AddRange(Rows(grid));
+					_result.AddRange(Rows(grid));
 					return CloseAccounts();
 				});
 			}
@@ -322,7 +335,7 @@ namespace QualaLin.Tests.Desktop
 							Type(aWizard, "cbCategory", aAddedCategory);
 							Type(aWizard, "memDescription", "Opened " + aAddedNumber);
 							Click(aWizard, "btnOk");
-							if (aWizard.Visible)
+							if (aWizard.FindForm().DialogResult == DialogResult.None)
 							{
 								_result.Add("refused");
 								Click(aWizard, "btnCancel");
@@ -401,7 +414,7 @@ namespace QualaLin.Tests.Desktop
 						QualaLinGrid marketValues = Field<QualaLinGrid>(aEntry, "qualaLinGridMarketValues");
 						QualaLinGrid transactions = Field<QualaLinGrid>(aEntry, "qualaLinGridTransactions");
 						Action note = () => _result.Add(string.Format("{0} market values, {1} transactions, {2}: {3} {4} {5}", marketValues.GridView.DataRowCount, transactions.GridView.DataRowCount,
-							Field<Control>(aEntry, "cbReportingPeriods").Text, Field<Label>(aEntry, "lblTotalReturn").Text, Field<Label>(aEntry, "lblInvestments").Text, Field<Label>(aEntry, "lblEndingMarketValue").Text));
+							Field<QualaLinComboBoxEdit>(aEntry, "cbReportingPeriods").EditValue, Field<Label>(aEntry, "lblTotalReturn").Text, Field<Label>(aEntry, "lblInvestments").Text, Field<Label>(aEntry, "lblEndingMarketValue").Text));
 						// Add in the grid's bar, then each cell edited as F2 edits it: its editor takes the value, the grid commits it.
 						Handle(marketValues, "barItemAddRow_ItemClick", Field<BarItem>(marketValues, "barItemAddRow"), null);
 						DataGridView cells = Field<Control>(marketValues, "gridControl").Controls.OfType<DataGridView>().Single();
@@ -516,27 +529,41 @@ namespace QualaLin.Tests.Desktop
 				Assert.Equal(0, session.GetDbAccessObject(true).ExecuteDataSet(CommandType.Text, "SELECT Id FROM MarketValue WHERE AccountId = " + id + " UNION SELECT Id FROM [Transaction] WHERE AccountId = " + id).Tables[0].Rows.Count);
 		}
 
+		/// <summary>The metrics panel line for the rows ("yyyy-MM-dd amount"), as the project's calculator computes the whole term.</summary>
+		private static string Panel(string[] aMarketValues, string[] aTransactions)
+		{
+			PerformanceCalculatorSingleAccount calculator = new PerformanceCalculatorSingleAccount(PerformanceTracking.TotalPerformance);
+			foreach (string value in aTransactions)
+				calculator.AddTransaction(DateTime.Parse(value.Split(' ')[0]), double.Parse(value.Split(' ')[1]));
+			foreach (string value in aMarketValues)
+				calculator.AddMarketValue(DateTime.Parse(value.Split(' ')[0]), double.Parse(value.Split(' ')[1]));
+			PerformanceMetricsBase metrics = calculator.TotalPerformance;
+			return string.Format("{0} market values, {1} transactions, All Periods: {2:P} {3:'+'#,##0;'-'#,##0;0} {4:N0}", aMarketValues.Length, aTransactions.Length, metrics.TotalReturn, metrics.Investments, metrics.MarketValueEnding);
+		}
+
 		[Fact]
 		public void DataEntry_AddsPastesAndRemovesMarketValuesAndTransactionsWithLiveMetrics_AndOkSavesBoth()
 		{
 			_domain.Program.Save("Entered", "D-1", "Stocks", PerformanceTracking.TotalPerformance, new string[0], new string[0]);
-			string[] shown = _domain.Program.DataEntry("Entered", "2021-01-10", "2021-12-05\t1,200\r\n", "2021-03-15\t100\tDeposit\r\n2021-06-30\t-50\tFee\r\n2021-09-15\t250\tBonus\r\n", "2021-03-15\t100\tDeposit\r\n2021-09-15\t250\tBonus\r\n");
+			string[] shown = _domain.Program.DataEntry("Entered", "2021-01-10", "2021-12-05\t1,200\r\n",
+				"2021-03-15\t100\tDeposit\r\n2021-06-30\t-50\tFee\r\n2021-09-15\t250\tBonus\r\n", "2021-03-15\t100\tDeposit\r\n2021-09-15\t250\tBonus\r\n");
 			Account stored = Assert.Single(StoredAccounts("Entered"));
-			// Dates of market values move to the month's end; the pasted market value and transactions are read from the tab-separated lines.
-			Assert.Equal(new[] { "2021-01-31 1000", "2021-12-31 1200" }, Values(stored.MarketValues));
+			// Dates of market values move to the month's end, in the grid's editor and when pasted.
+			string[] marketValues = { "2021-01-31 1000", "2021-12-31 1200" };
+			Assert.Equal(marketValues, Values(stored.MarketValues));
 			Assert.Equal(new[] { "2021-03-15 100 Deposit", "2021-09-15 250 Bonus" }, Values(stored.Transactions));
-			// The metrics panel shows what the project's calculator computes from the rows in the grids.
-			PerformanceMetricsBase metrics = new PerformanceCalculatorSingleAccount(stored).TotalPerformance;
+			// The metrics panel follows the grids: one market value gives no period; then the whole term as computed.
 			Assert.Equal(new[]
 			{
 				"1 market values, 0 transactions, Select Period...:   ",
-				"2 market values, 3 transactions, All Periods: ",
-				"2 market values, 2 transactions, All Periods: ",
-				"2 market values, 0 transactions, All Periods: ",
-				string.Format("2 market values, 2 transactions, All Periods: {0:P} {1:'+'#,##0;'-'#,##0;0} {2:N0}", metrics.TotalReturn, metrics.Investments, metrics.MarketValueEnding),
-			}.Select(aLine => aLine.Split(':')[0]), shown.Take(5).Select(aLine => aLine.Split(':')[0]));
-			Assert.Equal(string.Format("2 market values, 2 transactions, All Periods: {0:P} {1:'+'#,##0;'-'#,##0;0} {2:N0}", metrics.TotalReturn, metrics.Investments, metrics.MarketValueEnding), shown[4]);
-			Assert.Equal(new[] { "message Remove this row?", "message Remove all rows?" }, shown.Skip(5));
+				Panel(marketValues, new[] { "2021-03-15 100", "2021-06-30 -50", "2021-09-15 250" }),
+				Panel(marketValues, new[] { "2021-03-15 100", "2021-09-15 250" }),
+				Panel(marketValues, new string[0]),
+				Panel(marketValues, new[] { "2021-03-15 100", "2021-09-15 250" }),
+				"message Remove this row?",
+				"message Remove all rows?",
+			}, shown);
+			Assert.Equal("2 market values, 2 transactions, All Periods: -12.79 % +350 1,200", shown[4]);
 		}
 	}
 }
