@@ -5,7 +5,7 @@ using QualaLin.NonVisual.Support;
 namespace QualaLin.NonVisual.Data.BusinessObjects
 {
 	/// <summary>
-	/// Builds a RegularExpressionAttribute for one field: a filled value must match the pattern.
+	/// Carries a pattern, but building its validation throws, so the rule cannot be used yet.
 	/// </summary>
 	public class RegularExpressionFieldAttribute: FieldValidationAttributeBase
 	{
@@ -24,18 +24,13 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 
 		protected override EntityValidationAttributeBase DoCreateEntityValidationAttribute(EntitySet aEntitySet)
 		{
-			RegularExpressionAttribute vRegularExpressionAttribute = new RegularExpressionAttribute(FieldName, RegularExpression);
-
-			vRegularExpressionAttribute.ErrorMessage = GetErrorMessage();
-			vRegularExpressionAttribute.Where = Where;
-			vRegularExpressionAttribute.IsStopOnFirstError = IsStopOnFirstError;
-
-			return vRegularExpressionAttribute;
+			throw new ApplicationException("Not implemented.");
 		}
 
 		protected override string DoGetDefaultErrorMessage()
 		{
-			return string.Format("{0} is not in the expected format.", DisplayName);
+			// No default message is given.
+			return null;
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
     /// </summary>
     public class LayoutSchemaValidator
     {
-        private const int LAYOUTMANAGER_TABLE_COUNT = 2;
+        private const int LAYOUTMANAGER_TABLE_COUNT = 3;
         private static StringManager _stringManager;
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
             // integer count.
             int tableCount = (int)aSession.GetDbAccessObject(true).ExecuteScalar(CommandType.Text, query);
             
-            // The check passes only on an exact match of two tables; a partial schema with fewer
+            // The check passes only on an exact match of three tables; a partial schema with fewer
             // counts as missing.
             return tableCount == LAYOUTMANAGER_TABLE_COUNT;
         }

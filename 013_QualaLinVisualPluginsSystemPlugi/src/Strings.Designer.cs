@@ -57,7 +57,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Data Source={0}\{1}.sdf.
+        ///   Looks up a localized string similar to Server={0};Database={1};User ID={2};Password={3};.
         /// </summary>
         internal static string ConnectionTemplate {
             get {
@@ -147,7 +147,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name IN ('QualaLin.Layout.Definition', 'QualaLin.Layout.Presentation').
+        ///   Looks up a localized string similar to select count(*) from {0}_Definition.
         /// </summary>
         internal static string SQL_CheckLayoutTables {
             get {

@@ -155,13 +155,10 @@ namespace ShopServer
             app.MapGet("api/AppUser/Messages/{store}", (HttpContext ctx, string store)
                 => ForStore(ctx, s, store, () => Reply(ctx, s.Messages(s.Authenticate(Bearer(ctx))))));
 
-            // Addresses: the routes of both AddressesService files (AddressesService.cs, AddressesService.2.cs)
+            // Addresses
             app.MapGet("api/Addresses", (HttpContext ctx) => Authed(ctx, s, s.Addresses));
             app.MapPost("api/Addresses", (HttpContext ctx, Address a) => Authed(ctx, s, u => s.PutAddress(u, a)));
             app.MapPost("api/Addresses/{id:int}", (HttpContext ctx, int id) => Authed(ctx, s, u => s.DeleteAddress(u, id)));
-            app.MapGet("api/Address/Get/{store}", (HttpContext ctx, string store) => ForStore(ctx, s, store, () => Authed(ctx, s, s.Addresses)));
-            app.MapPost("api/Address", (HttpContext ctx, Address a) => Authed(ctx, s, u => s.PutAddress(u, a)));
-            app.MapPost("api/Address/{id:int}", (HttpContext ctx, int id) => Authed(ctx, s, u => s.DeleteAddress(u, id)));
 
             // Banners, bonuses and promo codes
             app.MapGet("api/Common/GetBanners/{store}", (HttpContext ctx, string store) => ForStore(ctx, s, store, () => Ok(ctx,

@@ -177,9 +177,7 @@ namespace ShopServer
         public string Lastname { get; set; }
         public string Phonenumber { get; set; }
         public string Email { get; set; }
-        /// <summary>Plain password, in the seed only; hashed into PasswordHash on load.</summary>
         public string Password { get; set; }
-        public string PasswordHash { get; set; }
         public int Bonuses { get; set; }
         public int AddressId { get; set; }
         public int StorePointId { get; set; }
@@ -349,12 +347,8 @@ namespace ShopServer
         {
             Data = data;
             _log = log;
-            foreach (var u in Data.Users.Where(x => x.Password != null))
-            {
-                u.PasswordHash = Hash(u.Password);
-                u.Password = null;
+            foreach (var u in Data.Users)
                 u.Phonenumber = Digits(u.Phonenumber);
-            }
             foreach (var c in Data.Categories)
                 c.ContainsProducts = Data.Products.Any(p => p.CategoryId == c.Id);
             foreach (var p in Data.Products)
@@ -384,21 +378,6 @@ namespace ShopServer
         }
 
         static string Digits(string s) => new string((s ?? "").Where(char.IsDigit).ToArray());
-
-        static string Hash(string password)
-        {
-            var salt = RandomNumberGenerator.GetBytes(16);
-            var hash = Rfc2898DeriveBytes.Pbkdf2(password, salt, 10000, HashAlgorithmName.SHA256, 32);
-            return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(hash);
-        }
-
-        static bool CheckHash(string password, string stored)
-        {
-            if (string.IsNullOrEmpty(password) || string.IsNullOrEmpty(stored)) return false;
-            var parts = stored.Split(':');
-            var hash = Rfc2898DeriveBytes.Pbkdf2(password, Convert.FromBase64String(parts[0]), 10000, HashAlgorithmName.SHA256, 32);
-            return CryptographicOperations.FixedTimeEquals(hash, Convert.FromBase64String(parts[1]));
-        }
 
         static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(32));
 
@@ -453,7 +432,7 @@ namespace ShopServer
                 if (r == null || (r.StoreId != null && !IsStore(r.StoreId)))
                     return Outcome.Fail("Магазин не найден");
                 var user = Data.Users.FirstOrDefault(u => u.Phonenumber == Digits(r.Login));
-                if (user == null || !CheckHash(r.Password, user.PasswordHash))
+                if (user == null || user.Password != r.Password)
                     return Outcome.Fail("Введен неверный логин или пароль");
                 return Outcome.Ok(UserView(user, OpenSession(user)));
             }
@@ -513,7 +492,7 @@ namespace ShopServer
                     Lastname = r.Lastname,
                     Phonenumber = phone,
                     Email = r.Email,
-                    PasswordHash = Hash(r.Password),
+                    Password = r.Password,
                     Bonuses = Data.Server.WelcomeBonus,
                     RegDate = DateTime.Now
                 };
@@ -578,7 +557,7 @@ namespace ShopServer
                     return Outcome.Fail("Пользователь не найден");
                 if (string.IsNullOrEmpty(password))
                     return Outcome.Fail("Введите пароль");
-                user.PasswordHash = Hash(password);
+                user.Password = password;
                 _resets.Remove(token);
                 return Outcome.Ok(user.Id);
             }

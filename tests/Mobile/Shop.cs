@@ -89,7 +89,7 @@ namespace QualaLin.Tests.Mobile
             if (withAddress)
             {
                 var token = Call(HttpMethod.Post, "token", null, new { login = phone, password = "secret1", storeId = "YOUR_STORE_ID" })["Value"]["AccessToken"].ToString();
-                var id = (int)Call(HttpMethod.Post, "api/Address", token, new { AddressName = "Дом", District = "Тверской", Street = "Тверская", House = "3" })["Value"];
+                var id = (int)Call(HttpMethod.Post, "api/Addresses", token, new { AddressName = "Дом", District = "Тверской", Street = "Тверская", House = "3" })["Value"];
                 Call(HttpMethod.Post, "api/AppUser", token, new { Name = "Тест", Lastname = "Тестов", Phonenumber = phone, Email = "test@example.org", AddressId = id, StorePointId = 1 });
             }
             return (phone, "secret1");

@@ -181,6 +181,21 @@ namespace QualaLin.Tests.Mobile
             Assert.Equal(450, cart.ShoppingCart.Summa);
         }
 
+        [Fact]
+        public void Cart_tells_a_guest_that_a_promo_code_does_not_apply()
+        {
+            Home();
+            var cart = CartWith("Маргарита");
+
+            Shop.Tap(cart, "Вести промокод");
+            var input = Shop.Shown<PromoCodeInput>();
+            input.FindByName<Entry>("PromoCodeEntry").Text = "WELCOME10";
+            Shop.Tap(input, "Применить");
+
+            Shop.Until(() => input.FindByName<Label>("PromoCodeMessage").IsVisible);
+            Assert.Null(cart.ShoppingCart.PromoCode);
+        }
+
         #endregion
 
         #region Checkout
@@ -470,15 +485,16 @@ namespace QualaLin.Tests.Mobile
         }
 
         [Fact]
-        public void A_logged_in_user_gets_the_stores_messages_at_the_next_start()
+        public void A_logged_in_user_gets_each_of_the_stores_messages_at_the_next_start()
         {
             Home();
             LogIn(DemoPhone, DemoPassword);
 
             Shop.Start(_server.Url, aFreshInstall: false);
-            var message = Shop.Shown<MessageBoxView>();
+            Assert.StartsWith("Промокод DEMO15", Shop.Answer("Закрыть"));
+            Shop.Settle();
 
-            Assert.Equal("Добро пожаловать", message.MessageBoxOptions.Title);
+            Assert.Equal("Доставка бесплатно", Shop.Shown<MessageBoxView>().MessageBoxOptions.Title);
         }
 
         #endregion
@@ -486,7 +502,7 @@ namespace QualaLin.Tests.Mobile
         #region Promotions, bonuses, notifications
 
         [Fact]
-        public void Promotions_list_opens_a_promotion_with_its_products()
+        public void Promotions_list_opens_a_promotion_whose_products_open()
         {
             Home();
             Shop.Tab("Акции");
@@ -498,6 +514,8 @@ namespace QualaLin.Tests.Mobile
 
             Assert.Equal("Неделя пиццы", details.Title);
             Assert.Equal(new[] { "Пепперони", "Маргарита" }, details.PromotionProducts.Select(x => x.Name));
+            Shop.Tap(details, "Маргарита");
+            Assert.Equal("Маргарита", Shop.Shown<FoodDetails>().Product.Name);
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace QualaLin.Model
         public BonusesAndPromocodesModel()
         {
             var appUser = AppStorage.GetAppUser(Application.Current);
-            _service = new BonussesAndPromocodesService(appUser.AccessToken);
+            _service = new BonussesAndPromocodesService(appUser?.AccessToken);
         }
 
         public async Task<BonusesAndPromocodes> GetBonusesAndPromocodesAsync()

@@ -25,8 +25,8 @@ namespace QualaLin.Views
 
         private async void PaymentURI_Navigating(object sender, WebNavigatingEventArgs e)
         {
-           // Matches the address anywhere in the lowercased URL, so query strings or other hosts
-           // containing it also match.
+           // Matches the address anywhere in the lowercased URL, so a query string containing it
+           // also matches.
            if( e.Url.ToLower().IndexOf((Constants.AppConstants.URL + "payment/complete").ToLower()) != -1)
             {
                 await Navigation.PushModalAsync(new OrderCompleted());

@@ -1,3 +1,4 @@
+using QualaLin.Constants;
 using QualaLin.ViewModels;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -33,6 +34,9 @@ namespace QualaLin.Views
         public Command AddProductToCart
         { get; set; }
 
+        public Command OpenDetails
+        { get; set; }
+
         public PromotionDetails(DbEntities.Promotion promotion)
         {
             Settings = AppStorage.Settings(Application.Current);
@@ -57,6 +61,16 @@ namespace QualaLin.Views
                     }
                 }
 
+            });
+
+            // The cards pass the product's Id; the product opens on the page of the store's type.
+            OpenDetails = new Command(async (id) =>
+            {
+                var product = PromotionProducts.First(x => x.Id == (string)id);
+                if (AppConstants.StoreType == Enums.StoreType.Store)
+                    await Navigation.PushAsync(new ProductDetails(product));
+                else
+                    await Navigation.PushAsync(new Products.FoodDetails(product));
             });
 
 

@@ -25,9 +25,9 @@ namespace QualaLin.Host
         public static Action<string> Log { get; set; } = Console.WriteLine;
 
         /// <summary>
-        /// The main-thread queue.
+        /// The main-thread queue (made by Init).
         /// </summary>
-        public static MainLoop Loop => Init().Loop;
+        public static MainLoop Loop => _platform.Loop;
 
         /// <summary>
         /// Sets the platform services up (once) and makes the calling thread the main thread.

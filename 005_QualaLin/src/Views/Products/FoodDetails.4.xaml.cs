@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace QualaLin.Views.Products
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FoodDetails : ContentPage
     {
 		public FoodDetails()

@@ -44,19 +44,7 @@ namespace QualaLin.Views.Products
             internal object[] parentValues;
             internal FoodDetails root;
 
-            internal object LoadDataTemplate()
-            {
-                var nameLabel = new Label
-                {
-                    FontSize = 16,
-                    TextColor = Color.FromHex("#252525")
-                };
-                nameLabel.SetBinding(Label.TextProperty, "Name");
-
-                var layout = new StackLayout();
-                layout.Children.Add(nameLabel);
-                return layout;
-            }
+            internal object LoadDataTemplate() => CreateNameTemplate().CreateContent();
         }
 
         #endregion

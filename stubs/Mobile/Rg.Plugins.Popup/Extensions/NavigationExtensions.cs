@@ -1,21 +1,11 @@
-// Stand-in for Rg.Plugins.Popup.Extensions (Rg.Plugins.Popup package): showing and closing popups
-// from a page's INavigation.
-using System.Threading.Tasks;
-using Rg.Plugins.Popup.Pages;
-using Rg.Plugins.Popup.Services;
-using Xamarin.Forms;
-
+// Stand-in for Rg.Plugins.Popup.Extensions (Rg.Plugins.Popup package): PromoCodeInput names the
+// namespace in a using and calls none of its methods, so the class stands empty.
 namespace Rg.Plugins.Popup.Extensions
 {
     /// <summary>
-    /// Popup navigation from an INavigation.
+    /// Popup navigation from an INavigation (none called).
     /// </summary>
     public static class NavigationExtensions
     {
-        public static Task PushPopupAsync(this INavigation navigation, PopupPage page, bool animate = true)
-            => PopupNavigation.Instance.PushAsync(page, animate);
-
-        public static Task PopPopupAsync(this INavigation navigation, bool animate = true)
-            => PopupNavigation.Instance.PopAsync(animate);
     }
 }

@@ -31,12 +31,22 @@ namespace Rg.Plugins.Popup.Services
         /// <summary>
         /// Closes the popup shown last; does nothing when none is shown.
         /// </summary>
-        public async Task PopAsync(bool animate = true)
+        public Task PopAsync(bool animate = true) => _popups.Count == 0 ? Task.CompletedTask : Close(_popups[_popups.Count - 1], animate);
+
+        /// <summary>
+        /// Closes the popups shown when it is called, last first; a popup shown meanwhile stays.
+        /// </summary>
+        public async Task PopAllAsync(bool animate = true)
         {
-            if (_popups.Count == 0)
+            var open = _popups.ToArray();
+            for (var i = open.Length - 1; i >= 0; i--)
+                await Close(open[i], animate);
+        }
+
+        async Task Close(PopupPage page, bool animate)
+        {
+            if (!_popups.Remove(page))
                 return;
-            var page = _popups[_popups.Count - 1];
-            _popups.RemoveAt(_popups.Count - 1);
             if (animate && page.Animation != null)
                 await page.Animation.Disappearing(page);
             var navigation = Application.Current.MainPage.Navigation;
@@ -44,15 +54,6 @@ namespace Rg.Plugins.Popup.Services
             if (modals.Count > 0 && modals[modals.Count - 1] == page)
                 await navigation.PopModalAsync(false);
             page.SendDisappearing();
-        }
-
-        /// <summary>
-        /// Closes every popup shown.
-        /// </summary>
-        public async Task PopAllAsync(bool animate = true)
-        {
-            while (_popups.Count > 0)
-                await PopAsync(animate);
         }
     }
 }
