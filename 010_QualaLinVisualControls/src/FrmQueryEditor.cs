@@ -74,7 +74,9 @@ namespace QualaLin.Visual.Controls {
 			footer.Controls.Add(btnRun);
 
 			ClientSize = new Size(640, 480);
-			int buttonLeft = ClientSize.Width - 12;
+			// The footer takes the form's width first: the buttons below keep their distance to its right edge.
+			footer.Width = ClientSize.Width;
+			int buttonLeft = footer.Width - 12;
 			foreach (QualaLinButtonStyle kind in aIsEdit ? new QualaLinButtonStyle[] { QualaLinButtonStyle.Cancel, QualaLinButtonStyle.Ok } : new QualaLinButtonStyle[] { QualaLinButtonStyle.Close }) {
 				QualaLinButton button = new QualaLinButton();
 				button.Kind = kind;

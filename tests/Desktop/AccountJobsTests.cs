@@ -36,56 +36,14 @@ namespace QualaLin.Tests.Desktop
 
 		private static readonly Guid AccountsId = new Guid("0e112eea-394d-4cff-88c5-c871fe766377");
 
-		/// <summary>Makes the database copies and the application domain the program runs in.</summary>
-		public sealed class AccountsDomain : IDisposable
+		/// <summary>The program's domain, configured by AccountJobsTests.config, on the database copies in Data\AccountJobs.</summary>
+		public sealed class AccountsDomain : ProgramDomain<AccountsProgram>
 		{
-			private readonly AppDomain _domain;
-
-			public AccountsDomain()
-			{
-				string folder = Path.GetDirectoryName(typeof(AccountsDomain).Assembly.Location);
-				DataFolder = Path.Combine(folder, "Data", "AccountJobs");
-				if (Directory.Exists(DataFolder))
-					Directory.Delete(DataFolder, true);
-				Directory.CreateDirectory(DataFolder);
-				foreach (string file in Directory.GetFiles(Path.Combine(folder, "Data", "Original"), "*.sdf"))
-					File.Copy(file, Path.Combine(DataFolder, Path.GetFileName(file)));
-				AppDomainSetup setup = new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "AccountJobsTests.config") };
-				_domain = AppDomain.CreateDomain("AccountJobs", null, setup);
-				Program = (AccountsProgram)_domain.CreateInstanceAndUnwrap(typeof(AccountsProgram).Assembly.FullName, typeof(AccountsProgram).FullName);
-			}
-
-			/// <summary>The folder of the database copies.</summary>
-			public string DataFolder { get; private set; }
-
-			/// <summary>The host with the plugin loaded, in the program's domain.</summary>
-			public AccountsProgram Program { get; private set; }
-
-			public void Dispose()
-			{
-				Program.Close();
-				AppDomain.Unload(_domain);
-			}
-		}
-
-		/// <summary>Message box of the program's domain: keeps each message and answers Yes.</summary>
-		public class AnsweringMessageBox : MessageBoxBase
-		{
-			public static readonly List<string> Messages = new List<string>();
-
-			public AnsweringMessageBox() { }
-
-			public AnsweringMessageBox(ISynchronizeInvoke aSynchronizationControl) { }
-
-			public override QualaLinDialogResult Show(string aMessageText, string aMessageCaption, QualaLinMessageBoxButtons aMessageBoxButtons, QualaLinMessageBoxIcon aMessageBoxIcon, QualaLinMessageBoxDefaultButton aMessageBoxDefaultButton)
-			{
-				Messages.Add(aMessageText);
-				return QualaLinDialogResult.Yes;
-			}
+			public AccountsDomain() : base("AccountJobs", "AccountJobsTests.config") { }
 		}
 
 		/// <summary>The program's part in its domain: AppController, the host, its plugin and the screens opened.</summary>
-		public sealed class AccountsProgram : MarshalByRefObject
+		public sealed class AccountsProgram : MarshalByRefObject, IDisposable
 		{
 			private readonly AppHostAdapter _host = new AppHostAdapter();
 			private readonly List<Form> _forms = new List<Form>();
@@ -178,7 +136,7 @@ namespace QualaLin.Tests.Desktop
 
 			public override object InitializeLifetimeService() { return null; }
 
-			public void Close()
+			public void Dispose()
 			{
 				On(() =>
 				{
@@ -526,7 +484,11 @@ namespace QualaLin.Tests.Desktop
 			Assert.DoesNotContain(shown, aLine => aLine.StartsWith("Removed|"));
 			Assert.Empty(StoredAccounts("Removed"));
 			using (DatabaseSession session = new DatabaseSession(ProviderType.SqlServerCe, "Data Source = " + Path.Combine(_domain.DataFolder, "ApplicationData_1.sdf")))
-				Assert.Equal(0, session.GetDbAccessObject(true).ExecuteDataSet(CommandType.Text, "SELECT Id FROM MarketValue WHERE AccountId = " + id + " UNION SELECT Id FROM [Transaction] WHERE AccountId = " + id).Tables[0].Rows.Count);
+			{
+				DbAccessBase dbAccess = session.GetDbAccessObject(true);
+				dbAccess.SetParameter("@AccountId", DbType.Int32, id, ParameterDirection.Input);
+				Assert.Equal(0, dbAccess.ExecuteDataSet(CommandType.Text, "SELECT Id FROM MarketValue WHERE AccountId = @AccountId UNION SELECT Id FROM [Transaction] WHERE AccountId = @AccountId").Tables[0].Rows.Count);
+			}
 		}
 
 		/// <summary>The metrics panel line for the rows ("yyyy-MM-dd amount"), as the project's calculator computes the whole term.</summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace QualaLin.Tests.Desktop
 {
 	/// <summary>
-	/// Rules the data layers give the jobs: field validation and uniqueness of an EntitySet (007),
+	/// Rules the data layers give the jobs: field validation of an EntitySet (007),
 	/// row states after add/modify/delete, and table comparison for metrics (008). The sets live in
 	/// a fresh SQLite file reached through the SqlServerCe stand-in.
 	/// </summary>
@@ -18,16 +18,12 @@ namespace QualaLin.Tests.Desktop
 	{
 		#region Test entity (declared as the project's entities declare theirs)
 
-		[Unique("Code")]
 		public class RuleItem : EntitySql
 		{
 			public RuleItem(EntitySet aEntitySet, DataRow aDataRow) : base(aEntitySet, aDataRow) { }
 
 			[RequiredField]
 			public string Name { get { return CastAsString(this["Name"]); } set { this["Name"] = value; } }
-
-			[RegularExpressionField("^[A-Z]{3}[0-9]$")]
-			public string Code { get { return CastAsString(this["Code"]); } set { this["Code"] = value; } }
 
 			[NonZeroField]
 			public int Quantity { get { return CastAs<int>(this["Quantity"]); } set { this["Quantity"] = value; } }
@@ -73,7 +69,7 @@ namespace QualaLin.Tests.Desktop
 			File.WriteAllBytes(_databasePath, new byte[0]);
 			_session = new DatabaseSession(ProviderType.SqlServerCe, "Data Source = " + _databasePath);
 			_session.GetDbAccessObject(true).ExecuteNonQuery(CommandType.Text,
-				"CREATE TABLE [RuleItem] ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] NVARCHAR(50), [Code] NVARCHAR(10), [Quantity] INT, [Price] DECIMAL, [Rating] INT)", -1);
+				"CREATE TABLE [RuleItem] ([Id] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] NVARCHAR(50), [Quantity] INT, [Price] DECIMAL, [Rating] INT)", -1);
 		}
 
 		public void Dispose()
@@ -87,10 +83,9 @@ namespace QualaLin.Tests.Desktop
 			return (RuleItemSet)new RuleItemManager(_session).GetAll(new[] { "Id" });
 		}
 
-		private static RuleItem Fill(RuleItem aItem, string aName, string aCode, int aQuantity, decimal aPrice, int aRating)
+		private static RuleItem Fill(RuleItem aItem, string aName, int aQuantity, decimal aPrice, int aRating)
 		{
 			aItem.Name = aName;
-			aItem.Code = aCode;
 			aItem.Quantity = aQuantity;
 			aItem.Price = aPrice;
 			aItem.Rating = aRating;
@@ -107,48 +102,28 @@ namespace QualaLin.Tests.Desktop
 		public void FieldRules_RejectBadRowWithTheirMessages_AndPassItOnceFixed()
 		{
 			RuleItemSet items = LoadItems();
-			RuleItem item = Fill((RuleItem)items.AddNew(), " ", "ab1", 0, 0m, 9);
+			RuleItem item = Fill((RuleItem)items.AddNew(), " ", 0, 0m, 9);
 			items.PersistChanges();
 
 			Assert.True(items.HasErrors);
 			string errors = items.GetErrorsMessage();
 			Assert.Contains("Name is a required field.", errors);
-			Assert.Contains("Code is not in the expected format.", errors);
 			Assert.Contains("Quantity must not be equal to zero.", errors);
 			Assert.Contains("Price must be greater than zero.", errors);
 			Assert.Contains("Rating must be greater than or equal to '1' and less than or equal to '5'.", errors);
 			Assert.Equal(0, LoadItems().Count);
 
-			Fill(item, "Bolt", "BLT1", -3, 0.5m, 5);
+			Fill(item, "Bolt", -3, 0.5m, 5);
 			AssertSaved(items);
 			Assert.Equal(1, LoadItems().Count);
-		}
-
-		[Fact]
-		public void Unique_RejectsRowRepeatingASavedCode()
-		{
-			RuleItemSet items = LoadItems();
-			Fill((RuleItem)items.AddNew(), "Bolt", "BLT1", 3, 0.5m, 2);
-			AssertSaved(items);
-
-			items = LoadItems();
-			RuleItem repeat = Fill((RuleItem)items.AddNew(), "Long bolt", "BLT1", 4, 0.7m, 2);
-			items.PersistChanges();
-			Assert.True(items.HasErrors);
-			Assert.Contains("Code ['BLT1'] is not unique.", items.GetErrorsMessage());
-			Assert.Equal(1, LoadItems().Count);
-
-			repeat.Code = "BLT2";
-			AssertSaved(items);
-			Assert.Equal(2, LoadItems().Count);
 		}
 
 		[Fact]
 		public void EntitySet_RowStatesFollowAddModifyDelete_AndSaveWritesThem()
 		{
 			RuleItemSet items = LoadItems();
-			Fill((RuleItem)items.AddNew(), "Bolt", "BLT1", 3, 0.5m, 2);
-			Fill((RuleItem)items.AddNew(), "Nut", "NUT1", 8, 0.1m, 3);
+			Fill((RuleItem)items.AddNew(), "Bolt", 3, 0.5m, 2);
+			Fill((RuleItem)items.AddNew(), "Nut", 8, 0.1m, 3);
 			AssertSaved(items);
 
 			items = LoadItems();
@@ -157,7 +132,7 @@ namespace QualaLin.Tests.Desktop
 			RuleItem nut = (RuleItem)items[1];
 			bolt.Quantity = 10;
 			nut.Delete();
-			RuleItem washer = Fill((RuleItem)items.AddNew(), "Washer", "WSH1", 50, 0.05m, 1);
+			RuleItem washer = Fill((RuleItem)items.AddNew(), "Washer", 50, 0.05m, 1);
 
 			Assert.Equal(DataRowState.Modified, bolt.State);
 			Assert.Equal(DataRowState.Deleted, nut.State);

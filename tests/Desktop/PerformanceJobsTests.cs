@@ -37,56 +37,14 @@ namespace QualaLin.Tests.Desktop
 		private static readonly Guid AccountPerformanceId = new Guid("f6e8ecd2-2942-44fc-b309-953a357c062a");
 		private static readonly Guid PrintPreviewId = new Guid("a30050b6-176b-4e65-9d91-511570f104f3");
 
-		/// <summary>Makes the database copies and the application domain the program runs in.</summary>
-		public sealed class JobsDomain : IDisposable
+		/// <summary>The program's domain, configured by PerformanceJobsTests.config, on the database copies in Data\PerformanceJobs.</summary>
+		public sealed class JobsDomain : ProgramDomain<JobsProgram>
 		{
-			private readonly AppDomain _domain;
-
-			public JobsDomain()
-			{
-				string folder = Path.GetDirectoryName(typeof(JobsDomain).Assembly.Location);
-				DataFolder = Path.Combine(folder, "Data", "PerformanceJobs");
-				if (Directory.Exists(DataFolder))
-					Directory.Delete(DataFolder, true);
-				Directory.CreateDirectory(DataFolder);
-				foreach (string file in Directory.GetFiles(Path.Combine(folder, "Data", "Original"), "*.sdf"))
-					File.Copy(file, Path.Combine(DataFolder, Path.GetFileName(file)));
-				AppDomainSetup setup = new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "PerformanceJobsTests.config") };
-				_domain = AppDomain.CreateDomain("PerformanceJobs", null, setup);
-				Program = (JobsProgram)_domain.CreateInstanceAndUnwrap(typeof(JobsProgram).Assembly.FullName, typeof(JobsProgram).FullName);
-			}
-
-			/// <summary>The folder of the database copies.</summary>
-			public string DataFolder { get; private set; }
-
-			/// <summary>The host with the plugins loaded, in the program's domain.</summary>
-			public JobsProgram Program { get; private set; }
-
-			public void Dispose()
-			{
-				Program.Close();
-				AppDomain.Unload(_domain);
-			}
-		}
-
-		/// <summary>Message box of the program's domain: keeps each message and answers Yes.</summary>
-		public class AnsweringMessageBox : MessageBoxBase
-		{
-			public static readonly List<string> Messages = new List<string>();
-
-			public AnsweringMessageBox() { }
-
-			public AnsweringMessageBox(ISynchronizeInvoke aSynchronizationControl) { }
-
-			public override QualaLinDialogResult Show(string aMessageText, string aMessageCaption, QualaLinMessageBoxButtons aMessageBoxButtons, QualaLinMessageBoxIcon aMessageBoxIcon, QualaLinMessageBoxDefaultButton aMessageBoxDefaultButton)
-			{
-				Messages.Add(aMessageText);
-				return QualaLinDialogResult.Yes;
-			}
+			public JobsDomain() : base("PerformanceJobs", "PerformanceJobsTests.config") { }
 		}
 
 		/// <summary>The program's part in its domain: AppController, the host, its plugins and the screens opened.</summary>
-		public sealed class JobsProgram : MarshalByRefObject
+		public sealed class JobsProgram : MarshalByRefObject, IDisposable
 		{
 			private readonly AppHostAdapter _host = new AppHostAdapter();
 			private readonly List<Form> _forms = new List<Form>();
@@ -143,7 +101,7 @@ namespace QualaLin.Tests.Desktop
 
 			public override object InitializeLifetimeService() { return null; }
 
-			public void Close()
+			public void Dispose()
 			{
 				_forms.ForEach(aForm => aForm.Dispose());
 			}

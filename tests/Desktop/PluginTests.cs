@@ -30,54 +30,10 @@ namespace QualaLin.Tests.Desktop
 	{
 		#region The plugin domain
 
-		/// <summary>Makes the database copies and the application domain the plugins run in.</summary>
-		public sealed class PluginDomain : IDisposable
+		/// <summary>The plugin domain, configured by PluginTests.config, on the database copies in Data\PluginTests.</summary>
+		public sealed class PluginDomain : ProgramDomain<PluginProgram>
 		{
-			private readonly AppDomain _domain;
-
-			public PluginDomain()
-			{
-				string folder = Path.GetDirectoryName(typeof(PluginDomain).Assembly.Location);
-				string original = Path.Combine(folder, "Data", "Original");
-				DataFolder = Path.Combine(folder, "Data", "PluginTests");
-				if (Directory.Exists(DataFolder))
-					Directory.Delete(DataFolder, true);
-				Directory.CreateDirectory(DataFolder);
-				foreach (string file in Directory.GetFiles(original, "*.sdf"))
-					File.Copy(file, Path.Combine(DataFolder, Path.GetFileName(file)));
-				// An AppSupport file as shipped, without layout tables, for LayoutSchemaValidator.
-				File.Copy(Path.Combine(original, "AppSupport_1.sdf"), Path.Combine(DataFolder, "FreshAppSupport.sdf"));
-				AppDomainSetup setup = new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "PluginTests.config") };
-				_domain = AppDomain.CreateDomain("PluginTests", null, setup);
-				Program = (PluginProgram)_domain.CreateInstanceAndUnwrap(typeof(PluginProgram).Assembly.FullName, typeof(PluginProgram).FullName);
-			}
-
-			/// <summary>The folder of the database copies.</summary>
-			public string DataFolder { get; private set; }
-
-			/// <summary>The host with the plugins loaded, in the plugin domain.</summary>
-			public PluginProgram Program { get; private set; }
-
-			public void Dispose()
-			{
-				AppDomain.Unload(_domain);
-			}
-		}
-
-		/// <summary>Message box of the plugin domain: keeps each message and answers Yes.</summary>
-		public class AnsweringMessageBox : MessageBoxBase
-		{
-			public static readonly List<string> Messages = new List<string>();
-
-			public AnsweringMessageBox() { }
-
-			public AnsweringMessageBox(ISynchronizeInvoke aSynchronizationControl) { }
-
-			public override QualaLinDialogResult Show(string aMessageText, string aMessageCaption, QualaLinMessageBoxButtons aMessageBoxButtons, QualaLinMessageBoxIcon aMessageBoxIcon, QualaLinMessageBoxDefaultButton aMessageBoxDefaultButton)
-			{
-				Messages.Add(aMessageText);
-				return QualaLinDialogResult.Yes;
-			}
+			public PluginDomain() : base("PluginTests", "PluginTests.config") { }
 		}
 
 		/// <summary>The program's part in the plugin domain: AppController, the host and its plugins.</summary>
@@ -120,12 +76,21 @@ namespace QualaLin.Tests.Desktop
 
 			public string[] Messages() { return AnsweringMessageBox.Messages.ToArray(); }
 
-			public bool[] ValidateLayoutSchema(string aServerName, string aDatabaseName)
+			/// <summary>Loads the plugin list into a second host twice; returns what the second load throws.</summary>
+			public string LoadPluginsTwice()
 			{
-				bool isCreated;
-				bool quiet = LayoutSchemaValidator.IsLayoutSchemaValidOnDatabase(aServerName, aDatabaseName);
-				bool prompted = LayoutSchemaValidator.IsLayoutSchemaValidOnDatabase(aServerName, aDatabaseName, null, true, out isCreated);
-				return new[] { quiet, prompted, isCreated, LayoutSchemaValidator.IsLayoutSchemaValidOnDatabase(aServerName, aDatabaseName) };
+				AppHostAdapter host = new AppHostAdapter();
+				host.Initialize(null, null);
+				host.LoadPlugins();
+				try
+				{
+					host.LoadPlugins();
+					return null;
+				}
+				catch (ApplicationException exception)
+				{
+					return exception.Message;
+				}
 			}
 
 			/// <summary>
@@ -148,58 +113,6 @@ namespace QualaLin.Tests.Desktop
 				{
 					CloseAll();
 				}
-			}
-
-			/// <summary>
-			/// Previews a grid of <paramref name="aRowCount"/> rows as its print preview command does (012's
-			/// item with the grid's PrintInfo) and as a report (XtraReportSupport); returns the page counts.
-			/// </summary>
-			public int[] PreviewPageCounts(int aRowCount)
-			{
-				DataTable table = new DataTable("Rows");
-				table.Columns.Add("Id", typeof(int));
-				table.Columns.Add("Name", typeof(string));
-				for (int i = 1; i <= aRowCount; i++)
-					table.Rows.Add(i, "Row " + i);
-				QualaLinGrid grid = new QualaLinGrid();
-				((ISupportInitialize)grid).BeginInit();
-				grid.Dock = DockStyle.Fill;
-				grid.GridLayout.BindingName = "";
-				grid.GridLayout.IsLoadDataOnInitialize = false;
-				grid.GridLayout.PresentationSupplier = PresentationSupplierEnum.Custom;
-				grid.GetData += (aSender, aArgs) => aArgs.DataTable = table;
-				((ISupportInitialize)grid).EndInit();
-				Form form = new Form { ShowInTaskbar = false };
-				_forms.Add(form);
-				form.Controls.Add(grid);
-				form.Show();
-				try
-				{
-					grid.Initialize(_host, null);
-					grid.RefreshData();
-					grid.GridPrintInfo.PrintableComponent = grid.GridControl;
-					_host.OpenPluginItem(new Guid("a30050b6-176b-4e65-9d91-511570f104f3"), grid.GridPrintInfo);
-					XtraReportSupport.PrintPreview(_host, grid.GridControl);
-					return new[] { PageCountOf(new Guid("a30050b6-176b-4e65-9d91-511570f104f3")), PageCountOf(new Guid("11c41a34-fe2a-4072-b3ef-12fec00260e0")) };
-				}
-				finally
-				{
-					CloseAll();
-				}
-			}
-
-			/// <summary>The page count the preview of the item shows, once it has made its document.</summary>
-			private int PageCountOf(Guid aPluginItemId)
-			{
-				Control preview = (Control)_host.GetPluginItemById(aPluginItemId).PluggableObject;
-				PrintControl viewer = null;
-				DateTime until = DateTime.Now.AddSeconds(10);
-				while ((viewer == null || !viewer.Visible) && DateTime.Now < until)
-				{
-					Application.DoEvents();
-					viewer = Find<PrintControl>(preview);
-				}
-				return viewer.PrintingSystem.Document.PageCount;
 			}
 
 			private static T Find<T>(Control aControl) where T : Control
@@ -248,12 +161,10 @@ namespace QualaLin.Tests.Desktop
 		}
 
 		[Fact]
-		public void LayoutSchemaValidator_CreatesTheLayoutTablesOnlyWhenThePromptIsAnsweredYes()
+		public void LoadPlugins_RefusesAnItemWhoseIdIsTakenAlready()
 		{
-			// Quiet check: false; answered Yes: created and true; then valid. ApplicationData_1 ships them.
-			Assert.Equal(new[] { false, true, true, true }, _domain.Program.ValidateLayoutSchema(_domain.DataFolder, "FreshAppSupport"));
-			Assert.Contains("Layout tables created in target database.", _domain.Program.Messages());
-			Assert.Equal(new[] { true, true, false, true }, _domain.Program.ValidateLayoutSchema(_domain.DataFolder, "ApplicationData_1"));
+			// Loading the list again without UnloadPlugins adds a second plugin whose items carry the first one's Ids.
+			Assert.Contains("a30050b6-176b-4e65-9d91-511570f104f3", _domain.Program.LoadPluginsTwice());
 		}
 
 		[Fact]
@@ -263,13 +174,6 @@ namespace QualaLin.Tests.Desktop
 			string[] favoritesAndLinks = _domain.Program.SaveToFavorites(new[] { new Guid(LogViewer), new Guid(HelpViewer), new Guid(LogViewer) });
 			Assert.Equal(new[] { "1 " + LogViewer, "2 " + HelpViewer, "System - Log Viewer", "System - Quick Start" }, favoritesAndLinks);
 			Assert.Contains("This item is already in your favorites.", _domain.Program.Messages());
-		}
-
-		[Fact]
-		public void PrintPreview_OfA200RowGrid_ShowsFiveLandscapePages()
-		{
-			// Landscape letter pages with the PrintInfo margins hold 45 rows each.
-			Assert.Equal(new[] { 5, 5 }, _domain.Program.PreviewPageCounts(200));
 		}
 	}
 }

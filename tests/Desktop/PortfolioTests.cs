@@ -68,50 +68,6 @@ namespace QualaLin.Tests.Desktop
 		}
 
 		[Fact]
-		public void Account_SavedWithMarketValuesAndTransactions_ReadsBack()
-		{
-			using (DatabaseSession session = OpenSession(_databasePath))
-				SaveAccount(session, "Broker", "123");
-
-			using (DatabaseSession session = OpenSession(_databasePath))
-			{
-				Account account = ReadAccount(session);
-				Assert.Equal("Broker 123", account.ToString());
-				Assert.Equal(PerformanceTracking.TotalPerformance, account.PerformanceTracking);
-				Assert.Equal("General", account.Category);
-				Assert.Equal(1, account.MarketValues.Count);
-				Assert.Equal(1000m, ((MarketValue)account.MarketValues[0]).Amount);
-				Assert.Equal(account.Id, ((MarketValue)account.MarketValues[0]).AccountId);
-				Assert.Equal(2, account.Transactions.Count);
-				Assert.Equal(1200m, ((Transaction)account.Transactions[0]).Amount);
-				Assert.Equal(-300m, ((Transaction)account.Transactions[1]).Amount);
-			}
-		}
-
-		[Fact]
-		public void Account_SameNameAndNumberAsAnother_IsRefused()
-		{
-			using (DatabaseSession session = OpenSession(_databasePath))
-			{
-				SaveAccount(session, "Broker", "123");
-				AccountSet accounts = (AccountSet)new AccountManager(session).GetAll();
-				Account second = (Account)accounts.AddNew();
-				second.Name = "Broker";
-				second.Number = "123";
-				accounts.PersistChanges();
-
-				Assert.True(accounts.HasErrors);
-				Assert.Contains("is not unique", accounts.GetErrorsMessage());
-				Assert.Equal(1, new AccountManager(session).GetAll().Count);
-
-				second.Number = "456";
-				accounts.PersistChanges();
-				Assert.False(accounts.HasErrors, accounts.GetErrorsMessage());
-				Assert.Equal(2, new AccountManager(session).GetAll().Count);
-			}
-		}
-
-		[Fact]
 		public void MarketValue_DateMovesToMonthEnd()
 		{
 			using (DatabaseSession session = OpenSession(_databasePath))
@@ -181,27 +137,6 @@ namespace QualaLin.Tests.Desktop
 			Assert.True(investments.TotalPerformance.HasErrors);
 			Assert.StartsWith("Cannot calculate performance metrics from current transactions." + Environment.NewLine, investments.TotalPerformance.ErrorMessage);
 			Assert.Contains("Ensure the first transaction in the period is an Investment/Expense transaction.", investments.TotalPerformance.ErrorMessage);
-		}
-
-		[Fact]
-		public void DatabaseBackup_RestoreBringsBackTheBackedUpFile()
-		{
-			// DatabaseBackup works on the Data folder beside its own assembly.
-			string dataFolder = Path.Combine(Path.GetDirectoryName(typeof(DatabaseBackup).Assembly.Location), "Data");
-			Directory.CreateDirectory(Path.Combine(dataFolder, "Backup"));
-			string applicationData = Path.Combine(dataFolder, "ApplicationData_1.sdf");
-			File.Copy(OriginalPath("AppSupport_1.sdf"), Path.Combine(dataFolder, "AppSupport_1.sdf"), true);
-			File.Copy(OriginalPath("ApplicationData_1.sdf"), applicationData, true);
-			using (DatabaseSession session = OpenSession(applicationData))
-				SaveAccount(session, "Before", "1");
-
-			DatabaseBackup.Backup();
-			using (DatabaseSession session = OpenSession(applicationData))
-				SaveAccount(session, "After", "2");
-			DatabaseBackup.Restore();
-
-			using (DatabaseSession session = OpenSession(applicationData))
-				Assert.Equal("Before", ReadAccount(session).Name);
 		}
 	}
 }

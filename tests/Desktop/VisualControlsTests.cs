@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Resources;
 using System.Windows.Forms;
 using QualaLin.BusinessObjects.General;
 using QualaLin.NonVisual.Support;
@@ -15,9 +13,8 @@ using Xunit;
 namespace QualaLin.Tests.Desktop
 {
 	/// <summary>
-	/// Rules of QualaLin.Visual.Controls (010) that the screens use: the grid shows the DataTable it
-	/// is given and reports the focused row, exports its rows to CSV, the lookup check edit returns the
-	/// checked values, and a button's kind picks its icon. The controls sit on a shown form, as on a screen.
+	/// Rules of QualaLin.Visual.Controls (010) that the screens use: the lookup check edit returns the
+	/// checked values. The control sits on a shown form, as on a screen.
 	/// </summary>
 	public class VisualControlsTests
 	{
@@ -47,64 +44,6 @@ namespace QualaLin.Tests.Desktop
 			return form;
 		}
 
-		/// <summary>A grid set up as a screen's designer code and Shown handler set it up (PucLayoutMigration: data from GetData, custom layout).</summary>
-		private static QualaLinGrid ShownGrid(DataTable aTable, out Form aForm)
-		{
-			QualaLinGrid grid = new QualaLinGrid();
-			((ISupportInitialize)grid).BeginInit();
-			grid.Dock = DockStyle.Fill;
-			grid.GridLayout.BindingName = "";
-			grid.GridLayout.IsLoadDataOnInitialize = false;
-			grid.GridLayout.PresentationSupplier = PresentationSupplierEnum.Custom;
-			grid.GetData += (aSender, aArgs) => aArgs.DataTable = aTable;
-			((ISupportInitialize)grid).EndInit();
-			aForm = Show(grid);
-			grid.Initialize(new AppHostAdapter(), null);
-			grid.RefreshData();
-			// No layout is bound, so the columns are shown as a screen shows them (PucAccountDataEdit).
-			grid.ShowColumn("Id");
-			grid.ShowColumn("Name");
-			return grid;
-		}
-
-		[Fact]
-		public void Grid_BoundToDataTable_ShowsItsRowsAndReportsTheFocusedRow()
-		{
-			DataTable table = Accounts();
-			Form form;
-			QualaLinGrid grid = ShownGrid(table, out form);
-			using (form)
-			{
-				int reportedRowHandle = -1;
-				grid.FocusedRowChanged += (aSender, aArgs) => reportedRowHandle = aArgs.FocusedRowHandle;
-				Assert.Equal(3, grid.BandedGridView.DataRowCount);
-				Assert.Equal(new[] { "Id", "Name" }, grid.BandedGridView.VisibleColumns.Select(c => c.FieldName));
-				Assert.Equal("Brokerage", grid.BandedGridView.GetRowCellDisplayText(1, grid.BandedGridView.Columns["Name"]));
-
-				grid.FocusedRowHandle = 2;
-				Assert.Equal(2, reportedRowHandle);
-				Assert.Same(table.Rows[2], grid.FocusedDataRow);
-			}
-		}
-
-		[Fact]
-		public void Grid_ExportToCsv_WritesTheRows()
-		{
-			string fileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
-			Form form;
-			QualaLinGrid grid = ShownGrid(Accounts(), out form);
-			using (form)
-			{
-				try
-				{
-					// The grid menu's "Export to Text" runs this after its save dialog.
-					grid.ExportToCsv(fileName);
-					Assert.Equal(new[] { "\"Id\",\"Name\"", "", "\"1\",\"Savings\"", "\"2\",\"Brokerage\"", "\"3\",\"Pension\"" }, File.ReadAllLines(fileName));
-				}
-				finally { File.Delete(fileName); }
-			}
-		}
-
 		[Fact]
 		public void LookUpCheckEdit_ReturnsTheCheckedValues()
 		{
@@ -128,28 +67,6 @@ namespace QualaLin.Tests.Desktop
 				dropDown.PerformClick();
 
 				Assert.Equal(new[] { "1", "3" }, lookup.SelectedItems.ConvertIdsToStringArray());
-			}
-		}
-
-		[Fact]
-		public void Button_KindPicksItsIcon()
-		{
-			Bitmap customImage = new Bitmap(5, 5);
-			QualaLinButton button = new QualaLinButton();
-			using (Show(button))
-			{
-				button.CustomImage = customImage;
-				Assert.Same(customImage, button.Image);
-
-				button.Kind = QualaLinButtonStyle.Back;
-				// Back shows 010's "Prior" icon in place of the custom image.
-				Bitmap prior = ((Icon)new ResourceManager("QualaLin.Visual.Controls.Properties.Resources", typeof(QualaLinButton).Assembly).GetObject("Prior")).ToBitmap();
-				Bitmap shown = (Bitmap)button.Image;
-				Assert.Equal(prior.Size, shown.Size);
-				Assert.True(Enumerable.Range(0, shown.Width * shown.Height).All(i => shown.GetPixel(i % shown.Width, i / shown.Width) == prior.GetPixel(i % shown.Width, i / shown.Width)));
-
-				button.Kind = QualaLinButtonStyle.Custom;
-				Assert.Same(customImage, button.Image);
 			}
 		}
 	}

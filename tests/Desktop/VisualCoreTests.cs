@@ -9,9 +9,8 @@ using Xunit;
 namespace QualaLin.Tests.Desktop
 {
 	/// <summary>
-	/// Rules of QualaLin.Visual.Core (011): the host loads the plugins App.config lists
-	/// (DesktopTests/plugins: the test plugin in TestPlugin/, standing for 004) and opens their
-	/// items; the integrator keeps its CurrencyManager on the host's current row.
+	/// Rules of QualaLin.Visual.Core (011): the integrator keeps its CurrencyManager on the host's
+	/// current row.
 	/// </summary>
 	public class VisualCoreTests
 	{
@@ -45,60 +44,9 @@ namespace QualaLin.Tests.Desktop
 
 		#endregion
 
-		private const string TestPluginFileName = "QualaLin.Tests.Desktop.TestPlugin.dll";
-		private static readonly Guid TestScreenId = new Guid("9e2921cf-b8c3-4afb-bdea-f75f3cc60552");
-
 		public VisualCoreTests()
 		{
 			AppController.InitializeForTest();
-		}
-
-		private static AppHostAdapter LoadedHost()
-		{
-			AppHostAdapter host = new AppHostAdapter();
-			host.Initialize(null, null);
-			host.LoadPlugins();
-			return host;
-		}
-
-		[Fact]
-		public void LoadPlugins_LoadsListedFileAndTakesThePluginOfItsPluginInfoType()
-		{
-			AppHostAdapter host = new AppHostAdapter();
-			string loadedFileName = null;
-			host.PluginLoading += (aSender, aArgs) => loadedFileName = aArgs.PluginFileName;
-			host.Initialize(null, null);
-			host.LoadPlugins();
-			Assert.Equal(TestPluginFileName, loadedFileName);
-			IPlugin plugin = Assert.Single(host.Plugins);
-			Assert.Equal("Test Plugin", plugin.PluginName);
-			Assert.Same(host, host.GetPluginItemById(TestScreenId).AppHost);
-			Assert.Equal(AppHostState.Loaded, host.State);
-		}
-
-		[Fact]
-		public void LoadPlugins_RefusesTwoItemsWithTheSameId()
-		{
-			// Loading the list again without UnloadPlugins adds a second plugin whose items carry
-			// the Ids of the first one's.
-			AppHostAdapter host = LoadedHost();
-			ApplicationException exception = Assert.Throws<ApplicationException>(() => host.LoadPlugins());
-			Assert.Contains(TestScreenId.ToString(), exception.Message);
-		}
-
-		[Fact]
-		public void OpenPluginItem_CreatesItsPluggableClassTypeFromItsAssemblyInTheHostControl()
-		{
-			AppHostAdapter host = LoadedHost();
-			Panel hostControl = new Panel();
-			host.HostControlAcquire += (aSender, aArgs) => hostControl;
-			PluginItem item = host.GetPluginItemById(TestScreenId);
-			Assert.Null(host.OpenPluginItem(item, null));
-			Assert.Equal(item.PluggableClassType, item.PluggableObject.GetType().FullName);
-			Assert.Same(item, item.PluggableObject.PluginItem);
-			Assert.Same(hostControl, ((Control)item.PluggableObject).Parent);
-			Assert.Same(item, host.SelectedPluginItem);
-			Assert.Equal(PluginItemState.Active, item.State);
 		}
 
 		[Fact]

@@ -1,6 +1,6 @@
--- The layout tables (as in ApplicationData_1.sql), made by LayoutSchemaValidator in a database without them.
+-- The layout tables (as in ApplicationData_1.sql), made by LayoutSchemaValidator in a SQL Server database without them.
 CREATE TABLE [QualaLin.Layout.Definition] (
-	[Id] INTEGER PRIMARY KEY AUTOINCREMENT,
+	[Id] INT IDENTITY PRIMARY KEY,
 	[Name] NVARCHAR(100),
 	[ApplicationName] NVARCHAR(100),
 	[QueryStatement] NTEXT,
@@ -12,7 +12,7 @@ CREATE TABLE [QualaLin.Layout.Definition] (
 );
 
 CREATE TABLE [QualaLin.Layout.Presentation] (
-	[Id] INTEGER PRIMARY KEY AUTOINCREMENT,
+	[Id] INT IDENTITY PRIMARY KEY,
 	[LayoutDefinitionId] INT,
 	[Name] NVARCHAR(100),
 	[Description] NVARCHAR(200),

@@ -40,6 +40,7 @@ namespace DevExpress.XtraGrid
 		private BaseView _mainView;
 		private object _dataSource;
 		private IBindingList _boundList;
+		private CurrencyManager _currencyManager;
 		private bool _showing;
 		private bool _selecting;
 		private GridOptionsPrint _printOptionsEdited;
@@ -142,6 +143,7 @@ namespace DevExpress.XtraGrid
 			_showing = true;
 			try { _grid.DataSource = _dataSource; }
 			finally { _showing = false; }
+			FollowPosition();
 			if (ColumnView != null)
 			{
 				ColumnView.ApplySort();
@@ -149,6 +151,26 @@ namespace DevExpress.XtraGrid
 				ColumnView.ResetFocus();
 			}
 			ShowView();
+		}
+
+		/// <summary>
+		/// Listens to the position of the rows' currency manager before the grid's users do: Mono's DataGridView moves it
+		/// (raising CurrentChanged) before CurrentCellChanged, and the view's focused row must already follow.
+		/// </summary>
+		private void FollowPosition()
+		{
+			CurrencyManager manager = _dataSource == null || BindingContext == null ? null : BindingContext[_dataSource] as CurrencyManager;
+			if (manager == _currencyManager) return;
+			if (_currencyManager != null) _currencyManager.CurrentChanged -= CurrencyManager_CurrentChanged;
+			_currencyManager = manager;
+			if (manager != null) manager.CurrentChanged += CurrencyManager_CurrentChanged;
+		}
+
+		/// <summary>Listens to the currency manager of the new binding context.</summary>
+		protected override void OnBindingContextChanged(EventArgs e)
+		{
+			base.OnBindingContextChanged(e);
+			FollowPosition();
 		}
 
 		/// <summary>The DataGridView showing the rows.</summary>
@@ -341,6 +363,12 @@ namespace DevExpress.XtraGrid
 			view.SetFocusedColumn(_grid.Columns[_grid.CurrentCell.ColumnIndex].Tag as GridColumn);
 		}
 
+		private void CurrencyManager_CurrentChanged(object aSender, EventArgs aEventArgs)
+		{
+			ColumnView view = ColumnView;
+			if (!_showing && view != null && _currencyManager.Position >= 0 && _currencyManager.Position < _grid.Rows.Count) view.SetFocusedRow(_currencyManager.Position);
+		}
+
 		private void Grid_SelectionChanged(object aSender, EventArgs aEventArgs)
 		{
 			ColumnView view = ColumnView;
@@ -525,6 +553,7 @@ namespace DevExpress.XtraGrid
 		{
 			GridDisposing = true;
 			if (disposing && _boundList != null) _boundList.ListChanged -= BoundList_ListChanged;
+			if (disposing && _currencyManager != null) _currencyManager.CurrentChanged -= CurrencyManager_CurrentChanged;
 			base.Dispose(disposing);
 		}
 
