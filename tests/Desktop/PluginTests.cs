@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraNavBar;
-using DevExpress.XtraPrinting.Control;
 using QualaLin.BusinessObjects.General;
 using QualaLin.NonVisual.Data.BusinessObjects;
 using QualaLin.NonVisual.Support;
-using QualaLin.Visual.Controls;
 using QualaLin.Visual.Core;
-using QualaLin.Visual.Plugins.PrintPreview.DeveloperExpress;
 using QualaLin.Visual.Plugins.SystemPlugin;
 using Xunit;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Windows.Forms;
 using QualaLin.NonVisual.Data.BusinessObjects;
 using QualaLin.NonVisual.Support;
 using QualaLin.Visual.Core;
