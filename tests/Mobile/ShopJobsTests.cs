@@ -101,6 +101,7 @@ namespace QualaLin.Tests.Mobile
             Shop.Until(() => category.Products.Count == 5);
             Shop.Tap(category, "Маргарита");
             var food = Shop.Shown<FoodDetails>();
+            Assert.Equal(new[] { "Пищевая ценность" }, Shop.Texts(food.FindByName<StackLayout>("ProductSpecificationCategories")));
             Shop.Tap(food, "30 см");
             AddToCart(food);
             Shop.Tap(food, "+", 0);

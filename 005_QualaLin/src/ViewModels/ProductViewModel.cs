@@ -141,6 +141,7 @@ namespace QualaLin.ViewModels
             Discount = prodcut.Discount;
             Ingredients = prodcut.Ingredients;
             Characteristics = prodcut.Characteristics;
+            Specifications = prodcut.Specifications;
 
             ImageURI = prodcut.ImageURI;
             ImageSource = ImageHelper.GetImageSource(ImageURI);

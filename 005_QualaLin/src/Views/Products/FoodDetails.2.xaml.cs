@@ -172,7 +172,7 @@ namespace QualaLin.Views.Products {
             };
 
             ProductSpecificationCategories = new StackLayout();
-            ProductSpecificationCategories.SetBinding(BindableLayout.ItemsSourceProperty, "Product.Specifications");
+            ProductSpecificationCategories.SetBinding(BindableLayout.ItemsSourceProperty, "Specifications");
 
             LabelSpecificationsLine = new BoxView {
                 HeightRequest = 1D,
