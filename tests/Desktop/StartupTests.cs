@@ -12,6 +12,7 @@ using A.Apps.PortfolioPerformanceCalculator;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraNavBar;
+using DevExpress.XtraPrinting.Control;
 using DevExpress.XtraTab;
 using QualaLin.NonVisual.Data.BusinessObjects;
 using QualaLin.NonVisual.Support;
@@ -247,9 +248,10 @@ namespace QualaLin.Tests.Desktop
 				_steps.Enqueue(() => ClickBar(Screen(), "Print Preview"));
 				_steps.Enqueue(() =>
 				{
-					if (Field<Bar>(_main, "tbMenu").Visible) return false;
+					Panel preview = Controls(_main).OfType<Panel>().LastOrDefault(aPanel => aPanel.Visible && aPanel.Parent == _main);
+					if (Field<Bar>(_main, "tbMenu").Visible || preview == null || !Controls(preview).OfType<PrintControl>().Any(aViewer => aViewer.Visible)) return false;
 					_facts.Add("Preview " + state());
-					return ClickBar(Controls(_main).OfType<Panel>().Last(aPanel => aPanel.Visible && aPanel.Parent == _main), "Close");
+					return ClickBar(preview, "Close");
 				});
 				_steps.Enqueue(() => { _facts.Add("Closed preview " + state()); return ClickMenu("Navigation Control"); });
 				_steps.Enqueue(() => { _facts.Add("Navigation off " + state()); return ClickMenu("Navigation Control"); });
