@@ -443,8 +443,8 @@ namespace QualaLin.Tests.Desktop
 				FrmLogin login = Application.OpenForms.OfType<FrmLogin>().FirstOrDefault();
 				if (login == null || !login.Visible)
 					return false;
-				login.Controls.Find("txtLoginName", true)[0].Text = aLoginName;
-				((Button)login.Controls.Find("btnOk", true)[0]).PerformClick();
+				Find(login, "txtLoginName").Text = aLoginName;
+				((Button)Find(login, "btnOk")).PerformClick();
 				return true;
 			}
 
