@@ -1279,7 +1279,7 @@ namespace A.Plugins.PortfolioPerformanceCalculator
     {
       // SelectedIndex is -1 when the combo holds its placeholder text with no items, e.g. right
       // after the reset in CalculateAndRefreshPerformanceMetrics, so no metrics are looked up.
-      if (cbReportingPeriods.SelectedIndex == -1)
+      if (cbReportingPeriods.SelectedIndex == -1 || Account == null)
         // Nothing is selected:
         _metrics = null;
       else

@@ -357,6 +357,25 @@ namespace QualaLin.Tests.Desktop
 				});
 			}
 
+			/// <summary>Ctrl+Del on every row from that of <paramref name="aName"/> on, then <paramref name="aYear"/> picked in the period combo: its Total Return.</summary>
+			public string RemoveAllThenPickYear(string aName, string aYear)
+			{
+				return On(() =>
+				{
+					PucAccounts screen = OpenAccounts(aName);
+					QualaLinGrid grid = Field<QualaLinGrid>(screen, "qualaLinGrid");
+					QualaLinComboBoxEdit periods = Field<QualaLinComboBoxEdit>(screen, "cbReportingPeriods");
+					Rows(grid);
+					int year = periods.Properties.Items.IndexOf(aYear);
+					while (Rows(grid).Length > 0)
+						Key(screen, Keys.Control | Keys.Delete);
+					periods.SelectedIndex = year;
+					string totalReturn = Field<Label>(screen, "lblTotalReturn").Text;
+					CloseAccounts();
+					return totalReturn;
+				});
+			}
+
 			/// <summary>
 			/// Enter on the row of <paramref name="aName"/> (an account without data) opens the data entry: a market value
 			/// added in its grid (date and amount set in the cells' editors), one pasted; three transactions pasted, the
@@ -489,6 +508,9 @@ namespace QualaLin.Tests.Desktop
 				dbAccess.SetParameter("@AccountId", DbType.Int32, id, ParameterDirection.Input);
 				Assert.Equal(0, dbAccess.ExecuteDataSet(CommandType.Text, "SELECT Id FROM MarketValue WHERE AccountId = @AccountId UNION SELECT Id FROM [Transaction] WHERE AccountId = @AccountId").Tables[0].Rows.Count);
 			}
+			// With the last account gone no row is focused, and a year still listed shows no metrics.
+			_domain.Program.Save("Last", "R-2", "Stocks", PerformanceTracking.TotalPerformance, new[] { "2021-01-31 500", "2021-12-31 600" }, new[] { "2021-02-01 50" });
+			Assert.Equal(string.Empty, _domain.Program.RemoveAllThenPickYear("Last", "2021"));
 		}
 
 		/// <summary>The metrics panel line for the rows ("yyyy-MM-dd amount"), as the project's calculator computes the whole term.</summary>
