@@ -26,8 +26,8 @@ namespace QualaLin.Masks
         void OnEntryTextChanged(object sender, TextChangedEventArgs e)
         {
             var entry = (Entry)sender;
-            // Text is assumed to be non-null here.
-            if (entry.Text.Length > MaxLength)
+            // Text may be null here; it is treated as empty.
+            if (entry.Text?.Length > MaxLength)
             {
                 var text = entry.Text;
                 text = text.Remove(text.Length - 1);
@@ -38,7 +38,7 @@ namespace QualaLin.Masks
             // too short and black once it is long enough.
             if (MinLength > 0)
             {
-                if (entry.Text.Length < MinLength)
+                if ((entry.Text?.Length ?? 0) < MinLength)
                     ((Entry)sender).TextColor = Color.Red;
                 else
                     ((Entry)sender).TextColor = Color.Black;
