@@ -31,13 +31,13 @@ namespace QualaLin.Model
             {
                 CallCounter.Called("GET_CATEGORIES");
 
-                // The success flag is ignored, so a failed call caches and returns whatever result
-                // holds.
+                // A failed call returns whatever result holds without caching it.
                 var (success, result) = await _service.GetCategories(catId);
 
                 var cats = result;
 
-                Application.Current.Properties[KEY + catId] = cats;
+                if (success)
+                    Application.Current.Properties[KEY + catId] = cats;
                 return cats;
             }
             else
@@ -56,7 +56,8 @@ namespace QualaLin.Model
 
                 var cat = result;
 
-                Application.Current.Properties["CATEGORIES_" + id] = cat;
+                if (success)
+                    Application.Current.Properties["CATEGORIES_" + id] = cat;
                 return cat;
             }
             else
