@@ -23,9 +23,12 @@ namespace QualaLin.Model
                 location = await Geolocation.GetLocationAsync(request);
             }
 
+            if (location == null)
+                return false;
+
             var appUser = AppStorage.GetAppUser(Application.Current);
             var service = new GeoCordinatesService();
-            // Both location reads can still yield null, and appUser must be present here.
+            // appUser must be present here.
             return (await service.IsAppUserInDeliveryArea(AppConstants.STORE_ID,
                 appUser.StorePointId,
                 location.Latitude, location.Longitude)).Value;
