@@ -94,7 +94,7 @@ namespace QualaLin.Service
         {
             try
             {
-                OperationResult response = await this.PostAsync("api/AppUser/ResetPassword/" + token +"/" + newPassword , null);
+                OperationResult response = await this.PostAsync("api/AppUser/ResetPassword/" + Uri.EscapeDataString(token) +"/" + Uri.EscapeDataString(newPassword) , null);
 
                 return response;
             }
