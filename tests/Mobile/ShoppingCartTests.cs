@@ -1,3 +1,5 @@
+using Enums;
+using QualaLin.Constants;
 using QualaLin.DbEntities;
 using QualaLin.ViewModels;
 using Xunit;
@@ -52,6 +54,26 @@ namespace QualaLin.Tests.Mobile
 
             Assert.Equal(30, cart.Cart[0].SummaOfIngredients);
             Assert.Equal(120, cart.Summa);
+        }
+
+        [Fact]
+        public void A_store_sells_up_to_the_last_piece_in_stock()
+        {
+            AppConstants.StoreType = StoreType.Store;
+            try
+            {
+                var cart = new ShoppingCartViewModel();
+                var product = new ProductViewModel { Id = "p2", Price = 100, IsByPiece = true, StockCount = 1 };
+
+                cart.Add.Execute(product);
+                cart.Add.Execute(product);
+
+                Assert.Equal(1, Assert.Single(cart.Cart).CountInCart);
+            }
+            finally
+            {
+                AppConstants.StoreType = StoreType.Restaurant;
+            }
         }
     }
 }

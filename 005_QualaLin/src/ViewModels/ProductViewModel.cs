@@ -104,9 +104,9 @@ namespace QualaLin.ViewModels
             var increaseBy = IsByPiece ? 1 : 0.100M;
 
             // The step is allowed only if it stays within stock. With stock 5 and a step of 1, the
-            // count can reach 5 because the check is 4 < 4 fails only at 4. Restaurants skip the
+            // count can reach 5 because the check 4 <= 4 still passes at 4. Restaurants skip the
             // stock check.
-            if (CountInCart < Convert.ToDecimal(StockCount) - increaseBy || AppConstants.StoreType ==  StoreType.Restaurant)
+            if (CountInCart <= Convert.ToDecimal(StockCount) - increaseBy || AppConstants.StoreType ==  StoreType.Restaurant)
             {
                 CountInCart += increaseBy;
             }
