@@ -142,6 +142,8 @@ namespace QualaLin.ViewModels
             {
                 bonusiscount = value;
                 OnPropertyChanged(nameof(BonusDiscount));
+                OnPropertyChanged(nameof(Summa));
+                OnPropertyChanged(nameof(SummaWithDelivery));
                 AppStorage.SaveShoppingCart(Application.Current);
             }
         }
