@@ -1,5 +1,7 @@
 using QualaLin.DbEntities;
+using QualaLin.Helpers;
 using QualaLin.Model;
+using QualaLin.Service;
 using QualaLin.Views;
 using System;
 using System.ComponentModel;
@@ -135,42 +137,53 @@ namespace QualaLin.ViewModels
             // that thread.
             _ = Task.Run(async () =>
             {
-                var modelAppUsers = new AppUserModel(Application.Current);
-                var modelAddresses = new AddressesModel(Application.Current);
-                var storeModel = new StoreModel();
-                var storePoints = await storeModel.GetStorePointsAsync();
-                // The empty string argument is passed through unchanged to AppUserModel.
-                var appUser = await modelAppUsers.GetAsync("");
-                var addresses = await modelAddresses.GetAsync();
-
-                // For a null user, IsBusy is never cleared.
-                if (!appUser.IsNull)
+                try
                 {
-                    UserName = appUser.Name;
-                    UserLastname = appUser.Lastname;
-                    Phonenumber = appUser.Phonenumber;
-                    Email = appUser.Email;
-                    if (addresses.Count > 0)
-                    {
-                        // Falls back to the first address when the saved AddressId does not match
-                        // any address.
-                        var curAddress = addresses.Any(x => x.Id == appUser.AddressId) ? addresses.First(x => x.Id == appUser.AddressId): addresses.First();
-                        Address = curAddress.FullAddress;
-                        AddressId = curAddress.Id;
+                    var modelAppUsers = new AppUserModel(Application.Current);
+                    var modelAddresses = new AddressesModel(Application.Current);
+                    var storeModel = new StoreModel();
+                    var storePoints = await storeModel.GetStorePointsAsync();
+                    // The empty string argument is passed through unchanged to AppUserModel.
+                    var appUser = await modelAppUsers.GetAsync("");
+                    var addresses = await modelAddresses.GetAsync();
 
-                        // Stores the fallback address so later reads, such as UpdateAddress,
-                        // resolve to the same one.
-                        if(appUser.AddressId != curAddress.Id)
+                    // IsBusy is cleared once loading ends, whatever the outcome.
+                    if (!appUser.IsNull)
+                    {
+                        UserName = appUser.Name;
+                        UserLastname = appUser.Lastname;
+                        Phonenumber = appUser.Phonenumber;
+                        Email = appUser.Email;
+                        if (addresses.Count > 0)
                         {
-                            appUser.AddressId = curAddress.Id;
-                            await AppStorage.SaveAppUser(Application.Current, appUser, true);
+                            // Falls back to the first address when the saved AddressId does not match
+                            // any address.
+                            var curAddress = addresses.Any(x => x.Id == appUser.AddressId) ? addresses.First(x => x.Id == appUser.AddressId): addresses.First();
+                            Address = curAddress.FullAddress;
+                            AddressId = curAddress.Id;
+
+                            // Stores the fallback address so later reads, such as UpdateAddress,
+                            // resolve to the same one.
+                            if(appUser.AddressId != curAddress.Id)
+                            {
+                                appUser.AddressId = curAddress.Id;
+                                await AppStorage.SaveAppUser(Application.Current, appUser, true);
+                            }
                         }
+                        // res is null if the store point list is empty.
+                        var res = storePoints.FirstOrDefault(x => x.Id == appUser.StorePointId) ?? storePoints.FirstOrDefault();
+                        // This sets the user's StorePointName in memory only. It is not saved here.
+                        StorePointName = appUser.StorePointName = res?.Address;
+                        ExtraData = appUser.ExtraData;
+                        IsBusy = false;
                     }
-                    // First throws if the store point list is empty.
-                    var res = storePoints.FirstOrDefault(x => x.Id == appUser.StorePointId) ?? storePoints.First();
-                    // This sets the user's StorePointName in memory only. It is not saved here.
-                    StorePointName = appUser.StorePointName = res.Address;
-                    ExtraData = appUser.ExtraData;
+                }
+                catch (Exception ex)
+                {
+                    await LogService.Log(ex.ToLogString(), Enums.LogLevels.Error, Enums.LogSections.AppLog);
+                }
+                finally
+                {
                     IsBusy = false;
                 }
             });
