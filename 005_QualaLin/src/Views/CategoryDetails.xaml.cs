@@ -51,7 +51,7 @@ namespace QualaLin.Views {
 
 				// Pages are numbered from 0, so the last page is PagesCount - 1; with PagesCount 3
 				// the button hides after page 2 loads.
-				if (CurrentPage == PagesCount - 1) {
+				if (CurrentPage >= PagesCount - 1) {
 					LoadMoreBtn.IsVisible = false;
 				}
 				ActivityLoadingData.IsVisible = ActivityLoadingData.IsRunning = false;
@@ -75,6 +75,9 @@ namespace QualaLin.Views {
 				var model = new ProductsModel ();
 				var (products, pagesCount) = await model.GetAsync (category.Id, 0);
 				PagesCount = pagesCount;
+				if (PagesCount <= 1) {
+					LoadMoreBtn.IsVisible = false;
+				}
 
 				if (products.Count == 0) {
 					NoContentMessage.IsVisible = true;
