@@ -243,6 +243,7 @@ namespace QualaLin.Tests.Mobile
             Shop.Tap(checkout, "Оформить заказ");
 
             Assert.Equal(QualaLin.DbEntities.Enums.DeliveryTypes.PickUp, Shop.Shown<OrderCompleted>().ShoppingCart.DeliveryType);
+            Assert.Equal(0, Shop.Shown<OrderCompleted>().ShoppingCart.DeliveryPrice);
         }
 
         [Fact]

@@ -92,7 +92,8 @@ namespace QualaLin.Views
                 ShoppingCart.DeliveryType = (DeliveryTypes)SelectedDeliveryType;
                 // A threshold of 0 means delivery is always charged. For example, with a threshold
                 // of 1000, a sum of 800 costs Settings.DeliveryPrice and a sum of 1200 costs 0.
-                ShoppingCart.DeliveryPrice = ShoppingCart.Summa < Settings.AmountCondition4FreeDelivery || Settings.AmountCondition4FreeDelivery == 0 ? Settings.DeliveryPrice : 0;
+                // Pickup is never charged.
+                ShoppingCart.DeliveryPrice = (SelectedDeliveryType == DeliveryTypes.Delivery || SelectedDeliveryType == DeliveryTypes.FreeDelivery) && (ShoppingCart.Summa < Settings.AmountCondition4FreeDelivery || Settings.AmountCondition4FreeDelivery == 0) ? Settings.DeliveryPrice : 0;
 
                 if (SelectedDeliveryType == DeliveryTypes.Delivery || SelectedDeliveryType == DeliveryTypes.FreeDelivery)
                 {
@@ -273,9 +274,14 @@ namespace QualaLin.Views
 
                 lineOfException = 221;
 
-                // If AddressId matches none of the loaded addresses, addr is null and reading its
-                // fields below throws into the catch block.
+                // If AddressId matches none of the loaded addresses, the user is asked to choose
+                // one.
                 var addr = this.Addresses.FirstOrDefault(x => x.Id == _AppUser.AddressId);
+                if (addr == null)
+                {
+                    MessageBox.ShowDialog("", "Выберите адрес доставки пожалуйста", "Закрыть").OnAccept();
+                    return;
+                }
 
                 lineOfException = 223;
 
