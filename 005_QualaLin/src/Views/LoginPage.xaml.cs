@@ -64,7 +64,7 @@ namespace QualaLin.Views
             MessageLabel.IsVisible = false;
 
             var digitsOnly = "";
-            var phone = Login.Text;
+            var phone = Login.Text ?? "";
 
             for (int i = 0; i < phone.Length; i++)
                 if (int.TryParse(phone[i].ToString(), out _))
