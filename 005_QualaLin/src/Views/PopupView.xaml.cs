@@ -122,7 +122,7 @@ namespace QualaLin.Views
             TimePickerComponent.SetBinding(TimePicker.TimeProperty, "MyTimeSpanProperty", BindingMode.TwoWay);
 
             DatePickerComponent.BindingContext = this;
-            DatePickerComponent.SetBinding(TimePicker.TimeProperty, "MyDateProperty", BindingMode.TwoWay);
+            DatePickerComponent.SetBinding(DatePicker.DateProperty, "MyDateProperty", BindingMode.TwoWay);
 
            
         }
