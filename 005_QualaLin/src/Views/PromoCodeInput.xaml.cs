@@ -11,15 +11,19 @@ namespace QualaLin.Views
 	{
         public Command Apply { get; set; }
 
+        private bool _isApplying;
+
 		public PromoCodeInput ()
 		{
 			// Built before InitializeComponent so the button's binding finds the command already
-			// set; nothing guards against a second tap while the lookup is still awaited.
+			// set; a second tap while the lookup is still awaited is ignored.
 			Apply = new Command(async () =>
             {
+                if (_isApplying) return;
                 // Only the empty string is skipped here.
                 if (PromoCodeEntry.Text != "")
                 {
+                    _isApplying = true;
                     BonusesAndPromocodesModel bonusesAndPromocodesModel = new BonusesAndPromocodesModel();
                     DbEntities.PromoCodeLine promoCode = await bonusesAndPromocodesModel.GetAsync(PromoCodeEntry.Text);
 
@@ -35,6 +39,7 @@ namespace QualaLin.Views
                     }
                     else
                     {
+                        _isApplying = false;
                         PromoCodeMessage.IsVisible = true;
                         // Clearing the field lets the shopper retype; the error line stays
                         // visible.
