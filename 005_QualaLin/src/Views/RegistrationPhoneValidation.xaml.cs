@@ -91,6 +91,13 @@ namespace QualaLin.Views
                         Application.Current.MainPage = new MainPage("USER_ACCOUNT");
                     });
                 }
+                else
+                    MessageBox.ShowDialog("", resultReg.Message, "Закрыть", "")
+                            .OnAccept(async () =>
+                            {
+                                return;
+                            })
+                            .OnClose(null);
             }
         }
     }
