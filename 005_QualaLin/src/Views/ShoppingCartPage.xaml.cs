@@ -51,21 +51,6 @@ namespace QualaLin.Views
 				}
 			});
 
-			// The cart and label are updated only while this page stays subscribed; the
-			// "PROMO_CODE" subscription is never removed in this class, so the handler can still
-			// run after the page has closed.
-			MessagingCenter.Subscribe<Page, Tuple<bool, PromoCodeLine>>(this, "PROMO_CODE",
-			(Page page, Tuple<bool, PromoCodeLine> promoCode) =>
-			{
-				// действует промо-код
-				ShoppingCart.PromoCode = promoCode.Item2.PromoCode;
-				ShoppingCart.PromocodeType = promoCode.Item2.Type;
-				ShoppingCart.PromoCodeDiscount = promoCode.Item2.Value;
-				ShoppingCart.UserDiscountType = DbEntities.Enums.UserDiscountTypes.PromoCode;
-				PromoCodeLabel.IsVisible = true;
-				AppStorage.SaveShoppingCart(Application.Current, ShoppingCart);
-			});
-
 			AppUser = AppStorage.GetAppUser(Application.Current, false, "");
 
 			ClearShoppingCartCommand = new Command(() =>
@@ -122,11 +107,6 @@ namespace QualaLin.Views
 				// Casting assumes Settings.AspectImages holds a valid Aspect value.
 				item.ImageAspect = (Aspect)Settings.AspectImages;
 			}
-
-			MessagingCenter.Subscribe<ShoppingCartViewModel>(this, "CART_IS_EMPTY", (ShoppingCartViewModel cart) =>
-			{
-				Application.Current.MainPage = new MainPage("HOME");
-			});
 		}
 
 		async void ButtonCheckoutTheOrder_Clicked(object sender, EventArgs e)
@@ -146,6 +126,25 @@ namespace QualaLin.Views
 		{
 			base.OnAppearing();
 
+			// The cart and label are updated only while this page stays subscribed; the
+			// "PROMO_CODE" subscription is removed when the page disappears.
+			MessagingCenter.Subscribe<Page, Tuple<bool, PromoCodeLine>>(this, "PROMO_CODE",
+			(Page page, Tuple<bool, PromoCodeLine> promoCode) =>
+			{
+				// действует промо-код
+				ShoppingCart.PromoCode = promoCode.Item2.PromoCode;
+				ShoppingCart.PromocodeType = promoCode.Item2.Type;
+				ShoppingCart.PromoCodeDiscount = promoCode.Item2.Value;
+				ShoppingCart.UserDiscountType = DbEntities.Enums.UserDiscountTypes.PromoCode;
+				PromoCodeLabel.IsVisible = true;
+				AppStorage.SaveShoppingCart(Application.Current, ShoppingCart);
+			});
+
+			MessagingCenter.Subscribe<ShoppingCartViewModel>(this, "CART_IS_EMPTY", (ShoppingCartViewModel cart) =>
+			{
+				Application.Current.MainPage = new MainPage("HOME");
+			});
+
 			// Hides the label when returning from another page whose code cleared the promo code.
 			// The label is never shown here, because the "PROMO_CODE" message handler already does
 			// that.
@@ -162,6 +161,7 @@ namespace QualaLin.Views
 			// Unsubscribing here stops an empty cart from resetting MainPage after the user has
 			// left this page, for example while in checkout.
 			MessagingCenter.Unsubscribe<ShoppingCartViewModel>(this, "CART_IS_EMPTY");
+			MessagingCenter.Unsubscribe<Page, Tuple<bool, PromoCodeLine>>(this, "PROMO_CODE");
 		}
 	}
 }
