@@ -53,8 +53,8 @@ namespace QualaLin.BusinessObjects.General
             }
             finally
             {
-                // This call repeats BeginLoadData.
-                returnComparisonSet.DataTable.BeginLoadData();
+                // This call ends the load mode started above.
+                returnComparisonSet.DataTable.EndLoadData();
             }
 
             return returnComparisonSet;
