@@ -45,7 +45,7 @@ namespace QualaLin.BusinessObjects.General
                 // Walks backwards so the deletes do not shift the indexes still to be visited.
                 for (int index = this.Count - 1; index >= 0; index--)
                 {
-                    if (aEntitySet.FindByKeys(uniqueKeyFieldNames, ((SourceDataTableRow)this[index]).UniqueKeyFieldValues) == null)
+                    if (aEntitySet.FindByKeys(uniqueKeyFieldNames, ((SourceDataTableRow)this[index]).UniqueKeyFieldValues) != null)
                         this[index].Delete();
                 }
 
