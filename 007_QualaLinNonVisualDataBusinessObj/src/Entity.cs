@@ -535,7 +535,7 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 				{
 					// Indexes the parent's key names by the child's foreign-key count, so both
 					// arrays must have the same length.
-					parentEntityPrimaryKeyFieldName = ParentEntity.EntityService.ParentEntityKeyFieldNames[ i ];
+					parentEntityPrimaryKeyFieldName = EntityService.ParentEntityKeyFieldNames[ i ];
 					if ( !ParentEntity[ parentEntityPrimaryKeyFieldName ].Equals(
 						ParentEntity[ parentEntityPrimaryKeyFieldName, DataRowVersion.Original ] ) )
 						return true;
@@ -581,7 +581,7 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 							// becomes 8, while a child holding 7 or null keeps its value.
 							if ( !IsNull( EntityService.ForeignKeyFieldNames[ i ] ) &&
 								this[ EntityService.ForeignKeyFieldNames[ i ] ].Equals(
-								ParentEntity[ ParentEntity.EntityService.ParentEntityKeyFieldNames[ i ], DataRowVersion.Original ] ) )
+								ParentEntity[ EntityService.ParentEntityKeyFieldNames[ i ], DataRowVersion.Original ] ) )
 								this[ EntityService.ForeignKeyFieldNames[ i ] ] =
 									ParentEntity[ EntityService.ParentEntityKeyFieldNames[ i ] ];
 							break;
@@ -608,7 +608,7 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 					// key 5; a child holding 5 gets DBNull, a child holding 7 is left alone.
 					if ( !IsNull( EntityService.ForeignKeyFieldNames[ i ] ) &&
 						this[ EntityService.ForeignKeyFieldNames[ i ] ].Equals(
-						ParentEntity[ ParentEntity.EntityService.ParentEntityKeyFieldNames[ i ], DataRowVersion.Original ] ) )
+						ParentEntity[ EntityService.ParentEntityKeyFieldNames[ i ], DataRowVersion.Original ] ) )
 						this[ EntityService.ForeignKeyFieldNames[ i ] ] = DBNull.Value;
 				}
 			}
