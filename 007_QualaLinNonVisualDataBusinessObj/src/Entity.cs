@@ -965,8 +965,8 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 				EntitySet destinationEntitySet =
 					EntityManager.EntityService.CreateEntitySet();
 				// Clone copies the schema without rows, so the new set starts with an empty copy
-				// of the first table.
-				destinationEntitySet.Initialize( EntityManager, EntitySet.DataSet.Clone().Tables[ 0 ] );
+				// of this entity's table.
+				destinationEntitySet.Initialize( EntityManager, EntitySet.DataSet.Clone().Tables[ EntitySet.DataSet.Tables.IndexOf( EntitySet.DataTable ) ] );
 				entity = destinationEntitySet.AddNew();
 			}
 

@@ -90,9 +90,9 @@ namespace QualaLin.NonVisual.Data.BusinessObjects {
                 throw new ArgumentException("Data Table is null or its DataSet container is null.");
 
             EntitySet entitySet = CreateEntitySet();
-            // Clones the whole DataSet schema but uses only its first table, whatever aDataTable
-            // is; the result holds no data and is detached from the source.
-            DataTable table = aDataTable.DataSet.Clone().Tables[ 0];
+            // Clones the whole DataSet schema and uses the table at aDataTable's position; the
+            // result holds no data and is detached from the source.
+            DataTable table = aDataTable.DataSet.Clone().Tables[ aDataTable.DataSet.Tables.IndexOf(aDataTable)];
             entitySet.Initialize(this.EntityManager, table);
 
             // BeginLoadData suspends notifications, index upkeep and constraints during import;

@@ -1219,9 +1219,8 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 		public virtual EntitySet Clone()
 		{
 			EntitySet vEntitySet = this.EntityManager.EntityService.CreateEntitySet();
-			// Clone copies schema only and uses table 0 of the cloned DataSet, so this set's table
-			// is assumed to be first.
-			vEntitySet.Initialize(this.EntityManager, this.DataSet.Clone().Tables[0]);
+			// Clone copies schema only and uses the cloned DataSet's table at this set's position.
+			vEntitySet.Initialize(this.EntityManager, this.DataSet.Clone().Tables[this.DataSet.Tables.IndexOf(this.DataTable)]);
 			return vEntitySet;
 		}
 
@@ -1232,11 +1231,11 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 			// original versions intact.
 			if(aIsSetEntityStateToAdded)
 			{
-				vEntitySet.Initialize(this.EntityManager, this.DataSet.Clone().Tables[0]);
+				vEntitySet.Initialize(this.EntityManager, this.DataSet.Clone().Tables[this.DataSet.Tables.IndexOf(this.DataTable)]);
 				vEntitySet.CopyFrom(this);
 			}
 			else
-				vEntitySet.Initialize(this.EntityManager, this.DataSet.Copy().Tables[0]);
+				vEntitySet.Initialize(this.EntityManager, this.DataSet.Copy().Tables[this.DataSet.Tables.IndexOf(this.DataTable)]);
 			return vEntitySet;
 		}
 
