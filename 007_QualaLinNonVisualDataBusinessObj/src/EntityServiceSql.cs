@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using QualaLin.NonVisual.Support;
 
 namespace QualaLin.NonVisual.Data.BusinessObjects
@@ -299,7 +300,7 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 
 		public EntitySet GetAllActive(string aDatabaseTableName, DateTime aCurrentDate, string[] aOrderByFieldList)
 		{
-			string lWhere = String.Format("((ActiveFrom IS NULL) OR ((ActiveFrom IS NOT NULL) AND ('{0}' >= ActiveFrom))) AND ((ActiveTo IS NULL) OR ((ActiveTo IS NOT NULL) AND ('{0}' <= ActiveTo)))", aCurrentDate.ToString("d"));
+			string lWhere = String.Format("((ActiveFrom IS NULL) OR ((ActiveFrom IS NOT NULL) AND ('{0}' >= ActiveFrom))) AND ((ActiveTo IS NULL) OR ((ActiveTo IS NOT NULL) AND ('{0}' <= ActiveTo)))", aCurrentDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
 			string lCommand = string.Format("SELECT * FROM {0} WHERE {1}", aDatabaseTableName, lWhere);
 			if (aOrderByFieldList != null && aOrderByFieldList.Length > 0)
 			{
@@ -325,7 +326,7 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 		
 		public EntitySet GetAllWithActiveFlag(string aDatabaseTableName, DateTime aCurrentDate, string[] aOrderByFieldList)
 		{
-			string lCommand = String.Format(" SELECT *, CASE WHEN ((ActiveFrom IS NULL) OR ((ActiveFrom IS NOT NULL) AND ('{0}' >= ActiveFrom))) AND ((ActiveTo IS NULL) OR ((ActiveTo IS NOT NULL) AND ('{0}' <= ActiveTo))) THEN 'Active' ELSE 'Non Active' END AS ActiveFlag FROM {1}", aCurrentDate.ToString("d"), aDatabaseTableName);
+			string lCommand = String.Format(" SELECT *, CASE WHEN ((ActiveFrom IS NULL) OR ((ActiveFrom IS NOT NULL) AND ('{0}' >= ActiveFrom))) AND ((ActiveTo IS NULL) OR ((ActiveTo IS NOT NULL) AND ('{0}' <= ActiveTo))) THEN 'Active' ELSE 'Non Active' END AS ActiveFlag FROM {1}", aCurrentDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture), aDatabaseTableName);
 			if (aOrderByFieldList != null && aOrderByFieldList.Length > 0)
 			{
 				lCommand += " ORDER BY ";
