@@ -1092,17 +1092,19 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 			// transaction owned by an outer caller is never committed or rolled back here.
 			BeginTransaction();
 
+			bool vIsPersisted = false;
 			try
 			{
 				PersistingChanges();
 				this.EntityManager.PersistChanges(this);
+				vIsPersisted = true;
 			}
 			finally
 			{
 				PersistedChanges();
 				// HasErrors also covers per-entity errors recorded during the row update
 				// callbacks, so one failed row rolls back the whole set.
-				if(HasErrors)
+				if(!vIsPersisted || HasErrors)
 					RollbackTransaction();
 				else
 					CommitTransaction();
