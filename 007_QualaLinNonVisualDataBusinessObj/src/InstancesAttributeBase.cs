@@ -32,7 +32,7 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 		
 			DataColumn[] lDataColumns = this.GetColumnsFromFieldList(this.GroupBy, aEntitySet.DataTable);
 			
-			for (int i = 0; i < lDataView.Count - 1; )
+			for (int i = 0; i < lDataView.Count; )
 			{
 				int lCount = 0;
 				DataRowView lFirstDataRowView = lDataView[i];
