@@ -50,7 +50,8 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 			// Sorting by the unique fields puts equal rows next to each other, so comparing each
 			// row with the one before it finds every duplicate. Unlike the constraint check, all
 			// current rows are included, not just changed ones.
-			DataView view = new DataView(aEntitySet.DataTable, Where, UniqueFields, DataViewRowState.CurrentRows); 
+			string sortFields = (UniqueFields != null) ? UniqueFields.Replace(';', ',') : UniqueFields;
+			DataView view = new DataView(aEntitySet.DataTable, Where, sortFields, DataViewRowState.CurrentRows); 
 
 			foreach(DataRowView row in view) {
                 // After the first row the flag stays false, so every later row takes the compare
