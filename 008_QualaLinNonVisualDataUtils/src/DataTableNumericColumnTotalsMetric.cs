@@ -23,9 +23,9 @@ namespace QualaLin.NonVisual.Data.Utils
 
         public override void PersistDetails()
         {
-            // For a column named Amount this computes SUM(Amount). A column name with spaces or
-            // special characters is not bracketed, and an all-null column yields an empty string.
-            MetricStringValue = _column.Table.Compute(String.Format("SUM({0})", _column.ColumnName), null).ToString();
+            // For a column named Amount this computes SUM([Amount]). The column name is bracketed
+            // and escaped, and an all-null column yields an empty string.
+            MetricStringValue = _column.Table.Compute(String.Format("SUM([{0}])", _column.ColumnName.Replace("\\", "\\\\").Replace("]", "\\]")), null).ToString();
         }
 
         public override int CompareTo(MetricBase aMetric)
