@@ -37,14 +37,14 @@ namespace QualaLin.NonVisual.Data.Utils
             string lCommandText                             = 
                 String.Format(@"SELECT * FROM [{0}].INFORMATION_SCHEMA.ROUTINES 
                                                                                WHERE ROUTINE_TYPE = 'PROCEDURE'
-                                                                                 AND TABLE_CATALOG <> '{1}'
-                                                                               ORDER BY TABLE_NAME", Database.Name, "tempdb");
+                                                                                 AND ROUTINE_CATALOG <> '{1}'
+                                                                               ORDER BY ROUTINE_NAME", Database.Name, "tempdb");
             //-----------------------------------------------------------------------
             DataTable lRoutines                             = Database.Server.GetSchemaObjects(lCommandText);
             // A null result from GetSchemaObjects leaves the collection empty instead of throwing.
             if (lRoutines != null)
             {
-                // Each procedure is named from SPECIFIC_NAME and sorted by TABLE_NAME.
+                // Each procedure is named from SPECIFIC_NAME and sorted by ROUTINE_NAME.
                 foreach (DataRow lRoutine in lRoutines.Rows)
                     this.Add(new SchemaProcedure(this, Convert.ToString(lRoutine["SPECIFIC_NAME"])));
             }
