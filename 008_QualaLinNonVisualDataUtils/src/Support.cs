@@ -35,8 +35,8 @@ namespace QualaLin.NonVisual.Data.Utils
 				fieldExpression = customField["FieldExpression"].ToString();
 
 				// A name clash is recorded and the custom field row is marked with a leading * and
-				// a comment so the editor can show it; the column add below still runs with the
-				// original name.
+				// a comment so the editor can show it; the column add below is skipped for that
+				// field.
 				if (aDataTable.Columns[fieldName] != null)
 				{
 					duplicateColumnNamesList = duplicateColumnNamesList + (isDuplicateColumnNamesFound ? Environment.NewLine : string.Empty) + fieldName;
@@ -44,6 +44,7 @@ namespace QualaLin.NonVisual.Data.Utils
 					customField["Name"] = "*" + fieldName;
 					customField["Comment"] = "--Duplicate field-- " + Environment.NewLine + fieldComment;
 					isDuplicateColumnNamesFound = true;
+					continue;
 				}
 
 				try
