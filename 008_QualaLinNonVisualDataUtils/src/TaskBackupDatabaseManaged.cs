@@ -109,7 +109,7 @@ namespace QualaLin.NonVisual.Data.Utils
             RecordExecutionSteps(new TaskBackupDatabase().Execute(_serverName, _databaseName, _databaseType, Path.Combine(_backupFolder, backupFile)).ExecutionSteps);
             
             // remove any old backup files
-            string filenameMask = string.Format("{0}_{1}*.{2}", (_backupPeriodicity == SqlServerBackupPeriodicity.AfterBusinessHours ? SqlServerBackupPeriodicity.DuringBusinessHours : SqlServerBackupPeriodicity.AfterBusinessHours), _databaseName, BACKUP_FILE_EXTENSION);
+            string filenameMask = string.Format("{0}_{1}_??????????????.{2}", (_backupPeriodicity == SqlServerBackupPeriodicity.AfterBusinessHours ? SqlServerBackupPeriodicity.DuringBusinessHours : SqlServerBackupPeriodicity.AfterBusinessHours), _databaseName, BACKUP_FILE_EXTENSION);
 
             RecordExecutionStep(string.Format("Removing backup files from {0} matching {1}", _backupFolder, filenameMask));
 
