@@ -1,6 +1,7 @@
 using System;
 using QualaLin.NonVisual.Support;
 using System.Data;
+using System.Globalization;
 
 namespace QualaLin.NonVisual.Data.Utils
 {
@@ -28,7 +29,7 @@ namespace QualaLin.NonVisual.Data.Utils
             using (DbAccessBase lDbAccess               = AppController.CreateDbAccessObject(ServerName, AppController.AppSettings.AppSupportDatabase))
             {
                 string lSql                             = 
-                    String.Format("DELETE FROM [QualaLin.LogData] WHERE ISNULL(ExpirationDateTime,GetDate()) <= '{0:d}'", DateTime.Today);
+                    String.Format(CultureInfo.InvariantCulture, "DELETE FROM [QualaLin.LogData] WHERE ISNULL(ExpirationDateTime,GetDate()) <= '{0:yyyyMMdd}'", DateTime.Today);
 
                 int lRecordsAffected                    = 
                     lDbAccess.ExecuteNonQuery(CommandType.Text, lSql, EstimatedCompletionTimeSeconds);
