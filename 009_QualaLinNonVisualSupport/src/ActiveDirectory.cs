@@ -39,7 +39,7 @@ namespace QualaLin.NonVisual.Support
 		public bool IsUserAuthenticated(string aDomainName, string aUserName, string aPassword)
 		{
 			using (DirectoryEntry entry = new DirectoryEntry(_directoryPath, aDomainName + "\\" + aUserName,
-				aPassword, AuthenticationTypes.ReadonlyServer))
+				aPassword, AuthenticationTypes.Secure | AuthenticationTypes.ReadonlyServer))
 			{
 				DirectorySearcher searcher = new DirectorySearcher(entry, "(SAMAccountName=" + EscapeLdapFilterValue(aUserName) + ")");
 
@@ -53,7 +53,7 @@ namespace QualaLin.NonVisual.Support
 		public UserInfo GetUserInfo(string aDomainName, string aUserName, string aPassword)
 		{
 			using (DirectoryEntry entry = new DirectoryEntry(_directoryPath, aDomainName + "\\" + aUserName,
-				aPassword, AuthenticationTypes.ReadonlyServer))
+				aPassword, AuthenticationTypes.Secure | AuthenticationTypes.ReadonlyServer))
 			{
 				DirectorySearcher searcher = new DirectorySearcher(entry);
 				searcher.Filter = "(SAMAccountName=" + EscapeLdapFilterValue(aUserName) + ")";
