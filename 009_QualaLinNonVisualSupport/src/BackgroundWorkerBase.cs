@@ -127,6 +127,7 @@ namespace QualaLin.NonVisual.Support
 
 		public bool RunAsynchronously(params object[] aInputParameters)
 		{
+			if (this.IsAlive) return false;
 			if (!this.DoInitialize()) return false;
 			_asyncWorker.RunAsynchronously(aInputParameters);
 			// Returns at once; completion and failure are reported through the state-changed
