@@ -49,7 +49,7 @@ namespace QualaLin.NonVisual.Support
             TripleDESKey.Key = MD5HashedPassword;
             TripleDESKey.Mode = CipherMode.ECB;
 
-            byte[] originalBytes = ASCIIEncoding.ASCII.GetBytes(aOriginalValue);
+            byte[] originalBytes = Encoding.UTF8.GetBytes(aOriginalValue);
 
             return Convert.ToBase64String(
                 TripleDESKey.CreateEncryptor().TransformFinalBlock(originalBytes, 0, originalBytes.Length)
@@ -75,7 +75,7 @@ namespace QualaLin.NonVisual.Support
 
             byte[] encryptedBytes = Convert.FromBase64String(aEncryptedValue);
 
-            return ASCIIEncoding.ASCII.GetString(
+            return Encoding.UTF8.GetString(
                 TripleDESKey.CreateDecryptor().TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length)
                 );
         }
