@@ -328,6 +328,13 @@ namespace QualaLin.NonVisual.Support
                 //  Put commandTimeout back to normal
                 //
                 this.CommandTimeoutSeconds = oldCommandTimeoutSeconds;
+
+                //  A reader still needs the open connection, so only other operations close it here
+                //
+                if (aDatabaseOperation != DatabaseOperation.ExecuteReader)
+                {
+                    this.CloseConnectionIfNecessary();
+                }
             }
         }
 
@@ -414,12 +421,15 @@ namespace QualaLin.NonVisual.Support
         /// <summary>Setups helper objects to use for query execution</summary>
         private void SetupHelperObjects(CommandType aCommandType, string aCommandText)
         {
-            // The connection is opened before the command is configured. Nothing on this path
-            // closes it again.
+            // The connection is opened before the command is configured; PerformDatabaseOperation
+            // closes it again on an auto-close object, except after ExecuteReader.
             this.OpenConnectionIfNecessary();
             //  Setup command for its CommandType, CommandText and Parameters
             //
             this.DbCommandInterface.CommandType = aCommandType;
+            // A positive timeout is passed on; zero keeps the provider's own, as in DbCommandInfo.
+            if (this.CommandTimeoutSeconds > 0)
+                this.DbCommandInterface.CommandTimeout = this.CommandTimeoutSeconds;
             // The transaction is attached on every setup, so setting Transaction to null detaches
             // later commands from it.
             this.DbCommandInterface.CommandText = aCommandText;
@@ -485,10 +495,15 @@ namespace QualaLin.NonVisual.Support
 
                 //  Set parameter value taking spesific types into account
                 //
-                if (dataParameterInterface.DbType == System.Data.DbType.DateTime)
+                if (dataParameterInterface.DbType == System.Data.DbType.DateTime && dataParameter.Direction == System.Data.ParameterDirection.Output && !(dataParameter.Value is DateTime))
+                {
+                    //  An output-only parameter carries no input date
+                    dataParameterInterface.Value = DBNull.Value;
+                }
+                else if (dataParameterInterface.DbType == System.Data.DbType.DateTime)
                 {
                     // For DbType.DateTime the value must be a DateTime; a null or DBNull value
-                    // throws InvalidCastException on this cast.
+                    // throws InvalidCastException on this cast, except for output-only parameters.
                     DateTime parameterValue = (DateTime)dataParameter.Value;
                     // Zero ticks is DateTime.MinValue, which is sent as DBNull.
                     if (parameterValue.Ticks == 0)
