@@ -210,10 +210,10 @@ namespace QualaLin.NonVisual.Support
 			ConnectionStringParser cnxStr = new ConnectionStringParser(aConnectionString);
 
 			// Order matters: OLE DB strings may also contain Initial Catalog, so Provider is
-			// checked first; a string with neither key is taken to be Compact.
+			// checked first; a string with none of these keys is taken to be Compact.
 			if (cnxStr["Provider"] != null)
 				return ProviderType.OleDbClient;
-			else if (cnxStr["Initial Catalog"] != null)
+			else if (cnxStr["Initial Catalog"] != null || cnxStr["Database"] != null)
 				return ProviderType.SqlClient;
 			else
 				return ProviderType.SqlServerCe;

@@ -154,7 +154,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 				if (_initialSourceDatabase == null)
 				{
 					ConnectionStringParser connectionParser = new ConnectionStringParser(_initialSourceSession.ConnectionString);
-					_initialSourceDatabase = connectionParser["Initial Catalog"];
+					_initialSourceDatabase = connectionParser["Initial Catalog"] ?? connectionParser["Database"];
 				}
 				return _initialSourceDatabase;
 			}
