@@ -211,7 +211,7 @@ namespace QualaLin.NonVisual.Support
 		/// <param name="aDirection">ParameterDirection.</param>
 		public void SetParameter(string aParameterName, DbType aDbType, ParameterDirection aDirection)
 		{
-			_parameters.Add(new DataParameter(aParameterName, aDbType, 0, 0, 0, 0, aDirection));
+			_parameters.Add(new DataParameter(aParameterName, aDbType, null, 0, 0, 0, aDirection));
 		}
 		/// <summary>
 		/// Uses this DbCommandOperationInfo instance to get output or input/output parameter value by parameter name.
