@@ -19,6 +19,7 @@ namespace QualaLin.NonVisual.Support
 		public static Attribute GetAttributeFromEnumValue(Enum aEnum, Type aAttributeType)
 		{
 			FieldInfo lFieldInfo = aEnum.GetType().GetField(aEnum.ToString());  
+			if (lFieldInfo == null) return null;
 			Attribute[] lAttributes = (Attribute[])lFieldInfo.GetCustomAttributes(aAttributeType, false);
  
 			if (lAttributes.Length > 1) throw new ApplicationException(String.Format("{0} attributes were returned, but 1 was expected.  Check attribute definition or use.", lAttributes.Length));

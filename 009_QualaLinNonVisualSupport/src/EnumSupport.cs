@@ -164,6 +164,7 @@ namespace QualaLin.NonVisual.Support
       // A combined flags value or an undefined number has no matching field, so GetField returns
       // null here.
       FieldInfo EnumRealInfo = aEnumValue.GetType().GetField(aEnumValue.ToString());
+      if (EnumRealInfo == null) return Utils.ConvertToHumanReadable(aEnumValue.ToString());
       DescriptionAttribute[] DescriptionAttributeValue = (DescriptionAttribute[])EnumRealInfo.GetCustomAttributes(typeof(DescriptionAttribute), false);
       // A Description attribute takes priority; otherwise the member name is converted.
       return DescriptionAttributeValue.Length > 0 ? DescriptionAttributeValue[0].Description : Utils.ConvertToHumanReadable(aEnumValue.ToString());
@@ -195,9 +196,8 @@ namespace QualaLin.NonVisual.Support
     {
       Type EnumType = aValue.GetType();
       EnumSupport.CheckIfTypeIsEnum(EnumType);
-      // An undefined value gives a null name from GetName, which is passed on to
-      // ConvertToHumanReadable.
-      return Utils.ConvertToHumanReadable(Enum.GetName(EnumType, aValue));
+      // An undefined value gives a null name from GetName, so its number is converted instead.
+      return Utils.ConvertToHumanReadable(Enum.GetName(EnumType, aValue) ?? aValue.ToString());
     }
 
     /// <summary>
