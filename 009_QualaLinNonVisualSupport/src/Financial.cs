@@ -192,9 +192,10 @@ namespace QualaLin.NonVisual.Support
 		/// <returns></returns>
 		public static double Correlation(double[] aValues1, double[] aValues2)
 		{
-			// The square root of R squared is never negative, so a negative correlation is
-			// returned as its absolute value.
-			return Math.Sqrt(RSquared(aValues1, aValues2));
+			// The square root of R squared is never negative, so the sign is taken from the
+			// covariance.
+			double vRSquared = RSquared(aValues1, aValues2);
+			return Math.Sign(Covariance(aValues1, aValues2)) * Math.Sqrt(vRSquared);
 		}
 
 		/// <summary>
