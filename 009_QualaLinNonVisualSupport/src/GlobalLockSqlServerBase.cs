@@ -15,7 +15,9 @@ namespace QualaLin.NonVisual.Support
 
 		public override bool IsLocked(LockTypeEnum aLockType)
 		{
-			CreateDbAccessBaseObject();
+			DbAccessBase lHeldDbAccessObject = _dbAccessObject;
+			DbAccessBase lDbAccessObject = CreateDbAccessBaseObject();
+			_dbAccessObject = lHeldDbAccessObject;
 
 			string lSqlCommand =
 				String.Format("SELECT COUNT(*) FROM {0} WHERE LockGuid = '{1}' AND LockTypeId = {2}{3}",
@@ -24,7 +26,15 @@ namespace QualaLin.NonVisual.Support
 				(int)aLockType,
 				GetLockScopeSqlQualifier(LockScope));
 
-			int lRecordCount = Convert.ToInt32(_dbAccessObject.ExecuteScalar(CommandType.Text, lSqlCommand));
+			int lRecordCount;
+			try
+			{
+				lRecordCount = Convert.ToInt32(lDbAccessObject.ExecuteScalar(CommandType.Text, lSqlCommand));
+			}
+			finally
+			{
+				CloseDbAccessObject(lDbAccessObject);
+			}
 
 			return (lRecordCount > 0);
 		}
@@ -90,6 +100,7 @@ namespace QualaLin.NonVisual.Support
 				finally
 				{
 					if (lDataReader != null) lDataReader.Dispose();
+					CloseDbAccessObject(_dbAccessObject);
 				}
 			}
 		}
@@ -117,6 +128,18 @@ namespace QualaLin.NonVisual.Support
 		private string GetLockScopeSqlQualifier(LockScope aLockScope)
 		{
 			return (aLockScope == LockScope.Application)?String.Empty:String.Format(" AND LockMachineName = '{0}'", SqlEscape(AppController.WorkstationName));
+		}
+
+		private static void CloseDbAccessObject(DbAccessBase aDbAccessObject)
+		{
+			if (aDbAccessObject.Transaction != null)
+			{
+				aDbAccessObject.Transaction.Rollback();
+				aDbAccessObject.Transaction.Dispose();
+				aDbAccessObject.Transaction = null;
+			}
+
+			aDbAccessObject.Dispose();
 		}
 
 		private static string SqlEscape(string aValue)
