@@ -146,6 +146,13 @@ namespace QualaLin.NonVisual.Support
 				if(job == null)	
 					return;
 
+				// the wakeup interval is capped, so the first job may not be due yet; wait again
+				if(job.TimeToNextInvokeTime.TotalMilliseconds > TIMER_PRECISION_ALLOWANCE_MILLISECONDS)
+				{
+					SetTimerWakeupTimeForNextJob();
+					return;
+				}
+
 				// calculate the next invokation before the job starts on its worker thread
 				job.CalculateNextInvokeDateTime();
 
@@ -178,8 +185,11 @@ namespace QualaLin.NonVisual.Support
 				if(job == null)
 					_timer.Change(Timeout.Infinite, Timeout.Infinite);	// turn off the timer callback
 				else
+				{
 					//TIMER_PRECISION_ALLOWANCE_MILLISECONDS uses a buffer to ensure the trigger is fired precisely on the time, otherwise it might go off "early".
-					_timer.Change(TIMER_PRECISION_ALLOWANCE_MILLISECONDS + (int)job.TimeToNextInvokeTime.TotalMilliseconds, Timeout.Infinite);	// start timer for next job
+					double waitMilliseconds = Math.Max(0, Math.Min(job.TimeToNextInvokeTime.TotalMilliseconds, int.MaxValue - TIMER_PRECISION_ALLOWANCE_MILLISECONDS));
+					_timer.Change(TIMER_PRECISION_ALLOWANCE_MILLISECONDS + (int)waitMilliseconds, Timeout.Infinite);	// start timer for next job
+				}
 
 				OnJobAction(JobActionType.Scheduled, job);
 			}

@@ -47,5 +47,14 @@ namespace QualaLin.Tests.Desktop
 			Assert.True(job.NextInvokeDateTime >= DateTime.Now);
 			Assert.Equal(startDate.AddMonths(3) + TimeSpan.FromHours(23.99), job.NextInvokeDateTime);
 		}
+
+		[Fact]
+		public void JobScheduler_TakesAJobDueMoreThanTwentyFiveDaysAhead()
+		{
+			JobScheduler scheduler = new JobScheduler();
+			scheduler.AddJob(new JobOneTime("later", DateTime.Today.AddDays(40), null, TimeSpan.Zero, null));
+			Assert.Equal(1, scheduler.JobCount);
+			scheduler.ClearJobs();
+		}
 	}
 }
