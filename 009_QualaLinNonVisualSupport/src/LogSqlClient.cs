@@ -89,12 +89,15 @@ namespace QualaLin.NonVisual.Support
 						((DbAccessBase)_dbAccessObject).SetParameter(string.Format("@Category{0}", i + 1), DbType.String, DBNull.Value, ParameterDirection.Input);
 				}
 
-				string sql = string.Format(@"INSERT INTO [QualaLin.LogData] " +
+				DateTime now = DateTime.Now;
+				((DbAccessBase)_dbAccessObject).SetParameter("@SystemDateTime", DbType.DateTime, now, ParameterDirection.Input);
+				((DbAccessBase)_dbAccessObject).SetParameter("@ExpirationDateTime", DbType.DateTime, now.AddDays(90), ParameterDirection.Input);
+
+				string sql = @"INSERT INTO [QualaLin.LogData] " +
 					" (WorkstationName, UserName, ApplicationName, ApplicationVersion, Category1, Category2, Category3, CategoryDateTime, SystemDateTime, " +
 					" IsError, Message, ExpirationDateTime, ApplicationSessionId, SourceApplicationSessionId, ThreadName, ThreadId)" +
-					" VALUES (@WorkstationName, @UserName, @ApplicationName, @ApplicationVersion, @Category1, @Category2, @Category3, @CategoryDateTime, '{0:MM/dd/yy HH:mm:ss:fff}', " +
-					" @IsError, @Message, '{1}', @ApplicationSessionId, @SourceApplicationSessionId, @ThreadName, @ThreadId) ",
-					DateTime.Now, DateTime.Now.AddDays(90));
+					" VALUES (@WorkstationName, @UserName, @ApplicationName, @ApplicationVersion, @Category1, @Category2, @Category3, @CategoryDateTime, @SystemDateTime, " +
+					" @IsError, @Message, @ExpirationDateTime, @ApplicationSessionId, @SourceApplicationSessionId, @ThreadName, @ThreadId) ";
 
 				((DbAccessBase)_dbAccessObject).ExecuteNonQueryWithoutErrorLogging(CommandType.Text, sql, 0);
 			}

@@ -119,8 +119,7 @@ namespace System.Data.SqlServerCe
 		/// <summary>
 		/// Turns the T-SQL forms the project sends into SQLite: <c>IF NOT EXISTS (s) INSERT INTO t (c) VALUES (v)
 		/// [ELSE UPDATE ...]</c>, <c>SELECT TOP n</c>, <c>GETDATE()</c>, <c>@@IDENTITY</c>, <c>ISNULL(</c>,
-		/// <c>db..[table]</c>, and date literals ('MM/dd/yy HH:mm:ss:fff', 'yyyyMMdd', or the current culture's short
-		/// date or general date) as SQLite's 'yyyy-MM-dd HH:mm:ss' text. Other text in literals stays as it is.
+		/// <c>db..[table]</c>, and date literals ('yyyyMMdd') as SQLite's 'yyyy-MM-dd HH:mm:ss' text. Other text in literals stays as it is.
 		/// </summary>
 		internal static string ToSqlite(string aTransactSql)
 		{
@@ -162,8 +161,7 @@ namespace System.Data.SqlServerCe
 		{
 			string text = aLiteral.Substring(1, aLiteral.Length - 2);
 			DateTime date;
-			if (DateTime.TryParseExact(text, new string[] { "MM/dd/yy HH:mm:ss:fff", "yyyyMMdd" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out date) ||
-				DateTime.TryParseExact(text, new string[] { "d", "G" }, CultureInfo.CurrentCulture, DateTimeStyles.None, out date))
+			if (DateTime.TryParseExact(text, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
 				return "'" + date.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture) + "'";
 			return aLiteral;
 		}
