@@ -66,9 +66,9 @@ namespace QualaLin.NonVisual.Support
 
       if (_ccAddress != null) vMailMessage.CC.Add(_ccAddress);
 
-      // The configured copy address is always added to Bcc. A caller's Bcc is joined to it with ";
-      // ", e.g. "a@x" gives "a@x; <configured address>".
-      vMailMessage.Bcc.Add(_bccAddress + (_bccAddress != null ? "; " : string.Empty) + AppController.AppSettings["Email.BccCopyAddress"]);
+      // The configured copy address is always added to Bcc. A caller's Bcc is joined to it with ",
+      // ", e.g. "a@x" gives "a@x, <configured address>".
+      vMailMessage.Bcc.Add(_bccAddress + (_bccAddress != null ? ", " : string.Empty) + AppController.AppSettings["Email.BccCopyAddress"]);
 
       vMailMessage.Subject = _subject;
       vMailMessage.Body = _body;
