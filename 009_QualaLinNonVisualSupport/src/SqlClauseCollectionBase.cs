@@ -21,8 +21,8 @@ namespace QualaLin.NonVisual.Support
 
 		public void AddComment( string aComment )
 		{
-			// The comment is added as a clause entry, so in WHERE-style clauses it still gets
-			// bracketed and joined with AND.
+			// The comment is added as a clause entry; in WHERE-style clauses it is emitted as is,
+			// without brackets or AND.
 			Add( string.Format( "{0}-- " + aComment + " --{0}", Environment.NewLine ) );
 		}
 
@@ -71,13 +71,18 @@ namespace QualaLin.NonVisual.Support
 			{
 				foreach( string expression in this )
 				{
-					// FROM, JOIN and INTO entries are joined by newlines; all other clause types
-					// are bracketed and joined with AND.
+					// FROM, JOIN and INTO entries are joined by newlines; comments are written as they
+					// are; all other entries are bracketed and joined with AND.
 					if( _sqlClauseType == SqlClauseType.From || _sqlClauseType == SqlClauseType.Join || _sqlClauseType == SqlClauseType.Into )
 					{
 						if( ! isFirstClause )
 							stringBuilder.Append( Environment.NewLine );
 						stringBuilder.Append( expression );
+					}
+					else if( expression.StartsWith( Environment.NewLine + "-- ", StringComparison.Ordinal ) && expression.EndsWith( " --" + Environment.NewLine, StringComparison.Ordinal ) )
+					{
+						stringBuilder.Append( expression );
+						continue;
 					}
 					else
 					{
