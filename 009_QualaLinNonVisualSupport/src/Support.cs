@@ -56,15 +56,15 @@ namespace QualaLin.NonVisual.Support
         dataTypes["DateTime"]       = "DateTime";
         dataTypes["Decimal"]        = "Decimal";
         dataTypes["Double"]         = "Float";
-        dataTypes["Binary"]         = "Image";
+        if (dataTypes["Binary"] == null) dataTypes["Binary"] = "Image";
         dataTypes["Int32"]          = "Int";
         dataTypes["Currency"]       = "Money";
         dataTypes["StringFixedLength"]     = "NChar";
         dataTypes["String"]         = "NVarChar";
         dataTypes["Guid"]           = "UniqueIdentifier";
-        dataTypes["DateTime"]       = "SmallDateTime";
+        if (dataTypes["DateTime"] == null) dataTypes["DateTime"] = "SmallDateTime";
         dataTypes["Int16"]          = "SmallInt";
-        dataTypes["Currency"]       = "SmallMoney";
+        if (dataTypes["Currency"] == null) dataTypes["Currency"] = "SmallMoney";
         dataTypes["AnsiString"]     = "Text";
         dataTypes["Byte"]           = "TinyInt";
         dataTypes["AnsiString"]     = "VarChar";
