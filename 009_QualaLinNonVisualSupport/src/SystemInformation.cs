@@ -103,8 +103,8 @@ namespace QualaLin.NonVisual.Support
             // slower but gives a steadier figure.
             _applicationManagedMemory = GC.GetTotalMemory(true);
             _applicationPhysicalMemory = Environment.WorkingSet;
-            // TickCount is a signed 32-bit millisecond count, so it wraps after about 24.9 days
-            // and this uptime can then come out negative.
+            // TickCount is a signed 32-bit millisecond count, so it wraps after about 24.9 days;
+            // the boot time read from WMI below replaces this value.
             _systemUptime = TimeSpan.FromMilliseconds(Environment.TickCount);
             _sessionName = Environment.GetEnvironmentVariable("SESSIONNAME");
             _machineName = Environment.MachineName;
@@ -125,6 +125,7 @@ namespace QualaLin.NonVisual.Support
                 // TotalPhysicalMemory, e.g. 2097152 KB becomes 2147483648 bytes. If several
                 // objects are returned, the last one wins.
                 _freePhysicalMemory = Convert.ToInt64(o["FreePhysicalMemory"]) * 1024;
+                _systemUptime = DateTime.Now - ManagementDateTimeConverter.ToDateTime(Convert.ToString(o["LastBootUpTime"]));
             }
 
             // _totalPhysicalMemory and _computerModel
@@ -182,10 +183,9 @@ namespace QualaLin.NonVisual.Support
                         string[] list = j_Key.GetValueNames();
                         foreach (var item in list)
                         {
-                            // Dictionary.Add throws on a duplicate name, so a value name repeated
-                            // across keys, or matching a startup file name, aborts the whole
-                            // build.
-                            aStartupPrograms.Add(item, String.Format("{0} ({1})", j_Key.GetValue(item), j_Key));
+                            // A value name repeated across keys replaces the earlier entry
+                            // rather than aborting the whole build.
+                            aStartupPrograms[item] = String.Format("{0} ({1})", j_Key.GetValue(item), j_Key);
                         }
                     }
                 }
@@ -207,8 +207,8 @@ namespace QualaLin.NonVisual.Support
                     // Startup folders often hold a desktop.ini; .ini files are skipped so it is
                     // not listed as a program.
                     if (string.Compare(Path.GetExtension(file), ".ini", true) != 0)
-                        aStartupPrograms.Add(Path.GetFileNameWithoutExtension(file),
-                            String.Format("{0} ({1})", Path.GetFileName(file), aStartupFolderFullPath));
+                        aStartupPrograms[Path.GetFileNameWithoutExtension(file)] =
+                            String.Format("{0} ({1})", Path.GetFileName(file), aStartupFolderFullPath);
                 }
             }
         }

@@ -1,6 +1,6 @@
 // Stand-in for System.Management (WMI), which Mono lacks: it answers the two queries the
-// project makes (Win32_OperatingSystem.FreePhysicalMemory, Win32_ComputerSystem.TotalPhysicalMemory
-// and Model) from /proc and /sys. Only the members the project calls are here.
+// project makes (Win32_OperatingSystem.FreePhysicalMemory and LastBootUpTime,
+// Win32_ComputerSystem.TotalPhysicalMemory and Model) from /proc and /sys. Only the members the project calls are here.
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -54,7 +54,11 @@ namespace System.Management
 			string wmiClass = match.Success ? match.Groups[1].Value : string.Empty;
 			Dictionary<string, object> properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 			if (string.Equals(wmiClass, "Win32_OperatingSystem", StringComparison.OrdinalIgnoreCase))
+			{
 				properties["FreePhysicalMemory"] = MemInfoKb("MemAvailable");
+				long bootSeconds = long.Parse(Regex.Match(File.ReadAllText("/proc/stat"), @"^btime (\d+)", RegexOptions.Multiline).Groups[1].Value);
+				properties["LastBootUpTime"] = DateTimeOffset.FromUnixTimeSeconds(bootSeconds).UtcDateTime.ToString("yyyyMMddHHmmss.ffffff", Globalization.CultureInfo.InvariantCulture) + "+000";
+			}
 			else if (string.Equals(wmiClass, "Win32_ComputerSystem", StringComparison.OrdinalIgnoreCase))
 			{
 				properties["TotalPhysicalMemory"] = MemInfoKb("MemTotal") * 1024;
@@ -72,6 +76,17 @@ namespace System.Management
 				if (line.StartsWith(aKey + ":"))
 					return long.Parse(Regex.Match(line, @"\d+").Value);
 			return 0;
+		}
+	}
+
+	/// <summary>Reads WMI (DMTF) date texts, "yyyyMMddHHmmss.ffffff" and the UTC offset in minutes.</summary>
+	public static class ManagementDateTimeConverter
+	{
+		public static DateTime ToDateTime(string aDmtfDate)
+		{
+			DateTime dateTime = DateTime.ParseExact(aDmtfDate.Substring(0, 21), "yyyyMMddHHmmss.ffffff", Globalization.CultureInfo.InvariantCulture);
+			int offsetMinutes = int.Parse(aDmtfDate.Substring(21), Globalization.CultureInfo.InvariantCulture);
+			return DateTime.SpecifyKind(dateTime.AddMinutes(-offsetMinutes), DateTimeKind.Utc).ToLocalTime();
 		}
 	}
 }
