@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Management;
 using System.IO.IsolatedStorage;
@@ -45,8 +46,8 @@ namespace QualaLin.NonVisual.Support
                         Utils.FixSingleQuoteForSql(AppController.UserName ?? string.Empty),
                         Utils.FixSingleQuoteForSql(_task.Request.UserName ?? string.Empty),
                         Utils.FixSingleQuoteForSql(_task.Request.MachineName ?? string.Empty),
-                        _task.EstimatedCompletionTimeSeconds,
-                        _task.ElapsedTimeSeconds,
+                        _task.EstimatedCompletionTimeSeconds.ToString(CultureInfo.InvariantCulture),
+                        _task.ElapsedTimeSeconds.ToString(CultureInfo.InvariantCulture),
 						(int)_task.State,
 						Utils.FixSingleQuoteForSql((_task.Exception != null) ? Utils.GetMostInnerException(_task.Exception).Message : string.Empty));
 										
