@@ -67,7 +67,7 @@ namespace QualaLin.NonVisual.Support
         protected SystemQueuedTaskOptions _options;
 
         /// <summary>
-        /// Signal to indicate nothing is in the queue and nothing is running
+        /// Signal to indicate that no queued task is running
         /// </summary>
         private EventWaitHandle _completionEvent = new ManualResetEvent(false);
 
@@ -148,13 +148,12 @@ namespace QualaLin.NonVisual.Support
         private void WaitForQueuedJobsToFinish()
         {
             this.RecordExecutionStep("Waiting for queued tasks to finish");
-            // The event is set only when a worker finishes and leaves both the queue and the
-            // running list empty. If no item ever ran, nothing sets it, and this wait does not
-            // return.
+            // The event is set when a worker finishes and leaves the running list empty, or here
+            // when nothing is running.
+            lock (this._lock) if (this._runningTaskList.Count == 0) this._completionEvent.Set();
             this._completionEvent.WaitOne();
-            // The handle is closed after one wait, so a second run of the same instance cannot use
-            // it.
-            this._completionEvent.Close();
+            // The handle is reset after the wait, so a second run of the same instance can use it.
+            this._completionEvent.Reset();
             Thread.Sleep(100);
         }
 
@@ -211,6 +210,7 @@ namespace QualaLin.NonVisual.Support
                 // list.
                 curRequest = this._workItemQueue.Dequeue();
                 this._runningTaskList.Add(curRequest);
+                this._completionEvent.Reset();
             }
             AsyncDelegateGenericWorker worker = new AsyncDelegateGenericWorker();
             worker.PerformWork += new AsyncWorkerPerformWorkDelegate(this.asyncWorker_PerformWork);
@@ -225,7 +225,7 @@ namespace QualaLin.NonVisual.Support
                 lock (this._lock) // Lock to synchronize thread safe object access.
                 {
                     this._runningTaskList.Remove((TaskRequest)aAsyncWorker.InputParameters[0]);
-                    if ((this._workItemQueue.Count == 0) && (this._runningTaskList.Count == 0)) this._completionEvent.Set();
+                    if (this._runningTaskList.Count == 0) this._completionEvent.Set();
                 }
             }
         }
@@ -238,15 +238,15 @@ namespace QualaLin.NonVisual.Support
                 this.OnQueuedTaskStarting(curRequest);
                 TaskResponse curResponse = this.TargetTaskManager.ExecuteTask(curRequest);
                 this.OnQueuedTaskCompleted(curRequest, curResponse);
-                // Responses and errors are filled from worker threads without taking _lock.
-                if (this._options.IsCollectTaskResponses) this._responses.Add(curRequest, curResponse);
+                // Responses and errors are filled from worker threads under _lock.
+                if (this._options.IsCollectTaskResponses) lock (this._lock) this._responses.Add(curRequest, curResponse);
                 this.RecordExecutionSteps(curResponse.ExecutionSteps);
             }
             catch (TaskExceptionBase exp)
             {
                 // Only task exceptions are recorded in Errors. Any other exception is only logged,
                 // so it does not count toward HasErrors or stop-on-first-error.
-                this._errors.Add(curRequest, exp);
+                lock (this._lock) this._errors.Add(curRequest, exp);
                 if (exp.TaskResponse != null) this.RecordExecutionSteps(exp.TaskResponse.ExecutionSteps);
             }
             catch (Exception exp)
