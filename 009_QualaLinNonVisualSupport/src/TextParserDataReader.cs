@@ -462,12 +462,11 @@ namespace QualaLin.NonVisual.Support
                      return GetChar(aColumnMetaDataIndex);
                   case TypeCode.DateTime:
                      return GetDateTime(aColumnMetaDataIndex);
-                  // Unsigned and signed byte-sized types are read through the nearest signed or
-                  // unsigned getter and then cast, so the range parsed is that of the getter. For
-                  // example, an SByte column holding -1 fails because byte.Parse rejects it, and a
-                  // UInt32 column cannot hold values above Int32.MaxValue.
+                  // SByte is parsed directly. Unsigned types are read through the nearest signed
+                  // getter and then cast, so the range parsed is that of the getter. For
+                  // example, a UInt32 column cannot hold values above Int32.MaxValue.
                   case TypeCode.SByte:
-                     return (sbyte)GetByte(aColumnMetaDataIndex);
+                     return sbyte.Parse(GetColumnMetaDataValue(aColumnMetaDataIndex), System.Globalization.CultureInfo.CurrentCulture);
                   case TypeCode.UInt16:
                      return (UInt16)GetInt16(aColumnMetaDataIndex);
                   case TypeCode.UInt32:
