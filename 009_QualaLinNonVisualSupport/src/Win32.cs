@@ -70,7 +70,7 @@ namespace QualaLin.NonVisual.Support
 		public struct SHFILEINFO 
 		{
 			public IntPtr hIcon; // Actual icon of the selected file
-			public IntPtr iIcon; // Index of the icon
+			public int iIcon; // Index of the icon
 			public uint dwAttributes; // File attributes
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
 			public string szDisplayName; // File display name
