@@ -148,14 +148,14 @@ namespace QualaLin.NonVisual.Support
 		/// <param name="aEndColumn">Zero based column index</param>
 		public void CreateWorksheetNamedRange(WorksheetObject aWorksheet, string aName, int aStartRow, int aEndRow, int aStartColumn, int aEndColumn)
 		{
-			// Builds an absolute reference such as "=Sheet1!$A$1:$C$10" from zero based rows 0 to
-			// 9 and columns 0 to 2. The sheet name is not quoted, so names with spaces would not
+			// Builds an absolute reference such as "='Sheet1'!$A$1:$C$10" from zero based rows 0 to
+			// 9 and columns 0 to 2. The sheet name is quoted, so names with spaces or punctuation
 			// form a valid reference.
-			string cellReferenceFormat = "={0}!${1}${2}:${3}${4}";
+			string cellReferenceFormat = "='{0}'!${1}${2}:${3}${4}";
 			string referenceToRange = string.Format
 			(
 				cellReferenceFormat, 
-				aWorksheet.Name,
+				aWorksheet.Name.Replace("'", "''"),
 				RangeObject.ConvertColumnIndexToColumnAddress(aStartColumn), 
 				RangeObject.ConvertRowIndexToRowAddress(aStartRow),
 				RangeObject.ConvertColumnIndexToColumnAddress(aEndColumn), 
