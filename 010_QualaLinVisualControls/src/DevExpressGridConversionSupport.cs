@@ -75,13 +75,12 @@ namespace QualaLin.Visual.Controls
 					using (var writeLayoutStream = new MemoryStream())
 					{
 						aView.SaveLayoutToStream(writeLayoutStream, aOptions);
-						// The first byte of the saved stream is dropped before decoding. An empty
-						// stream would give a size of -1 and the allocation would throw.
-						var buffer = new byte[writeLayoutStream.Length - 1];
-						writeLayoutStream.Position = 1;
-						writeLayoutStream.Read(buffer, 0, buffer.Length);
+						// The whole saved stream is decoded from the start. A leading byte order
+						// mark is recognised and left out of the text.
+						writeLayoutStream.Position = 0;
+						var reader = new StreamReader(writeLayoutStream, Encoding.UTF8);
 						// Decoding assumes the serializer wrote UTF-8.
-						toReturn = Encoding.UTF8.GetString(buffer);
+						toReturn = reader.ReadToEnd();
 					}
 
 					return toReturn;

@@ -15,8 +15,7 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 namespace DevExpress.XtraGrid
 {
 	/// <summary>
-	/// Saves a view's layout (options, appearances, bands, columns) as XML and restores it. The stream starts with one
-	/// space byte before the XML, so readers that skip the first byte still get the whole XML text.
+	/// Saves a view's layout (options, appearances, bands, columns) as XML and restores it.
 	/// </summary>
 	internal static class LayoutSerializer
 	{
@@ -87,7 +86,6 @@ namespace DevExpress.XtraGrid
 
 		private static void Save(Stream aStream, Action<XmlWriter> aWrite)
 		{
-			aStream.WriteByte((byte)' ');
 			using (XmlWriter writer = XmlWriter.Create(aStream, new XmlWriterSettings { Encoding = new UTF8Encoding(false), OmitXmlDeclaration = true, CloseOutput = false }))
 				aWrite(writer);
 		}
