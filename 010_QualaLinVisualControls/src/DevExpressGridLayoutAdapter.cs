@@ -2043,16 +2043,15 @@ namespace QualaLin.Visual.Controls
 
         private void AppendRowHeadersAsQuotedCsvText(StringBuilder aCsvText)
         {
+            int columnPosition = 0;
             aCsvText.Append("\"");//append quote
             
             foreach(BandedGridColumn gridColumn in _visibleColumns)
             {
                 aCsvText.Append(gridColumn.Caption);
 
-                // This compares the column's grid VisibleIndex with its position in the list.
-                // GetVisibleColumns puts grouped columns first and the preview column last, so the
-                // two can differ and the "," separator can be dropped or misplaced.
-                if(gridColumn.VisibleIndex < (_visibleColumnCount -1))
+                // The separator follows every column except the last one in the list.
+                if(++columnPosition < _visibleColumnCount)
                     aCsvText.Append("\",\"");//append quote
             }
 
@@ -2062,15 +2061,16 @@ namespace QualaLin.Visual.Controls
 
         private void AppendRowCellValuesAsQuotedCsvText(StringBuilder aCsvText, int aRowHandle)
         {
+            int columnPosition = 0;
             aCsvText.Append("\"");//append quote only at the start of a row
             
             foreach(BandedGridColumn gridColumn in _visibleColumns)
             {
-                aCsvText.Append(this.BandedGridView.GetRowCellDisplayText(aRowHandle, gridColumn).ToString());
+                aCsvText.Append(this.BandedGridView.GetRowCellDisplayText(aRowHandle, gridColumn).ToString().Replace("\"", "\"\""));
 
-                // The separator rule here is the same as in the header: VisibleIndex is tested
-                // against the column count, not against the position in the loop.
-                if(gridColumn.VisibleIndex < _visibleColumnCount -1)
+                // The separator rule here is the same as in the header: the position in the loop
+                // is tested against the column count.
+                if(++columnPosition < _visibleColumnCount)
                     aCsvText.Append("\",\"");//append quote
             }
 
