@@ -238,11 +238,12 @@ namespace QualaLin.Visual.Controls
                 DetailSearchSupport.Initialize(_adapter, _detailView, _searchText, _searchField, _isCaseSensitive, _isExactMatch, 
                     false, _iSearch, this);
                 DetailSearchSupport.FindNextMatch();
+                _matchCount += DetailSearchSupport.MatchCount;
                 _detailView.ClearSelection();
                 if (DetailSearchSupport.MatchCount == 0 && expanded)
                     _gridView.SetMasterRowExpanded(_currentHandle, false);
                 else if (DetailSearchSupport.MatchCount > 0)
-                    RestoreDetailViewProperties();
+                    DetailSearchSupport.RestoreDetailViewProperties();
             }
         }
 
