@@ -192,6 +192,7 @@ namespace QualaLin.Visual.Controls
 		{
 			if (disposing)
 				BackgroundWorkerCleanUp();
+			base.Dispose(disposing);
 		}
 
 		void _asyncWorker_ProgressChanged(AsyncWorkerBase aAsyncWorker, AsyncWorkerProgressChangedEventHandlerArgs aEventArgs)
