@@ -105,7 +105,7 @@ namespace QualaLin.Visual.Controls
 
             theStringFormat.SetMeasurableCharacterRanges(theCharacterRanges);
             theRegions = aGraphics.MeasureCharacterRanges(aText, aFont, theRectangleF, theStringFormat);
-            theRectangleF = theRegions[0].GetBounds(aGraphics);
+            theRectangleF = theRegions.Length > 0 ? theRegions[0].GetBounds(aGraphics) : RectangleF.Empty;
 
             return (int)(theRectangleF.Right + 1.0f);
         }
