@@ -319,9 +319,9 @@ namespace QualaLin.Visual.Controls
 		private void AttachOKCancelButtonsToParentControl(QualaLinButton aQualaLinButton) {
 			// Assumes the footer already has a parent; an unparented footer fails here.
 			Type parentType = FooterControl.Parent.GetType();
-			// IsSubclassOf excludes the base types themselves, so a parent that is exactly a Form
-			// or PluggableUserControlBase is not wired.
-			if (parentType.IsSubclassOf(typeof(PluggableUserControlBase))) {
+			// IsAssignableFrom includes the base types themselves, so a parent that is exactly a Form
+			// or PluggableUserControlBase is wired too.
+			if (typeof(PluggableUserControlBase).IsAssignableFrom(parentType)) {
 				if (aQualaLinButton.Kind == QualaLinButtonStyle.Ok) { 
 					((PluggableUserControlBase) FooterControl.Parent).AcceptButton = aQualaLinButton;
 				} else
@@ -330,7 +330,7 @@ namespace QualaLin.Visual.Controls
 						((PluggableUserControlBase) FooterControl.Parent).CancelButton = aQualaLinButton; 
 					}
 			} else {
-				if (parentType.IsSubclassOf(typeof(Form))) {
+				if (typeof(Form).IsAssignableFrom(parentType)) {
 					if (aQualaLinButton.Kind == QualaLinButtonStyle.Ok) { 
 						((Form) FooterControl.Parent).AcceptButton = aQualaLinButton;
 					} else
