@@ -196,7 +196,7 @@ namespace QualaLin.Visual.Controls {
 
 		/// <summary>
 		/// Runs after every data refresh. All check values are reset to false, so a refresh drops
-		/// any selection shown in the grid.
+		/// any selection shown in the grid; the ticks are put back from SelectedItems at the next sync.
 		/// </summary>
 		private void InitializeDataSource() {
 			_dataTable						= (System.Data.DataTable) _qualaLinGrid.DataSource;
@@ -205,11 +205,13 @@ namespace QualaLin.Visual.Controls {
 			_dataViewValues.Sort			= _valueMember;
 			foreach (System.Data.DataRow dataRow in _dataTable.Rows)
 				dataRow[_dataColumnIsSelected] = false;
+			if (_valueState == ValueStateEnum.Synchronized)
+				_valueState = ValueStateEnum.SelectedItemsHoldsCurrent;
 
 			_dataViewSelected				= new System.Data.DataView(_dataTable);
-			// For example, with the default SelectedMember this filter is "IsSelected = 1", which
+			// For example, with the default SelectedMember this filter is "IsSelected = true", which
 			// is true for rows whose boolean column holds true.
-			_dataViewSelected.RowFilter		= string.Format("{0} = 1", this.SelectedMember);
+			_dataViewSelected.RowFilter		= string.Format("{0} = true", this.SelectedMember);
 		}
 
 		private void CreateIsSelectedColumnIfNotAlreadyPresent(DataTable aSourceTable) {
@@ -431,14 +433,16 @@ namespace QualaLin.Visual.Controls {
 		}
 
 		/// <summary>
-		/// A new checkbox is built on every popup. It is placed on the popup form, which is reached
+		/// The checkbox is built on the first popup and reused. It is placed on the popup form, which is reached
 		/// through the non-public PopupForm property by reflection, so pInfo is null if that
 		/// property is renamed or removed.
 		/// </summary>
 		private void AddCheckBoxToPopupForm(){
-			_chkSelectAllInPopup				= new QualaLinCheckEdit();
-			_chkSelectAllInPopup.Text			= "Select All";
-			_chkSelectAllInPopup.CheckStateChanged	+= new EventHandler(_chkSelectAllInPopup_CheckStateChanged);
+			if (_chkSelectAllInPopup == null) {
+				_chkSelectAllInPopup				= new QualaLinCheckEdit();
+				_chkSelectAllInPopup.Text			= "Select All";
+				_chkSelectAllInPopup.CheckStateChanged	+= new EventHandler(_chkSelectAllInPopup_CheckStateChanged);
+			}
 
 			if (IsShowSelectAllOnPopup) {
 				Type typeThis		= this.GetType();
@@ -637,7 +641,7 @@ namespace QualaLin.Visual.Controls {
 		}
 
 		/// <summary>
-		/// This only sets matching rows to selected and never clears other rows. FindRows depends
+		/// All rows are cleared first, and then matching rows are set to selected. FindRows depends
 		/// on _dataViewValues being sorted by ValueMember. An Id with no matching row is skipped,
 		/// and a duplicate Id ticks every matching row.
 		/// </summary>
@@ -645,6 +649,8 @@ namespace QualaLin.Visual.Controls {
 			lock (_selectedItems) {
 				InitializedQualaLinGrid.BeginUpdate();
 				try {
+					foreach (DataRow dataRow in _dataTable.Rows)
+						dataRow[SelectedMember] = false;
 					foreach (SelectedItem selectedItem in _selectedItems){
 						DataRowView[] dataRowViews	= _dataViewValues.FindRows(new object[]{selectedItem.Id});
 						DataColumn	  dataColumn	= _dataViewValues.Table.Columns[SelectedMember];
