@@ -722,7 +722,10 @@ namespace QualaLin.Visual.Controls {
 		public void EditQuery() { 
 			// The query editor can replace both the definition and the parameter collection. Data
 			// is reloaded only if the edit was confirmed.
-			if (DoEditQuery()) LoadDataFromDB();
+			if (DoEditQuery()) {
+				LoadDataFromDB();
+				AfterLoadData();
+			}
 		}
 
 		public virtual bool DoEditQuery() { 
