@@ -514,7 +514,7 @@ namespace QualaLin.Visual.Core
                 GetCurrentDataRowEventHandlerArgs args = new GetCurrentDataRowEventHandlerArgs();
                 _getCurrentDataRow(this, args);
 
-                if (_isManageCurrentPosition) 
+                if (_isManageCurrentPosition && args.DataRow != null) 
                     SynchronizeCurrencyManagerPositionUsingDataRow(args.DataRow);
 
                 return args.DataRow;
@@ -785,11 +785,12 @@ namespace QualaLin.Visual.Core
                     new EditEntityParameters(this, aEditMode, _objectTag)))
                 {
                     case DialogResult.None:
+                        ClearManagedDocumentStorage();
                         isCancel = true;
                         break;
                     case DialogResult.Cancel:
-                        // Only Cancel throws away attached document storages. With None they stay
-                        // in the list and are committed after a later successful save.
+                        // None and Cancel both throw away attached document storages, so they are
+                        // not committed after a later save.
                         ClearManagedDocumentStorage();
                         isCancel = true;
                         break;
