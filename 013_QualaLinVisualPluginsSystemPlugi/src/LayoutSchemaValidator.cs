@@ -80,6 +80,10 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
                             AppController.MessageBox.ShowInformation(StringManager.Format("Message.LayoutTablesCreated", aDatabaseName));
                             aIsLayoutSchemaCreated = true;
                         }
+                        else
+                        {
+                            return false;
+                        }
                     }
                     else
                     {
