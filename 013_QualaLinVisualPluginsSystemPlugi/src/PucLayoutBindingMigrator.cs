@@ -18,8 +18,7 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       // *****************************************************************************************************
       private void PucLayoutBindingMigrator_Loading(object sender, CancelEventArgs e)
       {
-         // Migration runs every time the control loads, so loading it twice creates a second copy
-         // of every definition.
+         // Migration runs every time the control loads; bindings already migrated are skipped.
          MigrateLayouts();
       }
 
@@ -29,9 +28,9 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
          DatabaseSession lTargetSession = new DatabaseSession();
 
          // Starts from an empty set so that every binding becomes a new definition; existing
-         // definitions are never matched or updated.
-         LayoutDefinitionSet lDefinitions = (LayoutDefinitionSet)new LayoutDefinitionManager(lTargetSession)
-              .BlankEntitySet;
+         // definitions are never updated, and bindings that already have one are skipped.
+         LayoutDefinitionManager lDefinitionManager = new LayoutDefinitionManager(lTargetSession);
+         LayoutDefinitionSet lDefinitions = (LayoutDefinitionSet)lDefinitionManager.BlankEntitySet;
 
          //
          // Pull all LayoutBindings from Database
@@ -40,6 +39,8 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 
          foreach (LayoutBinding lBinding in lBindings)
          {
+            if (lDefinitionManager.GetLayoutDefinitionForApplication(lBinding.Name, lBinding.ApplicationName) != null)
+               continue;
             // Each binding produces exactly one definition holding exactly one presentation.
             LayoutDefinition lDefinition = (LayoutDefinition)lDefinitions.AddNew();
             LayoutPresentation lPresentation = (LayoutPresentation)lDefinition.Presentations.AddNew();
