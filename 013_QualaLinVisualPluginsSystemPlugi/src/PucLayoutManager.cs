@@ -40,11 +40,11 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       private DatabaseSession TargetLayoutSession
       {
          get { return _targetLayoutSession; }
-         // Closes the session being replaced before storing the new one, so assigning the same
-         // instance again would close the session still in use.
+         // Closes the session being replaced before storing the new one; assigning the same
+         // instance again leaves the session in use open.
          set
          {
-            if (_targetLayoutSession != null)
+            if (_targetLayoutSession != null && _targetLayoutSession != value)
                _targetLayoutSession.Close();
             _targetLayoutSession = value;
          }
@@ -110,8 +110,8 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
       // *****************************************************************************************************
       private void barEditItemDatabase_EditValueChanged(object sender, EventArgs e)
       {
-         // EditValue is null until a database is chosen, and ToString on it would throw.
-         SelectCurrentDatabase(barEditItemDatabase.EditValue.ToString());
+         // EditValue is null until a database is chosen, which is passed on as an empty name.
+         SelectCurrentDatabase(Convert.ToString(barEditItemDatabase.EditValue));
       }
 
       // *****************************************************************************************************
