@@ -297,7 +297,8 @@ namespace QualaLin.Visual.Plugins.SystemPlugin
 
     private void qualaLinGridDetail_GridActions_Edit_Click(object sender, EventArgs e)
     {
-      ShowEditorForMetric((MetricResult)qualaLinGridDetail.GridEntityEditSupport.CurrentEntity);
+      if (qualaLinGridDetail.GridEntityEditSupport.HasCurrentEntity)
+        ShowEditorForMetric((MetricResult)qualaLinGridDetail.GridEntityEditSupport.CurrentEntity);
     }
 
     private void barItemCompare_ItemClick(object sender, ItemClickEventArgs e)
