@@ -3,7 +3,7 @@ using Xamarin.Forms;
 namespace QualaLin.Views
 {
     /// <summary>
-    /// The named elements of the cart page that ShoppingCartPage.2 builds in code, and its cart
+    /// The named elements of the cart page that ShoppingCartPage.Layout builds in code, and its cart
     /// line template.
     /// </summary>
     public partial class ShoppingCartPage

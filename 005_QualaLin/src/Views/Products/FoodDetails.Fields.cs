@@ -3,7 +3,7 @@ using Xamarin.Forms;
 namespace QualaLin.Views.Products
 {
     /// <summary>
-    /// The named elements of the food page that FoodDetails.2 builds in code, and the item
+    /// The named elements of the food page that FoodDetails.Layout builds in code, and the item
     /// templates' links back to the page.
     /// </summary>
     public partial class FoodDetails

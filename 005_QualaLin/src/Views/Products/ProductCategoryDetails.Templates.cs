@@ -3,9 +3,9 @@ using Xamarin.Forms;
 namespace QualaLin.Views.Products
 {
     /// <summary>
-    /// The item templates that ProductCategoryDetails.2 names: a button per subcategory, and a
+    /// The item templates that ProductCategoryDetails.Layout names: a button per subcategory, and a
     /// block per subcategory (ProductCategoryDetails.cs) whose product cards come from
-    /// ProductCategoryDetails.4.
+    /// ProductCategoryDetails.ProductTemplate.
     /// </summary>
     public partial class ProductCategoryDetails
     {
