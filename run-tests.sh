@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-dotnet build 001_AAppsPortfolioPerformanceCalcula/A.Apps.PortfolioPerformanceCalculator.csproj -nologo -v q
+dotnet build A.Apps.PortfolioPerformanceCalculator/A.Apps.PortfolioPerformanceCalculator.csproj -nologo -v q
 dotnet build tests/Desktop/QualaLin.Tests.Desktop.csproj -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 xvfb-run -a mono "$runner" tests/Desktop/bin/Debug/net48/QualaLin.Tests.Desktop.dll

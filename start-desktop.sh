@@ -4,8 +4,8 @@
 # Arguments are passed on to the program (for example app=<application id>).
 set -euo pipefail
 cd "$(dirname "$0")"
-exe=001_AAppsPortfolioPerformanceCalcula/bin/Debug/net48/A.Apps.PortfolioPerformanceCalculator.exe
-[ -f "$exe" ] || dotnet build 001_AAppsPortfolioPerformanceCalcula/A.Apps.PortfolioPerformanceCalculator.csproj -nologo -v q
+exe=A.Apps.PortfolioPerformanceCalculator/bin/Debug/net48/A.Apps.PortfolioPerformanceCalculator.exe
+[ -f "$exe" ] || dotnet build A.Apps.PortfolioPerformanceCalculator/A.Apps.PortfolioPerformanceCalculator.csproj -nologo -v q
 export MONO_IOMAP=all
 # Typing into grid cells of a dialog needs a window manager on the display (openbox, where installed).
 if command -v openbox >/dev/null; then

@@ -1,5 +1,5 @@
 // Stand-in for the shop REST server the QualaLin shop app (005) calls: the routes its services
-// (005_QualaLin/src/Service) and web views use, each answering the app's OperationResult
+// (QualaLin/Service) and web views use, each answering the app's OperationResult
 // (IsSuccess, Error, ErrorDescription, Value, AnyData, Message) as the app reads it. Data in
 // memory (ShopState), seeded from seed.json. Address: --urls or ASPNETCORE_URLS, else
 // http://127.0.0.1:5080; seed file: --seed or SHOP_SERVER_SEED, else seed.json beside the program;
