@@ -24,7 +24,7 @@ namespace QualaLin.NonVisual.Support
 			// trust but verify, and only one thread at a time can update the database
 			lock (_dbAccessObject)
 			{
-				((DbAccessBase)_dbAccessObject).ExecuteNonQueryWithoutErrorLogging(CommandType.Text, @"DELETE FROM [QualaLin.LogData] " +
+				_dbAccessObject.ExecuteNonQueryWithoutErrorLogging(CommandType.Text, @"DELETE FROM [QualaLin.LogData] " +
 					" WHERE ExpirationDateTime < GETDATE()",
 					10);
 			}
@@ -63,35 +63,35 @@ namespace QualaLin.NonVisual.Support
 			// trust but verify, and only one thread at a time can update the database
 			lock (_dbAccessObject)
 			{
-				((DbAccessBase)_dbAccessObject).ClearParameters();
+				_dbAccessObject.ClearParameters();
 
-				((DbAccessBase)_dbAccessObject).SetParameter("@WorkstationName", DbType.String, aWorkstationName, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@UserName", DbType.String, aUserName, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@ApplicationName", DbType.String, aAppName, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@ApplicationVersion", DbType.String, aAppVersion, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@IsError", DbType.Boolean, aIsError, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@CategoryDateTime", DbType.DateTime, aCategoryDateTime, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@ApplicationSessionId", DbType.Guid, AppController.ApplicationSessionId, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@SourceApplicationSessionId", DbType.Guid, AppController.SourceApplicationSessionId, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@ThreadId", DbType.Int32, Thread.CurrentThread.ManagedThreadId, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@Message", DbType.String, StripBadCharactersFromMessage(aMessage), ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@WorkstationName", DbType.String, aWorkstationName, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@UserName", DbType.String, aUserName, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@ApplicationName", DbType.String, aAppName, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@ApplicationVersion", DbType.String, aAppVersion, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@IsError", DbType.Boolean, aIsError, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@CategoryDateTime", DbType.DateTime, aCategoryDateTime, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@ApplicationSessionId", DbType.Guid, AppController.ApplicationSessionId, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@SourceApplicationSessionId", DbType.Guid, AppController.SourceApplicationSessionId, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@ThreadId", DbType.Int32, Thread.CurrentThread.ManagedThreadId, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@Message", DbType.String, StripBadCharactersFromMessage(aMessage), ParameterDirection.Input);
 
 				if (Thread.CurrentThread.Name == null)
-					((DbAccessBase)_dbAccessObject).SetParameter("@ThreadName", DbType.String, DBNull.Value, ParameterDirection.Input);
+					_dbAccessObject.SetParameter("@ThreadName", DbType.String, DBNull.Value, ParameterDirection.Input);
 				else
-					((DbAccessBase)_dbAccessObject).SetParameter("@ThreadName", DbType.String, Thread.CurrentThread.Name, ParameterDirection.Input);
+					_dbAccessObject.SetParameter("@ThreadName", DbType.String, Thread.CurrentThread.Name, ParameterDirection.Input);
 
 				for (int i = 0; i < 3; i++)
 				{	// categories coded in table as Category1, Category2, and Category3
 					if (i < aCategory.Length)
-						((DbAccessBase)_dbAccessObject).SetParameter(string.Format("@Category{0}", i + 1), DbType.String, StripBadCharactersFromMessage(aCategory[i]), ParameterDirection.Input);
+						_dbAccessObject.SetParameter(string.Format("@Category{0}", i + 1), DbType.String, StripBadCharactersFromMessage(aCategory[i]), ParameterDirection.Input);
 					else	// null out any other categories without values so they will just fall to the database's default value
-						((DbAccessBase)_dbAccessObject).SetParameter(string.Format("@Category{0}", i + 1), DbType.String, DBNull.Value, ParameterDirection.Input);
+						_dbAccessObject.SetParameter(string.Format("@Category{0}", i + 1), DbType.String, DBNull.Value, ParameterDirection.Input);
 				}
 
 				DateTime now = DateTime.Now;
-				((DbAccessBase)_dbAccessObject).SetParameter("@SystemDateTime", DbType.DateTime, now, ParameterDirection.Input);
-				((DbAccessBase)_dbAccessObject).SetParameter("@ExpirationDateTime", DbType.DateTime, now.AddDays(90), ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@SystemDateTime", DbType.DateTime, now, ParameterDirection.Input);
+				_dbAccessObject.SetParameter("@ExpirationDateTime", DbType.DateTime, now.AddDays(90), ParameterDirection.Input);
 
 				string sql = @"INSERT INTO [QualaLin.LogData] " +
 					" (WorkstationName, UserName, ApplicationName, ApplicationVersion, Category1, Category2, Category3, CategoryDateTime, SystemDateTime, " +
@@ -99,7 +99,7 @@ namespace QualaLin.NonVisual.Support
 					" VALUES (@WorkstationName, @UserName, @ApplicationName, @ApplicationVersion, @Category1, @Category2, @Category3, @CategoryDateTime, @SystemDateTime, " +
 					" @IsError, @Message, @ExpirationDateTime, @ApplicationSessionId, @SourceApplicationSessionId, @ThreadName, @ThreadId) ";
 
-				((DbAccessBase)_dbAccessObject).ExecuteNonQueryWithoutErrorLogging(CommandType.Text, sql, 0);
+				_dbAccessObject.ExecuteNonQueryWithoutErrorLogging(CommandType.Text, sql, 0);
 			}
 		}
 		#endregion
