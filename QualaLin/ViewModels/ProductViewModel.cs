@@ -128,22 +128,22 @@ namespace QualaLin.ViewModels
 
         public bool IsAnyDiscount => Discount > 0;
 
-        public ProductViewModel(SaleItem prodcut)
+        public ProductViewModel(SaleItem product)
         {
-            Id = prodcut.Id;
-            CategoryId = prodcut.CategoryId;
-            Name = prodcut.Name;
-            Description = prodcut.Description;
-            Price = prodcut.Price;
-            StockCount = prodcut.StockCount;
-            IsAvailable = prodcut.IsAvailable;
-            IsByPiece = prodcut.IsByPiece;
-            Discount = prodcut.Discount;
-            Ingredients = prodcut.Ingredients;
-            Characteristics = prodcut.Characteristics;
-            Specifications = prodcut.Specifications;
+            Id = product.Id;
+            CategoryId = product.CategoryId;
+            Name = product.Name;
+            Description = product.Description;
+            Price = product.Price;
+            StockCount = product.StockCount;
+            IsAvailable = product.IsAvailable;
+            IsByPiece = product.IsByPiece;
+            Discount = product.Discount;
+            Ingredients = product.Ingredients;
+            Characteristics = product.Characteristics;
+            Specifications = product.Specifications;
 
-            ImageURI = prodcut.ImageURI;
+            ImageURI = product.ImageURI;
             ImageSource = ImageHelper.GetImageSource(ImageURI);
         }
 
