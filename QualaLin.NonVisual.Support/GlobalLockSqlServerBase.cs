@@ -15,9 +15,7 @@ namespace QualaLin.NonVisual.Support
 
 		public override bool IsLocked(LockTypeEnum aLockType)
 		{
-			DbAccessBase lHeldDbAccessObject = _dbAccessObject;
 			DbAccessBase lDbAccessObject = CreateDbAccessBaseObject();
-			_dbAccessObject = lHeldDbAccessObject;
 
 			string lSqlCommand =
 				String.Format("SELECT COUNT(*) FROM {0} WHERE LockGuid = '{1}' AND LockTypeId = {2}{3}",
@@ -41,7 +39,7 @@ namespace QualaLin.NonVisual.Support
 
 		protected override void AcquireLock()
 		{
-			CreateDbAccessBaseObject();
+			_dbAccessObject = CreateDbAccessBaseObject();
 
 			string lSqlCommand;
 
@@ -107,22 +105,15 @@ namespace QualaLin.NonVisual.Support
 
 		protected override void ReleaseLock()
 		{
-			if (_dbAccessObject.Transaction != null)
-			{
-				_dbAccessObject.Transaction.Rollback();
-				_dbAccessObject.Transaction.Dispose();
-				_dbAccessObject.Transaction = null;
-			}
-
-			_dbAccessObject.Dispose();
+			CloseDbAccessObject(_dbAccessObject);
 		}
 
 		private DbAccessBase CreateDbAccessBaseObject()
 		{
-			_dbAccessObject = AppController.CreateDbAccessObject(ProviderType.SqlClient, AppController.AppSettings["AppRegistration.SqlClient.ConnectionString"], false);
-			_dbAccessObject.DbConnectionInterface.Open();
-			_dbAccessObject.Transaction = _dbAccessObject.DbConnectionInterface.BeginTransaction(IsolationLevel.ReadUncommitted);
-			return _dbAccessObject;
+			DbAccessBase lDbAccessObject = AppController.CreateDbAccessObject(ProviderType.SqlClient, AppController.AppSettings["AppRegistration.SqlClient.ConnectionString"], false);
+			lDbAccessObject.DbConnectionInterface.Open();
+			lDbAccessObject.Transaction = lDbAccessObject.DbConnectionInterface.BeginTransaction(IsolationLevel.ReadUncommitted);
+			return lDbAccessObject;
 		}
 
 		private string GetLockScopeSqlQualifier(LockScope aLockScope)
