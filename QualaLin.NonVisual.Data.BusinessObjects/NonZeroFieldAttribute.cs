@@ -13,8 +13,9 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 			EnsureColumnTypeIsNotStringOrDateTime();
 			ConstraintAttribute vConstraintAttribute = new ConstraintAttribute();
 
-			// A null value becomes 0 and so fails: an empty field is treated as zero.
-			vConstraintAttribute.ConstraintExpression = string.Format("ISNULL({0}, 0) <> 0", FieldName);
+			// A null value becomes 1, so an empty field passes; pair with RequiredFieldAttribute
+			// to forbid nulls.
+			vConstraintAttribute.ConstraintExpression = string.Format("ISNULL({0}, 1) <> 0", FieldName);
 			vConstraintAttribute.ErrorMessage = GetErrorMessage();
 			vConstraintAttribute.Where = Where;
 			vConstraintAttribute.IsStopOnFirstError = IsStopOnFirstError;
