@@ -32,6 +32,14 @@ namespace QualaLin.NonVisual.Data.BusinessObjects
 		
 			DataColumn[] lDataColumns = this.GetColumnsFromFieldList(this.GroupBy, aEntitySet.DataTable);
 			
+			// With no matching row there is no group, so the count of zero is checked on the set.
+			if (lDataView.Count == 0 && ! this.ValidateCount(0))
+			{
+				aEntitySet.RecordValidationError(this.ErrorMessage == null ? this.GetErrorMessageForCount(0) : this.ErrorMessage, ! this.IsStopOnFirstError);
+				if (this.IsStopOnFirstError)
+					return false;
+			}
+
 			for (int i = 0; i < lDataView.Count; )
 			{
 				int lCount = 0;

@@ -116,6 +116,25 @@ namespace QualaLin.Tests.Desktop
 			Fill(item, "Bolt", -3, 0.5m, 5);
 			AssertSaved(items);
 			Assert.Equal(1, LoadItems().Count);
+
+			// An empty field passes the value rules; only RequiredField forbids it.
+			RuleItem empty = (RuleItem)items.AddNew();
+			empty.Name = "Nut";
+			AssertSaved(items);
+			Assert.Equal(2, LoadItems().Count);
+		}
+
+		[Fact]
+		public void ExactlyOneInstance_FailsWhenNoRowMatches()
+		{
+			RuleItemSet items = LoadItems();
+			Fill((RuleItem)items.AddNew(), "Bolt", 3, 0.5m, 2);
+
+			items.ValidationAttributes.Add(new ExactlyOneInstanceAttribute { Where = "Rating = 5" });
+			items.PersistChanges();
+
+			Assert.Equal(0, LoadItems().Count);
+			Assert.Contains("One and only one row can match expression [Rating = 5]; 0 row(s) matched.", items.GetErrorsMessage());
 		}
 
 		[Fact]
