@@ -46,14 +46,15 @@ namespace QualaLin.NonVisual.Support
 			{
 				DoWork();
 
-				SignalTaskCompletion();
-				
 				// Note that the state may have been set to cancelling by
 				// someone.
 				if(State == AsyncWorkerStateEnum.Cancelling)
 					SetState(AsyncWorkerStateEnum.Cancelled);
 				else
 					SetState(AsyncWorkerStateEnum.Complete);
+
+				// Completion is signalled after the final state is set, so anything waiting sees it.
+				SignalTaskCompletion();
 			}
 			catch(Exception exception)
 			{
