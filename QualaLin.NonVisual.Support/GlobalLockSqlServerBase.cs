@@ -118,7 +118,7 @@ namespace QualaLin.NonVisual.Support
 
 		private string GetLockScopeSqlQualifier(LockScope aLockScope)
 		{
-			return (aLockScope == LockScope.Application)?String.Empty:String.Format(" AND LockMachineName = '{0}'", SqlEscape(AppController.WorkstationName));
+			return (aLockScope == LockScope.Global || aLockScope == LockScope.Application)?String.Empty:String.Format(" AND LockMachineName = '{0}'", SqlEscape(AppController.WorkstationName));
 		}
 
 		private static void CloseDbAccessObject(DbAccessBase aDbAccessObject)

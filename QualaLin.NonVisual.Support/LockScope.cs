@@ -1,8 +1,8 @@
 namespace QualaLin.NonVisual.Support
 {
 	/// <summary>
-	/// Reach of a global lock. An Application lock is held against every machine; the others are
-	/// held against lock records of this workstation only.
+	/// Reach of a global lock. A Global or Application lock is held against every machine; the
+	/// others are held against lock records of this workstation only.
 	/// </summary>
 	public enum LockScope
 	{
