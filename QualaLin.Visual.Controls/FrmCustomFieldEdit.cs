@@ -90,19 +90,6 @@ namespace QualaLin.Visual.Controls
         /// </summary>
         private bool ValidateFields()
         {
-            try
-            {
-                // This pushes the control values into the current row. A value the column cannot
-                // accept surfaces here as an exception, is shown and logged, and the dialog stays
-                // open.
-                this.CurrencyManager.EndCurrentEdit();
-            }
-            catch (Exception error)
-            {
-                AppController.MessageBox.ShowAndLogException(error);
-                return false;
-            }
-
             // All failures are collected so the user sees every problem in one warning rather than
             // one per attempt.
             System.Text.StringBuilder strLog = new StringBuilder();
@@ -130,6 +117,19 @@ namespace QualaLin.Visual.Controls
             if (strLog.Length > 0)
             {
                 AppController.MessageBox.ShowWarning(strLog.ToString());
+                return false;
+            }
+
+            try
+            {
+                // Only valid entries are pushed into the current row, so Cancel can still restore
+                // it. A value the column cannot accept surfaces here as an exception, is shown and
+                // logged, and the dialog stays open.
+                this.CurrencyManager.EndCurrentEdit();
+            }
+            catch (Exception error)
+            {
+                AppController.MessageBox.ShowAndLogException(error);
                 return false;
             }
 
