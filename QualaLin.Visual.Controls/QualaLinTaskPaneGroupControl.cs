@@ -364,7 +364,7 @@ namespace QualaLin.Visual.Controls
                 }
             }
 
-            [DefaultValue(4)]
+            [DefaultValue(6)]
             public int Top
             {
                 get { return _top; }
@@ -381,7 +381,7 @@ namespace QualaLin.Visual.Controls
                 }
             }
 
-            [DefaultValue(6)]
+            [DefaultValue(4)]
             public int CaptionSpacing
             {
                 get { return _captionSpacing; }
