@@ -5,7 +5,8 @@ namespace CoreBase
 {
     /// <summary>
     /// Success/error wrapper for an operation; IsSuccess starts true in every constructor and is
-    /// never set false here, so callers set it on failure.
+    /// set false here only when the JSON constructor cannot parse its value, so callers set it on
+    /// other failures.
     /// </summary>
     public class OperationResult<T>
     {
@@ -27,8 +28,8 @@ namespace CoreBase
             Value = value;
         }
         /// <summary>
-        /// The value is turned to text and parsed as JSON into T; null or unparsable input leaves
-        /// Value at default(T) and IsSuccess still true.
+        /// The value is turned to text and parsed as JSON into T; null input leaves Value at
+        /// default(T), and unparsable input also sets IsSuccess false.
         /// </summary>
         public OperationResult(object value)
         {
@@ -41,6 +42,7 @@ namespace CoreBase
             catch (Exception ex)
             {
                 Value = (T)default(T);
+                IsSuccess = false;
             }
         }
 
