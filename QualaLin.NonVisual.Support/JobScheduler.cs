@@ -161,7 +161,10 @@ namespace QualaLin.NonVisual.Support
 
 				OnJobAction(JobActionType.Invoked, job);	
 
+				// a job that is never due again (a one-time job) leaves the list; otherwise
 				// resort since the invoked job's next invoke time has changed
+				if (job.NextInvokeDateTime == DateTime.MaxValue)
+					_jobs.Remove(job);
 				_jobs.Sort();
 
 				// restart the clock to wake up when the next job is needed to be invoked.

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using QualaLin.NonVisual.Support;
 using Xunit;
 
@@ -55,6 +56,19 @@ namespace QualaLin.Tests.Desktop
 			scheduler.AddJob(new JobOneTime("later", DateTime.Today.AddDays(40), null, TimeSpan.Zero, null));
 			Assert.Equal(1, scheduler.JobCount);
 			scheduler.ClearJobs();
+		}
+
+		[Fact]
+		public void JobScheduler_DropsAOneTimeJobOnceInvoked()
+		{
+			JobScheduler scheduler = new JobScheduler();
+			JobOneTime job = new JobOneTime("soon", DateTime.Today, null, DateTime.Now.AddSeconds(2) - DateTime.Today, null);
+			ManualResetEvent started = new ManualResetEvent(false);
+			job.JobStarting += delegate { started.Set(); };
+			scheduler.AddJob(job);
+
+			Assert.True(started.WaitOne(10000));
+			Assert.Equal(0, scheduler.JobCount);
 		}
 	}
 }
