@@ -244,14 +244,16 @@ namespace QualaLin.NonVisual.Support
             }
             catch (TaskExceptionBase exp)
             {
-                // Only task exceptions are recorded in Errors. Any other exception is only logged,
-                // so it does not count toward HasErrors or stop-on-first-error.
+                // Task exceptions are recorded in Errors with the steps of their response.
                 lock (this._lock) this._errors.Add(curRequest, exp);
                 if (exp.TaskResponse != null) this.RecordExecutionSteps(exp.TaskResponse.ExecutionSteps);
             }
             catch (Exception exp)
             {
+                // Any other exception is logged and recorded in Errors too, so it counts toward
+                // HasErrors and stop-on-first-error.
                 AppController.Log.WriteException(exp);
+                lock (this._lock) this._errors.Add(curRequest, exp);
             }
         }
 
