@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -13,7 +14,8 @@ namespace QualaLin.Tests.Desktop
 {
 	/// <summary>
 	/// Rules of QualaLin.Visual.Controls (010) that the screens use: the lookup check edit returns the
-	/// checked values. The control sits on a shown form, as on a screen.
+	/// checked values; the custom field edit form leaves the row as it was on Cancel. The control sits
+	/// on a shown form, as on a screen.
 	/// </summary>
 	public class VisualControlsTests
 	{
@@ -66,6 +68,40 @@ namespace QualaLin.Tests.Desktop
 				dropDown.PerformClick();
 
 				Assert.Equal(new[] { "1", "3" }, lookup.SelectedItems.ConvertIdsToStringArray());
+			}
+		}
+
+		[Fact]
+		public void CustomFieldEdit_CancelAfterAWarningRestoresTheRow()
+		{
+			DataTable columns = new DataTable("CustomColumns");
+			foreach (string name in new[] { "Name", "LongCaption", "ShortCaption", "DisplayFormat", "SummaryItemDisplayFormat", "FieldExpression", "Comment" })
+				columns.Columns.Add(name, typeof(string));
+			foreach (string name in new[] { "FieldTypeId", "DependencyOrder", "FormatTypeId", "SummaryItemTypeId", "HorizontalAlignmentId" })
+				columns.Columns.Add(name, typeof(int));
+			columns.Columns.Add("IsVisible", typeof(bool));
+			columns.Rows.Add("Total", "Total Value", "Total", null, null, "Amount * 2", null, 0, 0, 0, 0, 0, true);
+			UserControlCustomFields fields = new UserControlCustomFields();
+			fields.Initialize(columns, new System.Collections.Specialized.NameValueCollection(), false, string.Empty);
+			using (Show(fields))
+			{
+				// Once the edit form shows: clear the long caption, OK (the warning), then Cancel.
+				Timer timer = new Timer { Interval = 100 };
+				timer.Tick += delegate
+				{
+					Form edit = Application.OpenForms.OfType<FrmCustomFieldEdit>().FirstOrDefault(aForm => aForm.Visible);
+					if (edit == null) return;
+					timer.Stop();
+					Control caption = edit.Controls.Find("txtLongCaption", true)[0];
+					caption.Text = string.Empty;
+					typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(caption, new object[] { new CancelEventArgs() });
+					Assert.Throws<ApplicationException>(() => ((Button)edit.Controls.Find("btnOk", true)[0]).PerformClick());
+					((Button)edit.Controls.Find("btnCancel", true)[0]).PerformClick();
+				};
+				timer.Start();
+				fields.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(aButton => aButton.Text.Trim() == "Edit").PerformClick();
+
+				Assert.Equal("Total Value", fields.Columns.Rows[0]["LongCaption"]);
 			}
 		}
 	}
